@@ -1,0 +1,5 @@
+namespace Esta14.wActE21 {
+    ///<remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.9149")]
+    public delegate void wKeyIssuedCompletedEventHandler(object sender, wKeyIssuedCompletedEventArgs e);
+}
