@@ -1,4 +1,3 @@
-using Esta14.Table_Adapters.dsEstimateTableAdapters;
 using System;
 using System.Data;
 using System.Data.SqlServerCe;

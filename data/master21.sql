@@ -1,0 +1,223 @@
+-- master21: the rate book (Schedule of Rates) for DSR C2021 (GlobalClass.cnsMaster,
+-- DBPath\master21, named by masterL.DBNames.FileName). Per-DSR tables Items/Analysis/Materials/
+-- Locations/MarketRates/ItemHier/Forms<DSR>, the lead/carriage templates (ItemsO, AnalysisO,
+-- ItemHierO), the standard-analysis templates, the L2..L5 work tables, DBNames, Author, Signs.
+-- No schedule-of-rates rows: tests add the items they need.
+
+CREATE TABLE ItemsC2021 (
+  ItemID NVARCHAR(25) COLLATE NOCASE PRIMARY KEY,
+  SortID NVARCHAR(25) COLLATE NOCASE,
+  GroupId NVARCHAR(25) COLLATE NOCASE,
+  GorI INT,
+  EBDescr NTEXT COLLATE NOCASE,
+  EFDescr NTEXT COLLATE NOCASE,
+  EUnit NVARCHAR(150) COLLATE NOCASE,
+  HBDescr NTEXT COLLATE NOCASE,
+  HFDescr NTEXT COLLATE NOCASE,
+  HUnit NVARCHAR(150) COLLATE NOCASE,
+  NUnit FLOAT,
+  NAUnit FLOAT,
+  Price FLOAT,
+  OrigPrice FLOAT,
+  Analysis BIT,
+  Special BIT,
+  SRItem BIT,
+  Cement FLOAT,
+  WCement FLOAT,
+  Bitumen FLOAT,
+  CementItem INT,
+  LeadUnit NVARCHAR(5) COLLATE NOCASE,
+  LeadType INT,
+  R1 FLOAT,
+  R2 FLOAT,
+  R3 FLOAT,
+  R4 FLOAT,
+  R5 FLOAT,
+  R10 FLOAT,
+  R20 FLOAT,
+  R21 FLOAT,
+  R500 FLOAT,
+  R550 FLOAT,
+  LastDate DATETIME,
+  CSNo INT
+);
+
+CREATE TABLE AnalysisC2021 (
+  ItemID NVARCHAR(25) COLLATE NOCASE,
+  SrNo INT,
+  MatDesc NTEXT COLLATE NOCASE,
+  MatID NVARCHAR(25) COLLATE NOCASE,
+  Qty FLOAT,
+  PQty FLOAT,
+  QUnit NVARCHAR(50) COLLATE NOCASE,
+  Price FLOAT,
+  NUnit FLOAT,
+  PUnit NVARCHAR(50) COLLATE NOCASE,
+  OffSetNo INT,
+  Equation FLOAT,
+  Total FLOAT,
+  RoundOn INT,
+  Round5 INT,
+  SortID NVARCHAR(25) COLLATE NOCASE,
+  AnalysisLevel INT,
+  SubAnalysis INT,
+  NAUnit FLOAT,
+  cQty FLOAT,
+  G8 FLOAT,
+  CSNo INT,
+  ID INTEGER PRIMARY KEY AUTOINCREMENT
+);
+
+CREATE TABLE MaterialsC2021 (
+  MatID NVARCHAR(25) COLLATE NOCASE PRIMARY KEY,
+  MatName NVARCHAR(255) COLLATE NOCASE,
+  Unit NVARCHAR(150) COLLATE NOCASE,
+  NUnit FLOAT,
+  NAUnit FLOAT,
+  Price FLOAT,
+  ForPurchase BIT,
+  Type INT,
+  Cat INT,
+  SRItem BIT,
+  LastDate DATETIME,
+  CSNo INT
+);
+
+CREATE TABLE LocationsC2021 (
+  LocID INTEGER PRIMARY KEY AUTOINCREMENT,
+  LocName NVARCHAR(100) COLLATE NOCASE
+);
+
+CREATE TABLE MarketRatesC2021 (
+  LocID BIGINT NOT NULL,
+  MatId NVARCHAR(25) COLLATE NOCASE NOT NULL,
+  MktPrice FLOAT,
+  BP FLOAT NOT NULL ON CONFLICT REPLACE DEFAULT 0,
+  Discount FLOAT NOT NULL ON CONFLICT REPLACE DEFAULT 0,
+  ED FLOAT NOT NULL ON CONFLICT REPLACE DEFAULT 0,
+  VAT FLOAT NOT NULL ON CONFLICT REPLACE DEFAULT 0,
+  PRIMARY KEY (LocID, MatId)
+);
+
+CREATE TABLE ItemHierC2021 (
+  ItemID NVARCHAR(25) COLLATE NOCASE,
+  HierID NVARCHAR(25) COLLATE NOCASE,
+  SortID NVARCHAR(25) COLLATE NOCASE
+);
+
+CREATE TABLE FormsC2021 (
+  Misc1Text2 NVARCHAR(255) COLLATE NOCASE,
+  Misc1Text3 NVARCHAR(255) COLLATE NOCASE,
+  Misc1Text4 NVARCHAR(255) COLLATE NOCASE,
+  Misc2Text1 FLOAT DEFAULT 0,
+  Misc2Text2 FLOAT DEFAULT 0,
+  Misc2Text3 NVARCHAR(255) COLLATE NOCASE,
+  Misc2Text4 FLOAT DEFAULT 0,
+  Misc3Text1 FLOAT DEFAULT 0,
+  Misc3Text2 FLOAT DEFAULT 0,
+  Misc3Text3 FLOAT DEFAULT 0,
+  Misc3Text4 FLOAT DEFAULT 0,
+  NITText6 NVARCHAR(255) COLLATE NOCASE,
+  NITText7 NVARCHAR(255) COLLATE NOCASE,
+  Water FLOAT DEFAULT 0,
+  quary FLOAT DEFAULT 0,
+  soil FLOAT DEFAULT 0,
+  flyash FLOAT DEFAULT 0,
+  preCast FLOAT DEFAULT 0,
+  BOM FLOAT DEFAULT 0,
+  OHMorth FLOAT DEFAULT 0
+);
+
+-- Lead/carriage group templates (cCopyAnalysis), by Type / LeadType.
+CREATE TABLE ItemsO (
+  ItemId NVARCHAR(25) COLLATE NOCASE,
+  EFDescr NTEXT COLLATE NOCASE,
+  GorI INT,
+  SortID NVARCHAR(25) COLLATE NOCASE,
+  Type INT
+);
+
+CREATE TABLE AnalysisO (
+  ItemId NVARCHAR(25) COLLATE NOCASE,
+  LeadType INT,
+  SrNo INT,
+  MatDesc NTEXT COLLATE NOCASE,
+  MatId NVARCHAR(25) COLLATE NOCASE,
+  Qty FLOAT,
+  PQty FLOAT,
+  QUnit NVARCHAR(50) COLLATE NOCASE,
+  Price FLOAT,
+  NUnit FLOAT,
+  PUnit NVARCHAR(50) COLLATE NOCASE,
+  OffSetNo INT,
+  Equation FLOAT,
+  Total FLOAT,
+  RoundOn INT,
+  Round5 INT,
+  SortId NVARCHAR(25) COLLATE NOCASE,
+  AnalysisLevel INT,
+  SubAnalysis INT,
+  NAUnit FLOAT,
+  cQty FLOAT
+);
+
+CREATE TABLE ItemHierO (
+  ItemId NVARCHAR(25) COLLATE NOCASE,
+  HierId NVARCHAR(25) COLLATE NOCASE,
+  SortId NVARCHAR(25) COLLATE NOCASE,
+  AnalysisLevel INT,
+  Type INT
+);
+
+-- Standard analyses appended by cEditItem.addAnalysis (E* DSRs use AnalysisNewElec).
+CREATE TABLE AnalysisNewCivil (
+  SortNo INT,
+  MatDesc NTEXT COLLATE NOCASE,
+  OffSetNo INT,
+  Equation FLOAT,
+  Round INT,
+  Round5 INT
+);
+
+CREATE TABLE AnalysisNewElec (
+  SortNo INT,
+  MatDesc NTEXT COLLATE NOCASE,
+  OffSetNo INT,
+  Equation FLOAT,
+  Round INT,
+  Round5 INT
+);
+
+-- Kolkata analysis (cKolkata creates it when missing; present here, with a key for the adapter).
+CREATE TABLE AnalysisCalcutta (
+  ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  ItemId NVARCHAR(15) COLLATE NOCASE,
+  MatId NVARCHAR(15) COLLATE NOCASE,
+  Qty FLOAT
+);
+
+-- Work tables of cUpdateAnalLevel (emptied and refilled).
+CREATE TABLE L2 (MatId NVARCHAR(25) COLLATE NOCASE);
+CREATE TABLE L3 (MatId NVARCHAR(25) COLLATE NOCASE);
+CREATE TABLE L4 (MatId NVARCHAR(25) COLLATE NOCASE);
+CREATE TABLE L5 (MatId NVARCHAR(25) COLLATE NOCASE);
+
+-- cRepSigns.getStmpBrn writes the branch stamps here through cnsMaster.
+CREATE TABLE Signs (
+  Desig NVARCHAR(255) COLLATE NOCASE,
+  Stamp NVARCHAR(255) COLLATE NOCASE
+);
+
+-- The DSRs in this file; UpdtUpto = how far rate corrections have been applied.
+CREATE TABLE DBNames (
+  DSR NVARCHAR(10) COLLATE NOCASE PRIMARY KEY,
+  DisplayName NVARCHAR(100) COLLATE NOCASE,
+  UpdtUpto NVARCHAR(10) COLLATE NOCASE
+);
+
+CREATE TABLE Author (
+  AName NVARCHAR(100) COLLATE NOCASE
+);
+
+INSERT INTO DBNames (DSR, DisplayName, UpdtUpto) VALUES ('C2021', 'Civil 2021', '00');
+INSERT INTO Author (AName) VALUES ('Esta14');

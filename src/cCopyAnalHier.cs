@@ -1,0 +1,14 @@
+using System;
+using System.Data;
+using System.Data.SqlServerCe;
+using System.Windows.Forms;
+
+namespace Esta14
+{
+    class cCopyAnalHier
+    {
+        public void doCopyHier()
+        {
+        }
+    }
+}

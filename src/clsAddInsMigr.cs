@@ -1,0 +1,18 @@
+using System;
+using System.Data;
+using System.Data.SqlServerCe;
+using System.Windows.Forms;
+
+namespace Esta14
+{
+    class clsAddInsMigr
+    {
+        public void delAllFooter()
+        {
+        }
+
+        public void getFormat2AddIns()
+        {
+        }
+    }
+}

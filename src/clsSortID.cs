@@ -1,0 +1,15 @@
+using System;
+using System.Data;
+using System.Data.SqlServerCe;
+using System.Windows.Forms;
+
+namespace Esta14
+{
+    class clsSortID
+    {
+        public string SortID(string itemID)
+        {
+            return itemID;
+        }
+    }
+}

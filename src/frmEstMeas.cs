@@ -1,0 +1,21 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+
+namespace Esta14
+{
+    public partial class frmEstMeas : Form
+    {
+        public int ItemIN;
+
+        public frmEstMeas()
+        {
+            InitializeComponent();
+        }
+
+        private void tClose_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+
+namespace Esta14
+{
+    public partial class frmTenderersP : Form
+    {
+        public frmTenderersP()
+        {
+            InitializeComponent();
+        }
+
+        private void tClose_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+    }
+}
