@@ -14,9 +14,23 @@ namespace Esta14
             InitializeComponent();
         }
 
-        private void tClose_Click(object sender, EventArgs e)
+        private void PleaseWaitDlg_Load(object sender, EventArgs e)
         {
-            this.Close();
+            lblMsg.Text = msg;
+            timer1.Start();
+        }
+
+        /// <summary>
+        /// The worker thread cannot close the dialog itself; it sets ShouldCloseNow, and this
+        /// timer, on the dialog's own thread, closes it.
+        /// </summary>
+        private void timer1_Tick(object sender, EventArgs e)
+        {
+            if (ShouldCloseNow)
+            {
+                timer1.Stop();
+                this.Close();
+            }
         }
     }
 }

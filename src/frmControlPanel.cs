@@ -82,10 +82,10 @@ namespace Esta14
                         // blocks the form until doCopyAnal sets ShouldCloseNow.
                         Thread copyEst = new Thread(doCopyAnal);
                         copyEst.IsBackground = true;
-                        copyEst.Start();
 
                         _pleaseWaitDlg = new PleaseWaitDlg();
                         _pleaseWaitDlg.msg = "Copying analysis, please wait";
+                        copyEst.Start();
                         _pleaseWaitDlg.ShowDialog(); 
                     }
 
