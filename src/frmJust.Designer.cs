@@ -17,34 +17,148 @@ namespace Esta14
         {
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
             this.tClose = new System.Windows.Forms.ToolStripButton();
+            this.tJustify = new System.Windows.Forms.ToolStripButton();
+            this.tFormat = new System.Windows.Forms.ToolStripButton();
+            this.tAdd = new System.Windows.Forms.ToolStripButton();
+            this.tSave = new System.Windows.Forms.ToolStripButton();
+            this.tDelete = new System.Windows.Forms.ToolStripButton();
+            this.ltxtDescr = new System.Windows.Forms.ToolStripLabel();
+            this.txtDescr = new System.Windows.Forms.ToolStripTextBox();
+            this.ltxtRate = new System.Windows.Forms.ToolStripLabel();
+            this.txtRate = new System.Windows.Forms.ToolStripTextBox();
+            this.ltxtAmount = new System.Windows.Forms.ToolStripLabel();
+            this.txtAmount = new System.Windows.Forms.ToolStripTextBox();
+            this.dgvJust = new System.Windows.Forms.DataGridView();
+            this.dgvExtras = new System.Windows.Forms.DataGridView();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvJust)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvExtras)).BeginInit();
             this.toolStrip1.SuspendLayout();
             this.SuspendLayout();
             // 
             // toolStrip1
             // 
             this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tJustify,
+            this.tFormat,
+            this.tAdd,
+            this.tSave,
+            this.tDelete,
+            this.ltxtDescr,
+            this.txtDescr,
+            this.ltxtRate,
+            this.txtRate,
+            this.ltxtAmount,
+            this.txtAmount,
             this.tClose});
             this.toolStrip1.Location = new System.Drawing.Point(0, 0);
             this.toolStrip1.Name = "toolStrip1";
-            this.toolStrip1.Size = new System.Drawing.Size(800, 25);
+            this.toolStrip1.Size = new System.Drawing.Size(1000, 25);
             this.toolStrip1.TabIndex = 0;
+            // 
+            // tJustify
+            // 
+            this.tJustify.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.tJustify.Name = "tJustify";
+            this.tJustify.Text = "Justify";
+            this.tJustify.Click += new System.EventHandler(this.tJustify_Click);
+            // 
+            // tFormat
+            // 
+            this.tFormat.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.tFormat.Name = "tFormat";
+            this.tFormat.Text = "Lines from Format";
+            this.tFormat.Click += new System.EventHandler(this.tFormat_Click);
+            // 
+            // tAdd
+            // 
+            this.tAdd.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.tAdd.Name = "tAdd";
+            this.tAdd.Text = "Add Line";
+            this.tAdd.Click += new System.EventHandler(this.tAdd_Click);
+            // 
+            // tSave
+            // 
+            this.tSave.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.tSave.Name = "tSave";
+            this.tSave.Text = "Save Lines";
+            this.tSave.Click += new System.EventHandler(this.tSave_Click);
+            // 
+            // tDelete
+            // 
+            this.tDelete.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.tDelete.Name = "tDelete";
+            this.tDelete.Text = "Delete Line";
+            this.tDelete.Click += new System.EventHandler(this.tDelete_Click);
+            // 
+            // ltxtDescr
+            // 
+            this.ltxtDescr.Name = "ltxtDescr";
+            this.ltxtDescr.Text = "Description";
+            // 
+            // txtDescr
+            // 
+            this.txtDescr.Name = "txtDescr";
+            this.txtDescr.Size = new System.Drawing.Size(160, 25);
+            // 
+            // ltxtRate
+            // 
+            this.ltxtRate.Name = "ltxtRate";
+            this.ltxtRate.Text = "Rate %";
+            // 
+            // txtRate
+            // 
+            this.txtRate.Name = "txtRate";
+            this.txtRate.Size = new System.Drawing.Size(50, 25);
+            // 
+            // ltxtAmount
+            // 
+            this.ltxtAmount.Name = "ltxtAmount";
+            this.ltxtAmount.Text = "Amount";
+            // 
+            // txtAmount
+            // 
+            this.txtAmount.Name = "txtAmount";
+            this.txtAmount.Size = new System.Drawing.Size(70, 25);
             // 
             // tClose
             // 
+            this.tClose.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.tClose.Name = "tClose";
-            this.tClose.Size = new System.Drawing.Size(40, 22);
             this.tClose.Text = "Close";
             this.tClose.Click += new System.EventHandler(this.tClose_Click);
+            // 
+            // dgvJust
+            // 
+            this.dgvJust.AllowUserToAddRows = false;
+            this.dgvJust.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dgvJust.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.dgvJust.Name = "dgvJust";
+            this.dgvJust.ReadOnly = true;
+            this.dgvJust.Size = new System.Drawing.Size(1000, 330);
+            // 
+            // dgvExtras
+            // 
+            this.dgvExtras.AllowUserToAddRows = false;
+            this.dgvExtras.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dgvExtras.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.dgvExtras.Name = "dgvExtras";
+            this.dgvExtras.ReadOnly = false;
+            this.dgvExtras.Size = new System.Drawing.Size(1000, 160);
             // 
             // frmJust
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(800, 450);
+            this.ClientSize = new System.Drawing.Size(1000, 520);
+            this.Controls.Add(this.dgvJust);
+            this.Controls.Add(this.dgvExtras);
             this.Controls.Add(this.toolStrip1);
             this.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.Name = "frmJust";
-            this.Text = "frmJust";
+            this.Text = "Justification";
+            this.Load += new System.EventHandler(this.frmJust_Load);
+            ((System.ComponentModel.ISupportInitialize)(this.dgvJust)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvExtras)).EndInit();
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             this.ResumeLayout(false);
@@ -53,5 +167,18 @@ namespace Esta14
 
         private System.Windows.Forms.ToolStrip toolStrip1;
         private System.Windows.Forms.ToolStripButton tClose;
+        private System.Windows.Forms.ToolStripButton tJustify;
+        private System.Windows.Forms.ToolStripButton tFormat;
+        private System.Windows.Forms.ToolStripButton tAdd;
+        private System.Windows.Forms.ToolStripButton tSave;
+        private System.Windows.Forms.ToolStripButton tDelete;
+        private System.Windows.Forms.ToolStripLabel ltxtDescr;
+        private System.Windows.Forms.ToolStripTextBox txtDescr;
+        private System.Windows.Forms.ToolStripLabel ltxtRate;
+        private System.Windows.Forms.ToolStripTextBox txtRate;
+        private System.Windows.Forms.ToolStripLabel ltxtAmount;
+        private System.Windows.Forms.ToolStripTextBox txtAmount;
+        private System.Windows.Forms.DataGridView dgvJust;
+        private System.Windows.Forms.DataGridView dgvExtras;
     }
 }
