@@ -4,11 +4,213 @@ using System.Windows.Forms;
 
 namespace Esta14
 {
+    /// <summary>
+    /// frmEstItems for order "P": the items in the order they were picked (ItemNo), numbered by
+    /// cdSLNOEO. Add opens frmAddDBItemsEO, whose Insert puts the picked items at the selected
+    /// row's ItemNo; it opens this screen again when it closes.
+    /// </summary>
     public partial class frmEstItemsEO : Form
     {
         public frmEstItemsEO()
         {
             InitializeComponent();
+        }
+
+        private void frmEstItemsEO_Load(object sender, EventArgs e)
+        {
+            cDataGridV dgv = new cDataGridV();
+            dgv.doDGWFormat(dgItems);
+            // Only a sub-estimate (EstItems1) is a statement that can be deleted as a whole.
+            tDelStmt.Enabled = GlobalClass.tableEstItems.Equals("EstItems1");
+            loadItems();
+        }
+
+        private void loadItems()
+        {
+            try
+            {
+                int iRow = dgItems.CurrentRow == null ? 0 : dgItems.CurrentRow.Index;
+                cdEstItems c = new cdEstItems();
+                dgItems.DataSource = c.getEstItems1();
+                foreach (string col in new string[] { "Special", "GorI", "LeadType", "ID", "SubId", "ItemIn", "SortID", "GroupID", "MeasurYN", "Analysis", "SRItem", "Occurs", "PlusMinus", "ItemNo" })
+                {
+                    dgItems.Columns[col].Visible = false;
+                }
+                dgItems.Columns["EFDescr"].Width = 350;
+                dgItems.Columns["OriginalPrice"].HeaderText = "Rate";
+                dgItems.Columns["OriginalAmount"].HeaderText = "Amount";
+                if (iRow < dgItems.Rows.Count)
+                {
+                    dgItems.CurrentCell = dgItems.Rows[iRow].Cells["ItemId"];
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "loadItems");
+            }
+        }
+
+        private DataRowView curRow()
+        {
+            if (dgItems.CurrentRow == null)
+            {
+                MessageBox.Show(this, "Please select an item", "Items", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return null;
+            }
+            return (DataRowView)dgItems.CurrentRow.DataBoundItem;
+        }
+
+        private void tAdd_Click(object sender, EventArgs e)
+        {
+            frmAddDBItemsEO f = new frmAddDBItemsEO();
+            f.blnShowEstItems = true;
+            if (dgItems.CurrentRow != null && !((DataRowView)dgItems.CurrentRow.DataBoundItem)["ItemNo"].Equals(DBNull.Value))
+            {
+                f.SNOtoInsertAt = ((DataRowView)dgItems.CurrentRow.DataBoundItem)["ItemNo"].ToString();
+            }
+            f.MdiParent = this.MdiParent;
+            f.Show();
+            this.Close();
+        }
+
+        private void tQty_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                DataRowView r = curRow();
+                if (r == null) return;
+                cdEstItems c = new cdEstItems();
+                c.updateQty(Convert.ToInt64(r["ID"]), Convert.ToDouble(tValue.Text), Convert.ToByte(r["ItemIn"]));
+                loadItems();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "tQty_Click");
+            }
+        }
+
+        /// <summary>
+        /// Special rows (totals and the like) are named by their GorI, items by their ItemID.
+        /// </summary>
+        private void tDescr_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                DataRowView r = curRow();
+                if (r == null) return;
+                cdEstItems c = new cdEstItems();
+                if (Convert.ToInt32(r["Special"]) != 0)
+                {
+                    c.updateDescrSpecial(r["GorI"].ToString(), tValue.Text);
+                }
+                else
+                {
+                    c.updateDescr(r["ItemId"].ToString(), tValue.Text);
+                }
+                loadItems();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "tDescr_Click");
+            }
+        }
+
+        private void tRem_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                DataRowView r = curRow();
+                if (r == null) return;
+                cdEstItems c = new cdEstItems();
+                c.updateRem(r["ItemId"].ToString(), tValue.Text);
+                loadItems();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "tRem_Click");
+            }
+        }
+
+        /// <summary>
+        /// The lead prices the row from its own rate columns; the amount follows the new rate.
+        /// </summary>
+        private void tLead_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                DataRowView r = curRow();
+                if (r == null) return;
+                long rID = Convert.ToInt64(r["ID"]);
+                cdEstItems c = new cdEstItems();
+                c.updateLeadPrice(rID, r["LeadType"].ToString(), Convert.ToDouble(tValue.Text));
+                c.updateAmount(rID);
+                loadItems();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "tLead_Click");
+            }
+        }
+
+        /// <summary>
+        /// An item (GorI 5) is deleted by its row, with its analysis when no other row holds the
+        /// item; a heading with everything under it by its SortID. A sub-estimate's deletions are
+        /// carried to the main EstItems.
+        /// </summary>
+        private void tDel_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                DataRowView r = curRow();
+                if (r == null) return;
+                string itemID = r["ItemId"].ToString();
+                if (MessageBox.Show(this, "Delete " + itemID + " ?", "Delete", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return;
+                cdEstItems c = new cdEstItems();
+                if (r["GorI"].ToString().Equals("5"))
+                {
+                    DataTable dt = ((DataView)r.DataView).Table;
+                    bool delAnal = dt.Select("ItemId = '" + itemID.Replace("'", "''") + "'").Length == 1;
+                    c.delEstItemGorI5(Convert.ToInt64(r["ID"]), itemID, delAnal);
+                    if (GlobalClass.tableEstItems.Equals("EstItems1"))
+                    {
+                        if (Convert.ToInt32(r["LeadType"]) > 0)
+                        { c.delMainLeadEstItem(itemID, r["Occurs"].ToString()); }
+                        else
+                        { c.delMainEstItem(); }
+                    }
+                }
+                else
+                {
+                    c.delEstItem(r["SortID"].ToString(), true);
+                    if (GlobalClass.tableEstItems.Equals("EstItems1"))
+                    {
+                        c.delMainEstItem();
+                    }
+                }
+                cdSLNOEO ds = new cdSLNOEO();
+                ds.makeSlNoWo();
+                loadItems();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "tDel_Click");
+            }
+        }
+
+        private void tDelStmt_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (MessageBox.Show(this, "Delete this statement ?", "Delete", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return;
+                cdEstItems c = new cdEstItems();
+                c.delEstStmt(GlobalClass.subID);
+                c.delMainEstItem();
+                loadItems();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "tDelStmt_Click");
+            }
         }
 
         private void tClose_Click(object sender, EventArgs e)
