@@ -5,7 +5,6 @@
 // encryption). The SQL CE dialect the code uses is rewritten where SQLite differs (see SqlCeDialect).
 using System.Collections;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Data.Common;
 using System.Globalization;
 using System.IO;
@@ -25,12 +24,12 @@ namespace System.Data.SqlServerCe
     {
         string connectionString = "";
         SqliteConnection inner;
+        internal readonly List<SqlCeDataReader> Readers = new List<SqlCeDataReader>();
 
         static SqlCeConnection()
         {
             SqliteFunction.RegisterFunction(typeof(SqlCeFnGetDate));
             SqliteFunction.RegisterFunction(typeof(SqlCeFnLen));
-            SqliteFunction.RegisterFunction(typeof(SqlCeFnIsNull));
             SqliteFunction.RegisterFunction(typeof(SqlCeFnStr));
         }
 
@@ -121,8 +120,12 @@ namespace System.Data.SqlServerCe
         public override void Close()
         {
             if (inner == null) return;
+            // Readers left open would keep the SQLite handle (and the write-ahead log) alive.
+            foreach (SqlCeDataReader r in Readers.ToArray()) r.Close();
             SqliteConnection c = inner;
             inner = null;
+            try { using (SqliteCommand cmd = c.CreateCommand()) { cmd.CommandText = "PRAGMA wal_checkpoint(PASSIVE)"; cmd.ExecuteNonQuery(); } }
+            catch (SqliteException) { }
             c.Dispose();
             OnStateChange(new StateChangeEventArgs(ConnectionState.Open, ConnectionState.Closed));
         }
@@ -243,7 +246,7 @@ namespace System.Data.SqlServerCe
                 RunAll(c, stmts, true);
                 cmd = Build(c, stmts[stmts.Count - 1]);
                 SqliteDataReader rd = cmd.ExecuteReader(behavior & ~CommandBehavior.CloseConnection);
-                return new SqlCeDataReader(rd, cmd, (behavior & CommandBehavior.CloseConnection) != 0 ? connection : null);
+                return new SqlCeDataReader(rd, cmd, connection, (behavior & CommandBehavior.CloseConnection) != 0);
             }
             catch (Exception ex)
             {
@@ -332,17 +335,22 @@ namespace System.Data.SqlServerCe
     {
         readonly SqliteDataReader rd;
         readonly SqliteCommand cmd;
-        readonly SqlCeConnection closeWith;
+        readonly SqlCeConnection conn;
+        readonly bool closeConnection;
 
-        internal SqlCeDataReader(SqliteDataReader rd, SqliteCommand cmd, SqlCeConnection closeWith)
-        { this.rd = rd; this.cmd = cmd; this.closeWith = closeWith; }
+        internal SqlCeDataReader(SqliteDataReader rd, SqliteCommand cmd, SqlCeConnection conn, bool closeConnection)
+        {
+            this.rd = rd; this.cmd = cmd; this.conn = conn; this.closeConnection = closeConnection;
+            conn.Readers.Add(this);
+        }
 
         public override void Close()
         {
             if (rd.IsClosed) return;
+            conn.Readers.Remove(this);
             rd.Close();
             cmd.Dispose();
-            if (closeWith != null) closeWith.Close();
+            if (closeConnection) conn.Close();
         }
         protected override void Dispose(bool disposing) { if (disposing) Close(); base.Dispose(disposing); }
 
@@ -477,12 +485,15 @@ namespace System.Data.SqlServerCe
         static readonly Regex AlterAdd = new Regex(@"^\s*ALTER\s+TABLE\s+(\S+)\s+ADD\s+(?!CONSTRAINT\b|COLUMN\b)(.*?)[\s;]*$", IC);
         static readonly Regex DeleteNoFrom = new Regex(@"^(\s*)DELETE\s+(?!FROM\b)", IC);
         static readonly Regex Identity = new Regex(@"\bint\s+(NOT\s+NULL\s+)?IDENTITY\s*\(\s*\d+\s*,\s*\d+\s*\)", IC);
-        static readonly Regex TextType = new Regex(@"\b(n?varchar|n?char|n?text)\b(\s*\(\s*\d+\s*\))?", IC);
+        static readonly Regex TextType = new Regex(@"(?<![\w\[""])(n?varchar|n?char|n?text)\b(?![\]""])(\s*\(\s*\d+\s*\))?", IC);
         static readonly Regex InfoTables = new Regex(@"\binformation_schema\s*\.\s*tables\b", IC);
         static readonly Regex InfoColumns = new Regex(@"\binformation_schema\s*\.\s*columns\b", IC);
         static readonly Regex Top = new Regex(@"^(\s*SELECT\s+(?:DISTINCT\s+)?)TOP\s*\(?\s*(\d+)\s*\)?\s*", IC);
         static readonly Regex PlusBefore = new Regex("\\+(\\s*\u0001\\d+\u0001)");
         static readonly Regex PlusAfter = new Regex("(\u0001\\d+\u0001\\s*)\\+");
+        static readonly Regex InsertParenSelect = new Regex(@"^(\s*INSERT\s+INTO\s+\S+\s*\([^()]*\)\s*)\(\s*(SELECT\b.*)\)[\s;]*$", IC);
+        static readonly Regex SelectList = new Regex(@"^\s*SELECT\s+(.*?)\s+FROM\s+(.*)\s+ORDER\s+BY\s+(.*)$", IC);
+        static readonly Regex IsNull = new Regex(@"\bISNULL\s*\(", IC);
         static readonly Regex CastStart = new Regex(@"\bCAST\s*\(", IC);
         static readonly Regex CastToText = new Regex(@"^(.*)\s+AS\s+n?(var)?char\s*(\(\s*\d+\s*\))?\s*$", IC);
 
@@ -545,6 +556,7 @@ namespace System.Data.SqlServerCe
             }
 
             s = DeleteNoFrom.Replace(s, "$1DELETE FROM ");
+            s = InsertParenSelect.Replace(s, "$1$2");
             if (Regex.IsMatch(s, @"^\s*CREATE\s+TABLE\b", IC))
                 s = NoCase(Identity.Replace(s, "INTEGER PRIMARY KEY AUTOINCREMENT"));
             s = InfoTables.Replace(s, TablesView);
@@ -553,9 +565,27 @@ namespace System.Data.SqlServerCe
                 s = Top.Replace(s, "$1") .TrimEnd(' ', ';', '\t', '\r', '\n') + " LIMIT " + m.Groups[2].Value;
             s = PlusBefore.Replace(s, "||$1");
             s = PlusAfter.Replace(s, "$1||");
+            s = IsNull.Replace(s, "IFNULL(");
+            s = QualifyOrderBy(s);
             s = RewriteCasts(s);
             res.Add(Unmask(s, lits));
             return res;
+        }
+
+        // SQL CE binds a bare ORDER BY name to the select list first (SELECT R.ID ... ORDER BY ID);
+        // SQLite would find ID ambiguous in a join, so qualify it as in the select list.
+        static string QualifyOrderBy(string s)
+        {
+            Match m = SelectList.Match(s);
+            if (!m.Success || Regex.Matches(s, @"\bSELECT\b", IC).Count != 1) return s;
+            string order = m.Groups[3].Value;
+            foreach (string item in SplitTopLevel(m.Groups[1].Value))
+            {
+                Match q = Regex.Match(item.Trim(), @"^(\w+)\.(\w+)$");
+                if (q.Success)
+                    order = Regex.Replace(order, @"(?<![\w.\[])" + q.Groups[2].Value + @"\b(?!\s*\.)", q.Value, RegexOptions.IgnoreCase);
+            }
+            return s.Substring(0, m.Groups[3].Index) + order;
         }
 
         static string Unbracket(string name) { return name.Trim('[', ']', '"', '`'); }
@@ -617,12 +647,6 @@ namespace System.Data.SqlServerCe
             if (args[0] == null || args[0] is DBNull) return DBNull.Value;
             return (long)Convert.ToString(args[0], CultureInfo.InvariantCulture).TrimEnd(' ').Length;
         }
-    }
-
-    [SqliteFunction(Name = "ISNULL", Arguments = 2, FuncType = FunctionType.Scalar)]
-    internal sealed class SqlCeFnIsNull : SqliteFunction
-    {
-        public override object Invoke(object[] args) { return args[0] == null || args[0] is DBNull ? args[1] : args[0]; }
     }
 
     [SqliteFunction(Name = "SQLCE_STR", Arguments = 1, FuncType = FunctionType.Scalar)]
