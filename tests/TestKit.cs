@@ -71,7 +71,7 @@ namespace Esta14.Tests
         /// <summary>Runs SQL on a database file of the data folder (name relative to it, or a full path).</summary>
         public static void Exec(string file, string sql)
         {
-            using (var cn = new SqliteConnection("Data Source=" + Path.Combine(GlobalClass.DBPath, file)))
+            using (var cn = new SqliteConnection("Data Source=" + Path.Combine(GlobalClass.DBPath, file) + ";Journal Mode=Wal;Default Timeout=30"))
             {
                 cn.Open();
                 using (var cmd = new SqliteCommand(sql, cn)) cmd.ExecuteNonQuery();
@@ -80,7 +80,7 @@ namespace Esta14.Tests
 
         public static DataTable Query(string file, string sql)
         {
-            using (var cn = new SqliteConnection("Data Source=" + Path.Combine(GlobalClass.DBPath, file)))
+            using (var cn = new SqliteConnection("Data Source=" + Path.Combine(GlobalClass.DBPath, file) + ";Journal Mode=Wal;Default Timeout=30"))
             {
                 cn.Open();
                 var dt = new DataTable();
@@ -92,7 +92,7 @@ namespace Esta14.Tests
 
         public static object Scalar(string file, string sql)
         {
-            using (var cn = new SqliteConnection("Data Source=" + Path.Combine(GlobalClass.DBPath, file)))
+            using (var cn = new SqliteConnection("Data Source=" + Path.Combine(GlobalClass.DBPath, file) + ";Journal Mode=Wal;Default Timeout=30"))
             {
                 cn.Open();
                 using (var cmd = new SqliteCommand(sql, cn)) return cmd.ExecuteScalar();
