@@ -796,8 +796,6 @@ namespace Esta14
                 SQL += "EFDescr, QuotPrice, Qty, AgreedPrice, NUnit, EUnit, AgreedAmount, GorI, ID ";
                 SQL += "FROM EstItems ";
                 // In a sub-estimate, or when AAESNO is "KERALA", rows are filtered by SubID.
-                // @SubEstID is referenced here but no parameter is added, so the query needs a
-                // value to run.
                 if (GlobalClass.subest || GlobalClass.AAESNO.Equals("KERALA"))
                 {
                     SQL += " WHERE [SubID] = @SubEstID ";
@@ -827,6 +825,7 @@ namespace Esta14
                 }
                 using (SqlCeDataAdapter ad = new SqlCeDataAdapter(SQL, GlobalClass.cnEstCurrent))
                 {
+                    ad.SelectCommand.Parameters.AddWithValue("SubEstID", GlobalClass.subID);
                     ad.Fill(dt);
                 }
             }

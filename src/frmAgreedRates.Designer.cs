@@ -17,41 +17,123 @@ namespace Esta14
         {
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
             this.tClose = new System.Windows.Forms.ToolStripButton();
+            this.lblHead = new System.Windows.Forms.Label();
+            this.lblNameOfWork = new System.Windows.Forms.Label();
+            this.lblTName = new System.Windows.Forms.Label();
+            this.lblTotal = new System.Windows.Forms.Label();
+            this.dgvRates = new System.Windows.Forms.DataGridView();
+            this.btnRep = new System.Windows.Forms.Button();
             this.toolStrip1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvRates)).BeginInit();
             this.SuspendLayout();
             // 
             // toolStrip1
             // 
+            this.toolStrip1.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tClose});
             this.toolStrip1.Location = new System.Drawing.Point(0, 0);
             this.toolStrip1.Name = "toolStrip1";
-            this.toolStrip1.Size = new System.Drawing.Size(800, 25);
+            this.toolStrip1.Size = new System.Drawing.Size(982, 25);
             this.toolStrip1.TabIndex = 0;
+            this.toolStrip1.Text = "toolStrip1";
             // 
             // tClose
             // 
+            this.tClose.Image = global::Esta14.Properties.Resources.cl2;
+            this.tClose.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.tClose.Name = "tClose";
-            this.tClose.Size = new System.Drawing.Size(40, 22);
+            this.tClose.Size = new System.Drawing.Size(63, 22);
             this.tClose.Text = "Close";
             this.tClose.Click += new System.EventHandler(this.tClose_Click);
+            // 
+            // lblHead
+            // 
+            this.lblHead.Location = new System.Drawing.Point(0, 27);
+            this.lblHead.Name = "lblHead";
+            this.lblHead.Size = new System.Drawing.Size(55, 47);
+            this.lblHead.TabIndex = 1;
+            this.lblHead.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.lblHead.Text = "Name of Work";
+            this.lblHead.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            // 
+            // lblNameOfWork
+            // 
+            this.lblNameOfWork.Location = new System.Drawing.Point(57, 27);
+            this.lblNameOfWork.Name = "lblNameOfWork";
+            this.lblNameOfWork.Size = new System.Drawing.Size(923, 47);
+            this.lblNameOfWork.TabIndex = 2;
+            this.lblNameOfWork.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            // 
+            // lblTName
+            // 
+            this.lblTName.Location = new System.Drawing.Point(0, 79);
+            this.lblTName.Name = "lblTName";
+            this.lblTName.Size = new System.Drawing.Size(976, 27);
+            this.lblTName.TabIndex = 3;
+            this.lblTName.BackColor = System.Drawing.Color.DarkGray;
+            this.lblTName.Font = new System.Drawing.Font("Verdana", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblTName.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+            // 
+            // lblTotal
+            // 
+            this.lblTotal.Location = new System.Drawing.Point(0, 110);
+            this.lblTotal.Name = "lblTotal";
+            this.lblTotal.Size = new System.Drawing.Size(860, 20);
+            this.lblTotal.TabIndex = 4;
+            // 
+            // dgvRates
+            // 
+            this.dgvRates.Location = new System.Drawing.Point(0, 134);
+            this.dgvRates.Name = "dgvRates";
+            this.dgvRates.Size = new System.Drawing.Size(860, 515);
+            this.dgvRates.TabIndex = 5;
+            this.dgvRates.AllowUserToAddRows = false;
+            this.dgvRates.AllowUserToDeleteRows = false;
+            this.dgvRates.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dgvRates.ReadOnly = true;
+            this.dgvRates.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            // 
+            // btnRep
+            // 
+            this.btnRep.Location = new System.Drawing.Point(872, 134);
+            this.btnRep.Name = "btnRep";
+            this.btnRep.Size = new System.Drawing.Size(104, 28);
+            this.btnRep.TabIndex = 6;
+            this.btnRep.Text = "Reports";
+            this.btnRep.UseVisualStyleBackColor = true;
+            this.btnRep.Click += new System.EventHandler(this.btnRep_Click);
             // 
             // frmAgreedRates
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(800, 450);
+            this.ClientSize = new System.Drawing.Size(982, 653);
+            this.Controls.Add(this.btnRep);
+            this.Controls.Add(this.dgvRates);
+            this.Controls.Add(this.lblTotal);
+            this.Controls.Add(this.lblTName);
+            this.Controls.Add(this.lblNameOfWork);
+            this.Controls.Add(this.lblHead);
             this.Controls.Add(this.toolStrip1);
             this.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.Name = "frmAgreedRates";
-            this.Text = "frmAgreedRates";
+            this.Text = "Agreed Rates";
+            this.Load += new System.EventHandler(this.frmAgreedRates_Load);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvRates)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
 
         private System.Windows.Forms.ToolStrip toolStrip1;
         private System.Windows.Forms.ToolStripButton tClose;
+        private System.Windows.Forms.Label lblHead;
+        private System.Windows.Forms.Label lblNameOfWork;
+        private System.Windows.Forms.Label lblTName;
+        private System.Windows.Forms.Label lblTotal;
+        private System.Windows.Forms.DataGridView dgvRates;
+        private System.Windows.Forms.Button btnRep;
     }
 }
