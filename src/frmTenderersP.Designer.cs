@@ -102,6 +102,7 @@ namespace Esta14
             this.dgvTenderers.MultiSelect = false;
             this.dgvTenderers.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgvTenderers.SelectionChanged += new System.EventHandler(this.dgvTenderers_SelectionChanged);
+            this.dgvTenderers.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             // 
             // label1
             // 
