@@ -24,7 +24,6 @@ namespace System.Data.SqlServerCe
     {
         string connectionString = "";
         SqliteConnection inner;
-        internal readonly List<SqlCeDataReader> Readers = new List<SqlCeDataReader>();
 
         static SqlCeConnection()
         {
@@ -76,7 +75,7 @@ namespace System.Data.SqlServerCe
             if (path.Length == 0) throw new SqlCeException("The Data Source of the connection string is empty.");
             if (!File.Exists(path)) throw new SqlCeException("The database file cannot be found. Check the path to the database. [ Data Source = " + path + " ]");
             if (!HasSqliteHeader(path)) throw new SqlCeException("The database file is not a valid database or is corrupted. [ Data Source = " + path + " ]");
-            SqliteConnection c = new SqliteConnection("Data Source=" + path + ";FailIfMissing=True;Journal Mode=Wal;Default Timeout=30");
+            SqliteConnection c = new SqliteConnection("Data Source=" + path + ";FailIfMissing=True;Default Timeout=30");
             try
             {
                 c.Open();
@@ -86,8 +85,6 @@ namespace System.Data.SqlServerCe
                     cmd.ExecuteNonQuery();
                     cmd.CommandText = "PRAGMA schema_version";
                     cmd.ExecuteScalar();
-                    try { cmd.CommandText = "PRAGMA journal_mode=WAL"; cmd.ExecuteScalar(); }
-                    catch (SqliteException) { } // e.g. a read-only file: keep its journal mode
                 }
                 return c;
             }
@@ -106,8 +103,7 @@ namespace System.Data.SqlServerCe
             using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete))
                 n = fs.Read(head, 0, 16);
             if (n == 16 && Encoding.ASCII.GetString(head, 0, 15) == "SQLite format 3" && head[15] == 0) return true;
-            // A database whose first pages are still only in its write-ahead log.
-            return n == 0 && File.Exists(path + "-wal") && new FileInfo(path + "-wal").Length > 0;
+            return false;
         }
 
         public override void Open()
@@ -120,12 +116,8 @@ namespace System.Data.SqlServerCe
         public override void Close()
         {
             if (inner == null) return;
-            // Readers left open would keep the SQLite handle (and the write-ahead log) alive.
-            foreach (SqlCeDataReader r in Readers.ToArray()) r.Close();
             SqliteConnection c = inner;
             inner = null;
-            try { using (SqliteCommand cmd = c.CreateCommand()) { cmd.CommandText = "PRAGMA wal_checkpoint(PASSIVE)"; cmd.ExecuteNonQuery(); } }
-            catch (SqliteException) { }
             c.Dispose();
             OnStateChange(new StateChangeEventArgs(ConnectionState.Open, ConnectionState.Closed));
         }
@@ -331,66 +323,114 @@ namespace System.Data.SqlServerCe
         public override object SyncRoot { get { return list; } }
     }
 
+    // Reads all rows of its statement when it is made and releases the SQLite statement at once,
+    // so an open reader holds no lock on the file and other connections may write meanwhile,
+    // as with SQL CE.
     public sealed class SqlCeDataReader : DbDataReader
     {
-        readonly SqliteDataReader rd;
-        readonly SqliteCommand cmd;
         readonly SqlCeConnection conn;
         readonly bool closeConnection;
+        readonly string[] names;
+        readonly Type[] types;
+        readonly string[] typeNames;
+        readonly DataTable schema;
+        readonly List<object[]> rows = new List<object[]>();
+        readonly int recordsAffected;
+        int pos = -1;
+        bool closed;
 
         internal SqlCeDataReader(SqliteDataReader rd, SqliteCommand cmd, SqlCeConnection conn, bool closeConnection)
         {
-            this.rd = rd; this.cmd = cmd; this.conn = conn; this.closeConnection = closeConnection;
-            conn.Readers.Add(this);
+            this.conn = conn; this.closeConnection = closeConnection;
+            try
+            {
+                int n = rd.FieldCount;
+                names = new string[n]; types = new Type[n]; typeNames = new string[n];
+                for (int i = 0; i < n; i++) { names[i] = rd.GetName(i); typeNames[i] = rd.GetDataTypeName(i); }
+                schema = n > 0 ? rd.GetSchemaTable() : null;
+                while (rd.Read())
+                {
+                    object[] v = new object[n];
+                    rd.GetValues(v);
+                    rows.Add(v);
+                }
+                for (int i = 0; i < n; i++)
+                {
+                    types[i] = rd.GetFieldType(i);
+                    if (rows.Count > 0 && types[i] == typeof(object) && !(rows[0][i] is DBNull)) types[i] = rows[0][i].GetType();
+                }
+                recordsAffected = rd.RecordsAffected;
+            }
+            finally
+            {
+                rd.Close();
+                cmd.Dispose();
+            }
         }
 
         public override void Close()
         {
-            if (rd.IsClosed) return;
-            conn.Readers.Remove(this);
-            rd.Close();
-            cmd.Dispose();
+            if (closed) return;
+            closed = true;
             if (closeConnection) conn.Close();
         }
         protected override void Dispose(bool disposing) { if (disposing) Close(); base.Dispose(disposing); }
 
         public override int Depth { get { return 0; } }
-        public override int FieldCount { get { return rd.FieldCount; } }
-        public override bool HasRows { get { return rd.HasRows; } }
-        public override bool IsClosed { get { return rd.IsClosed; } }
-        public override int RecordsAffected { get { return rd.RecordsAffected; } }
+        public override int FieldCount { get { return names.Length; } }
+        public override bool HasRows { get { return rows.Count > 0; } }
+        public override bool IsClosed { get { return closed; } }
+        public override int RecordsAffected { get { return recordsAffected; } }
         public override object this[int ordinal] { get { return GetValue(ordinal); } }
         public override object this[string name] { get { return GetValue(GetOrdinal(name)); } }
-        public override bool Read() { return rd.Read(); }
-        public override bool NextResult() { return rd.NextResult(); }
-        public override DataTable GetSchemaTable() { return rd.GetSchemaTable(); }
-        public override string GetName(int ordinal) { return rd.GetName(ordinal); }
+        public override bool Read() { if (closed || pos >= rows.Count) return false; pos++; return pos < rows.Count; }
+        public override bool NextResult() { return false; }
+        public override DataTable GetSchemaTable() { return schema; }
+        public override string GetName(int ordinal) { return names[ordinal]; }
         public override int GetOrdinal(string name)
         {
-            for (int i = 0; i < rd.FieldCount; i++)
-                if (string.Equals(rd.GetName(i), name, StringComparison.OrdinalIgnoreCase)) return i;
+            for (int i = 0; i < names.Length; i++)
+                if (string.Equals(names[i], name, StringComparison.OrdinalIgnoreCase)) return i;
             throw new IndexOutOfRangeException(name);
         }
-        public override string GetDataTypeName(int ordinal) { return rd.GetDataTypeName(ordinal); }
-        public override Type GetFieldType(int ordinal) { return rd.GetFieldType(ordinal); }
-        public override object GetValue(int ordinal) { return rd.GetValue(ordinal); }
+        public override string GetDataTypeName(int ordinal) { return typeNames[ordinal]; }
+        public override Type GetFieldType(int ordinal) { return types[ordinal]; }
+        public override object GetValue(int ordinal)
+        {
+            if (pos < 0 || pos >= rows.Count) throw new InvalidOperationException("No data exists for the row/column.");
+            return rows[pos][ordinal];
+        }
         public override int GetValues(object[] values)
         {
-            int n = Math.Min(values.Length, rd.FieldCount);
+            int n = Math.Min(values.Length, names.Length);
             for (int i = 0; i < n; i++) values[i] = GetValue(i);
             return n;
         }
         public override bool IsDBNull(int ordinal) { return GetValue(ordinal) is DBNull; }
         public override bool GetBoolean(int ordinal) { return Convert.ToBoolean(GetValue(ordinal)); }
         public override byte GetByte(int ordinal) { return Convert.ToByte(GetValue(ordinal)); }
-        public override long GetBytes(int ordinal, long dataOffset, byte[] buffer, int bufferOffset, int length) { return rd.GetBytes(ordinal, dataOffset, buffer, bufferOffset, length); }
+        public override long GetBytes(int ordinal, long dataOffset, byte[] buffer, int bufferOffset, int length)
+        {
+            byte[] b = (byte[])GetValue(ordinal);
+            if (buffer == null) return b.Length;
+            int n = (int)Math.Max(0, Math.Min(length, b.Length - dataOffset));
+            Array.Copy(b, dataOffset, buffer, bufferOffset, n);
+            return n;
+        }
         public override char GetChar(int ordinal) { return Convert.ToChar(GetValue(ordinal)); }
-        public override long GetChars(int ordinal, long dataOffset, char[] buffer, int bufferOffset, int length) { return rd.GetChars(ordinal, dataOffset, buffer, bufferOffset, length); }
+        public override long GetChars(int ordinal, long dataOffset, char[] buffer, int bufferOffset, int length)
+        {
+            string s = GetString(ordinal);
+            if (buffer == null) return s.Length;
+            int n = (int)Math.Max(0, Math.Min(length, s.Length - dataOffset));
+            s.CopyTo((int)dataOffset, buffer, bufferOffset, n);
+            return n;
+        }
         public override DateTime GetDateTime(int ordinal) { return Convert.ToDateTime(GetValue(ordinal)); }
         public override decimal GetDecimal(int ordinal) { return Convert.ToDecimal(GetValue(ordinal)); }
         public override double GetDouble(int ordinal) { return Convert.ToDouble(GetValue(ordinal)); }
         public override float GetFloat(int ordinal) { return Convert.ToSingle(GetValue(ordinal)); }
-        public override Guid GetGuid(int ordinal) { return rd.GetGuid(ordinal); }
+        public override Guid GetGuid(int ordinal) { object v = GetValue(ordinal); return v is Guid ? (Guid)v : new Guid(v.ToString()); }
         public override short GetInt16(int ordinal) { return Convert.ToInt16(GetValue(ordinal)); }
         public override int GetInt32(int ordinal) { return Convert.ToInt32(GetValue(ordinal)); }
         public override long GetInt64(int ordinal) { return Convert.ToInt64(GetValue(ordinal)); }

@@ -50,14 +50,20 @@ namespace Esta14.Tests
         {
             foreach (FieldInfo f in typeof(GlobalClass).GetFields(BindingFlags.Static | BindingFlags.Public))
             {
-                if (f.FieldType == typeof(bool)) f.SetValue(null, false);
+                if (f.IsLiteral || f.IsInitOnly) continue;
+                if (f.FieldType == typeof(string)) f.SetValue(null, "");
+                else if (f.FieldType.IsValueType) f.SetValue(null, Activator.CreateInstance(f.FieldType));
             }
             GlobalClass.subID = 1;
+            GlobalClass.EstID = 1;
             GlobalClass.Order = "I";
             GlobalClass.AAESHA = "E";
-            GlobalClass.AAESNO = "";
-            GlobalClass.authr = "";
-            GlobalClass.userType = "";
+            GlobalClass.tableEstItems = "EstItems";
+            GlobalClass.tableAnalysis = "EstAnalysis";
+            GlobalClass.tableMaterials = "EstMaterials";
+            GlobalClass.tableAnalHier = "EstAnalHier";
+            GlobalClass.tableAnalItems = "EstAnalItems";
+            GlobalClass.tableMatItems = "EstMatItems";
         }
 
         /// <summary>Copies the template into the estimate folder as a new estimate file.</summary>
@@ -71,7 +77,7 @@ namespace Esta14.Tests
         /// <summary>Runs SQL on a database file of the data folder (name relative to it, or a full path).</summary>
         public static void Exec(string file, string sql)
         {
-            using (var cn = new SqliteConnection("Data Source=" + Path.Combine(GlobalClass.DBPath, file) + ";Journal Mode=Wal;Default Timeout=30"))
+            using (var cn = new SqliteConnection("Data Source=" + Path.Combine(GlobalClass.DBPath, file) + ";Default Timeout=30"))
             {
                 cn.Open();
                 using (var cmd = new SqliteCommand(sql, cn)) cmd.ExecuteNonQuery();
@@ -80,7 +86,7 @@ namespace Esta14.Tests
 
         public static DataTable Query(string file, string sql)
         {
-            using (var cn = new SqliteConnection("Data Source=" + Path.Combine(GlobalClass.DBPath, file) + ";Journal Mode=Wal;Default Timeout=30"))
+            using (var cn = new SqliteConnection("Data Source=" + Path.Combine(GlobalClass.DBPath, file) + ";Default Timeout=30"))
             {
                 cn.Open();
                 var dt = new DataTable();
@@ -92,7 +98,7 @@ namespace Esta14.Tests
 
         public static object Scalar(string file, string sql)
         {
-            using (var cn = new SqliteConnection("Data Source=" + Path.Combine(GlobalClass.DBPath, file) + ";Journal Mode=Wal;Default Timeout=30"))
+            using (var cn = new SqliteConnection("Data Source=" + Path.Combine(GlobalClass.DBPath, file) + ";Default Timeout=30"))
             {
                 cn.Open();
                 using (var cmd = new SqliteCommand(sql, cn)) return cmd.ExecuteScalar();
