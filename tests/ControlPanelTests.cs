@@ -9,6 +9,36 @@ namespace Esta14.Tests
 {
     public class ControlPanelTests
     {
+        static frmMain main;
+
+        /// <summary>Starts the control panel as Program does: frmMain shows it as its MDI child.</summary>
+        static frmControlPanel OpenPanel()
+        {
+            main = new frmMain();
+            main.Show();
+            TestKit.Pump();
+            return main.MdiChildren.OfType<frmControlPanel>().Single();
+        }
+
+        static void Select(frmControlPanel cp, string name)
+        {
+            ListView lv = TestKit.Get<ListView>(cp, "listView1");
+            lv.SelectedItems.Clear();
+            lv.Items.Cast<ListViewItem>().First(i => i.Text == name).Selected = true;
+            TestKit.Pump();
+        }
+
+        static string[] Listed(frmControlPanel cp)
+        {
+            return TestKit.Get<ListView>(cp, "listView1").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+        }
+
+        /// <summary>Reads the open estimate through the program's own connection (it holds the file).</summary>
+        static object Est(string sql)
+        {
+            using (var cmd = new System.Data.SqlServerCe.SqlCeCommand(sql, GlobalClass.cnEstCurrent)) return cmd.ExecuteScalar();
+        }
+
         static double Amt(string file, string sortId)
         {
             return Convert.ToDouble(TestKit.Scalar(file, "Select OriginalAmount From EstItems Where SortID = '" + sortId + "'"));
@@ -60,6 +90,150 @@ namespace Esta14.Tests
             Assert.Equal("Rupees One Hundred and Paise Five Only", w.DoConvert(100.05));
             Assert.Equal("Rupees Twenty Lakh Only", w.DoConvert(1999999.999));
             Assert.Equal("Rupees One Hundred Twelve Crore Ninety Thousand Eleven Only", w.DoConvert(1120090011));
+        }
+
+        [Fact]
+        public void LoadShowsTheFolderTreeTheRememberedFolderAndOpensTheLastEstimate()
+        {
+            TestKit.NewDataFolder();
+            TestKit.NewEstimateFile("A");
+            TestKit.NewEstimateFile("B");
+            Directory.CreateDirectory(Path.Combine(GlobalClass.EstPath, "Roads"));
+            TestKit.Exec("Estimate", "Update EstNames Set LastEst = 'B'");
+            using (var box = new TestKit.MsgBoxes())
+            {
+                var cp = OpenPanel();
+                TreeView tv = TestKit.Get<TreeView>(cp, "treeView1");
+                Assert.Equal("Civil 2021", tv.Nodes[0].Text);
+                Assert.Equal("Roads", tv.Nodes[0].Nodes[0].Text);
+                Assert.Equal(new[] { "A", "B" }, Listed(cp).OrderBy(x => x).ToArray());
+                Assert.Equal("B", GlobalClass.estName);
+                Assert.Equal(ConnectionState.Open, GlobalClass.cnEstCurrent.State);
+                Assert.Empty(box.Texts);
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void NewEstimateIsCopiedNamedGivenItsAddInRowsAndOpensTheFormat()
+        {
+            TestKit.NewDataFolder();
+            TestKit.Exec("Estimate", "Insert Into EstAddIns (SNo, Descr, Rate, Round, cType) Values (1, 'Contingencies', 3, 2, 1)");
+            using (var box = new TestKit.MsgBoxes())
+            {
+                var cp = OpenPanel();
+                TestKit.Click(cp, "bNew_Click");
+                TestKit.Get<ToolStripTextBox>(cp, "txtName").Text = "Road 1";
+                TestKit.Click(cp, "bSave_Click");
+                Assert.NotNull(TestKit.OpenForm<frmEstFormat>());
+                Assert.Empty(box.Texts);
+                Assert.EndsWith("Road 1", GlobalClass.cnsEstCurrent.Split(';')[0]);
+                Assert.Equal("Road 1", Est("Select EstName From EstNames"));
+                Assert.Equal("C2021", Est("Select DSR From EstNames"));
+                Assert.Equal(4L, Est("Select Count(*) From EstItems Where SortID In ('99999970', '99999971', '99999990', '99999995')"));
+                Assert.Equal("Add Contingencies @3% on 0.00", Est("Select EFDescr From EstItems Where SortID = '99999971'"));
+
+                TestKit.Click(cp, "bNew_Click");
+                TestKit.Get<ToolStripTextBox>(cp, "txtName").Text = "Road 1";
+                TestKit.Click(cp, "bSave_Click");
+                Assert.Contains("Estimate found with the same name", box.All);
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void SelectingAnEstimateOpensItAndAFileThatIsNoEstimateIsRefused()
+        {
+            TestKit.NewDataFolder();
+            string f = TestKit.NewEstimateFile("Bridge");
+            TestKit.Exec(f, "Insert Into EstItems (SubID, GorI, SrItem, ItemId, OriginalAmount) Values (1, 5, 1, '1.1', 1500.5);"
+                + "Insert Into EstItems (SubID, GorI, SortID, OriginalAmount) Values (1, 70, '99999970', 0), (1, 95, '99999995', 0);");
+            File.WriteAllText(Path.Combine(GlobalClass.EstPath, "notes.txt"), "not a database");
+            using (var box = new TestKit.MsgBoxes())
+            {
+                var cp = OpenPanel();
+                Select(cp, "Bridge");
+                Assert.Empty(box.Texts);
+                Assert.Equal("Bridge", GlobalClass.estName);
+                Assert.Equal("Bridge", TestKit.Scalar("Estimate", "Select LastEst From EstNames"));
+                Assert.Equal("Rupees One Thousand Five Hundred and Paise Fifty Only", Est("Select strCIndex From EstNames"));
+
+                Select(cp, "notes.txt");
+                Assert.Contains("notes.txt is not a valid estimate file!", box.All);
+                Assert.Equal("Bridge", GlobalClass.estName);
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void DeleteMovesTheEstimateToZDeleted()
+        {
+            TestKit.NewDataFolder();
+            TestKit.NewEstimateFile("Old");
+            TestKit.NewEstimateFile("Keep");
+            using (var box = new TestKit.MsgBoxes(DialogResult.Yes))
+            {
+                var cp = OpenPanel();
+                Select(cp, "Old");
+                TestKit.Click(cp, "bDelete_Click");
+                Assert.Contains("moved to folder", box.All);
+                Assert.False(File.Exists(Path.Combine(GlobalClass.EstPath, "Old")));
+                Assert.True(File.Exists(Path.Combine(GlobalClass.DBPath, "zDeleted", "Old")));
+                Assert.Equal(new[] { "Keep" }, Listed(cp));
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void FoldersAreMadeListedAndOnlyEmptyOnesDeleted()
+        {
+            TestKit.NewDataFolder();
+            TestKit.NewEstimateFile("Top");
+            using (var box = new TestKit.MsgBoxes(DialogResult.OK))
+            {
+                var cp = OpenPanel();
+                TreeView tv = TestKit.Get<TreeView>(cp, "treeView1");
+                // a right click on a folder loads it, then the context menu's New
+                TestKit.Call(cp, "treeView1_NodeMouseClick", tv, new TreeNodeMouseClickEventArgs(tv.Nodes[0], MouseButtons.Right, 1, 0, 0));
+                tv.SelectedNode = tv.Nodes[0];
+                TestKit.Click(cp, "cmNew_Click");
+                TestKit.Get<TextBox>(cp, "textBox1").Text = "Canals";
+                TestKit.Click(cp, "bOk_Click");
+                string dir = Path.Combine(GlobalClass.EstPath, "Canals");
+                Assert.True(Directory.Exists(dir));
+
+                TreeNode canals = tv.Nodes[0].Nodes[0];
+                File.Copy(Path.Combine(GlobalClass.DBPath, "Estimate"), Path.Combine(dir, "C1"));
+                TestKit.Call(cp, "treeView1_NodeMouseClick", tv, new TreeNodeMouseClickEventArgs(canals, MouseButtons.Left, 1, 0, 0));
+                Assert.Equal(new[] { "C1" }, Listed(cp));
+                tv.SelectedNode = canals;
+                TestKit.Click(cp, "cmDel_Click");
+                Assert.Contains("is not empty", box.All);
+                Assert.True(Directory.Exists(dir));
+
+                File.Delete(Path.Combine(dir, "C1"));
+                TestKit.Call(cp, "treeView1_NodeMouseClick", tv, new TreeNodeMouseClickEventArgs(canals, MouseButtons.Left, 1, 0, 0));
+                tv.SelectedNode = canals;
+                TestKit.Click(cp, "cmDel_Click");
+                Assert.False(Directory.Exists(dir));
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void FindListsTheEstimatesWhoseNameHoldsTheText()
+        {
+            TestKit.NewDataFolder();
+            TestKit.NewEstimateFile("Road North");
+            TestKit.NewEstimateFile("Bridge");
+            TestKit.NewEstimateFile("road south");
+            using (var box = new TestKit.MsgBoxes())
+            {
+                var cp = OpenPanel();
+                TestKit.Get<ToolStripTextBox>(cp, "txtFindEst").Text = "ROAD";
+                Assert.Equal(new[] { "Road North", "road south" }, Listed(cp).OrderBy(x => x).ToArray());
+                main.Close();
+            }
         }
     }
 }
