@@ -235,5 +235,62 @@ namespace Esta14.Tests
                 main.Close();
             }
         }
+
+        [Fact]
+        public void AnEstimateOfAnotherRateYearIsUpdatedToTheCurrentRatesAndAnotherScheduleIsRefused()
+        {
+            TestKit.NewDataFolder();
+            TestKit.Exec("master21", "Insert Into ItemsC2021 (ItemID, Price) Values ('1.1', 150)");
+            string f = TestKit.NewEstimateFile("Old Rates");
+            TestKit.Exec(f, "Update EstNames Set DSR = 'C2018';"
+                + "Insert Into EstItems (SubID, GorI, SrItem, ItemId, Qty, NUnit, Price, OriginalPrice, AgreedPrice) Values (1, 5, 1, '1.1', 2, 1, 100, 100, 100);"
+                + "Insert Into EstItems (SubID, GorI, SortID, OriginalAmount) Values (1, 70, '99999970', 0), (1, 95, '99999995', 0);");
+            TestKit.Exec(TestKit.NewEstimateFile("Electrical"), "Update EstNames Set DSR = 'E2021'");
+            using (var box = new TestKit.MsgBoxes(DialogResult.OK))
+            {
+                var cp = OpenPanel();
+                Select(cp, "Old Rates");
+                Assert.Contains("was based on rates of C2018", box.All);
+                Assert.Single(box.Texts);
+                Assert.Equal("C2021", Est("Select DSR From EstNames"));
+                Assert.Equal(150.0, Est("Select OriginalPrice From EstItems Where ItemId = '1.1'"));
+                Assert.Equal(300.0, Est("Select OriginalAmount From EstItems Where SortID = '99999970'"));
+
+                box.Texts.Clear();
+                Select(cp, "Electrical");
+                Assert.Contains("was create based on DSR E2021", box.All);
+                Assert.Equal("Old Rates", GlobalClass.estName);
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void ALegacyEstimateIsRebuiltFromTheTemplateWithTheMasterFormatAddIns()
+        {
+            TestKit.NewDataFolder();
+            TestKit.Exec("Estimate", "Insert Into EstAddIns (SNo, Descr, Rate, Round, cType) Values (1, 'Contingencies', 3, 2, 1)");
+            string f = TestKit.NewEstimateFile("Legacy");
+            TestKit.Exec(f, "Delete From EstAddIns; Update EstNames Set EstName = 'Legacy work', DSR = 'C2021';"
+                + "Insert Into EstItems (SubID, GorI, SrItem, ItemId, OriginalAmount) Values (1, 5, 1, '1.1', 1000);"
+                + "Insert Into EstItems (SubID, GorI, SortID, OriginalAmount) Values (1, 92, '99999992', 5);"
+                + "Insert Into EstAddIns (SNo, Descr, Rate, Round, cType) Values (1, 'Old charge', 10, 2, 0)");
+            using (var box = new TestKit.MsgBoxes())
+            {
+                var cp = OpenPanel();
+                typeof(frmControlPanel).GetField("estName", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(cp, "Legacy");
+                typeof(frmControlPanel).GetField("pw", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(cp, "<ESTIMATE_PASSWORD_LEGACY_1>");
+                TestKit.Call(cp, "doCopyFromOldEst");
+                Assert.Empty(box.Texts);
+                main.Close();
+            }
+            Assert.True(File.Exists(Path.Combine(GlobalClass.DBPath, "Temp", "Legacy")));
+            Assert.Equal("Legacy work", TestKit.Scalar(f, "Select EstName From EstNames"));
+            Assert.Equal(1L, TestKit.Scalar(f, "Select Count(*) From EstNames"));
+            Assert.Equal("Contingencies", TestKit.Scalar(f, "Select Group_Concat(Descr) From EstAddIns"));
+            Assert.Equal(1000.0, Amt(f, "99999970"));
+            Assert.Equal(30.0, Amt(f, "99999971"));
+            Assert.Equal(1030.0, Amt(f, "99999990"));
+            Assert.Equal(0L, TestKit.Scalar(f, "Select Count(*) From EstItems Where SortID = '99999992'"));
+        }
     }
 }
