@@ -95,28 +95,28 @@ namespace Esta14.Tests
             if (placed) File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "_percBOQ.xls"), tpl);
             try
             {
-            using (var box = new TestKit.MsgBoxes())
-            {
-                var cp = OpenEstimate(box);
-                TestKit.Click(cp, "tBOQInXls_Click");
-                var ws = Shown();
-                Assert.Equal("percBOQ.xls", Excel.Application.Last.ActiveWorkbook.Name);
-                Assert.Equal("Name of Work : " + GlobalClass.NameOfWork, ws.GetCell(2, 1));
-                // Template row 8 is gone: the rows start there, the heading without amounts.
-                Assert.Equal(1.0, ws.GetCell(8, 1));
-                Assert.Equal("EARTH WORK", ws.GetCell(8, 2));
-                Assert.Null(ws.GetCell(8, 7));
-                Assert.Equal("Excavation in ordinary soil", ws.GetCell(9, 2));
-                Assert.Equal(12.5, ws.GetCell(9, 3));
-                Assert.Equal("cum", ws.GetCell(9, 4));
-                Assert.Equal(2500.0, ws.GetCell(9, 7));
-                Assert.Equal(4.0, ws.GetCell(10, 3));   // 40 sqm per 10 sqm
-                Assert.Equal("10 sqm", ws.GetCell(10, 4));
-                Assert.Equal(600.0, ws.GetCell(10, 7));
-                Assert.Equal("=Sum(G8:G10)", ws.GetFormula(11, 7));
-                Assert.Equal(3100.0, ws.GetCell(11, 7));
-                Assert.Empty(box.Texts);
-            }
+                using (var box = new TestKit.MsgBoxes())
+                {
+                    var cp = OpenEstimate(box);
+                    TestKit.Click(cp, "tBOQInXls_Click");
+                    var ws = Shown();
+                    Assert.Equal("percBOQ.xls", Excel.Application.Last.ActiveWorkbook.Name);
+                    Assert.Equal("Name of Work : " + GlobalClass.NameOfWork, ws.GetCell(2, 1));
+                    // Template row 8 is gone: the rows start there, the heading without amounts.
+                    Assert.Equal(1.0, ws.GetCell(8, 1));
+                    Assert.Equal("EARTH WORK", ws.GetCell(8, 2));
+                    Assert.Null(ws.GetCell(8, 7));
+                    Assert.Equal("Excavation in ordinary soil", ws.GetCell(9, 2));
+                    Assert.Equal(12.5, ws.GetCell(9, 3));
+                    Assert.Equal("cum", ws.GetCell(9, 4));
+                    Assert.Equal(2500.0, ws.GetCell(9, 7));
+                    Assert.Equal(4.0, ws.GetCell(10, 3));   // 40 sqm per 10 sqm
+                    Assert.Equal("10 sqm", ws.GetCell(10, 4));
+                    Assert.Equal(600.0, ws.GetCell(10, 7));
+                    Assert.Equal("=Sum(G8:G10)", ws.GetFormula(11, 7));
+                    Assert.Equal(3100.0, ws.GetCell(11, 7));
+                    Assert.Empty(box.Texts);
+                }
             }
             finally
             {
