@@ -196,6 +196,7 @@ namespace Esta14.Tests
                 TestKit.NewDataFolder();
                 TestKit.Exec("master21", "Insert Into MaterialsC2021 (MatID, MatName, Unit, NUnit, Price) Values ('1', 'Cement', 'bag', 1, 400), ('2', 'Sand', 'cum', 1, 900), ('7', 'Lime', 'kg', 1, 9);" +
                     "Insert Into MarketRatesC2021 (LocID, MatId, MktPrice) Values (3, '1', 420), (3, '2', 900), (3, '7', 12), (4, '1', 500);");
+                // frmMarketRates (its locations come from cMktRates) sets these members and the number.
                 GlobalClass.ReportNo = (int)GlobalClass.Reports.eMarketRateMat;
                 var doc = Show(() => new frmShowReport { locid = "3", locName = "Town", idFrom = "1", idTo = "2" }.ShowDialog());
                 Assert.Equal(new object[] { 420.0, 900.0 }, Col(doc.DataSource.Tables[0], "MktPrice"));
