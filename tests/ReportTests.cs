@@ -24,8 +24,9 @@ namespace Esta14.Tests
             "Insert Into EstMaterials (EstID, SubID, MatID, MatName, NUnit, Unit, OriginalPrice, JustPrice, Type, Special, Cat1) Values " +
             "(1, 1, '1', 'Cement', 1, 'bag', 400, 420, 1, 0, 'A'), (1, 1, '2', 'Special lime', 1, 'kg', 9, 10, 1, 1, 'A');";
 
-        // Opens estimate "R1" in the control panel as the program does (frmMain, then a pick in listView1).
-        static frmControlPanel OpenEstimate(TestKit.MsgBoxes box, string itemsSql)
+        // Makes estimate "R1" and opens it as openSelectedEst does once the file opens
+        // (cMigrateEst.openedWithPw, which tells that it opens, is still a skeleton).
+        static frmControlPanel OpenEstimate(string itemsSql)
         {
             TestKit.NewDataFolder();
             string f = TestKit.NewEstimateFile("R1");
@@ -33,11 +34,10 @@ namespace Esta14.Tests
             var main = new frmMain();
             main.Show();
             TestKit.Pump();
-            var cp = main.MdiChildren.OfType<frmControlPanel>().Single();
-            TestKit.Get<ListView>(cp, "listView1").Items.Cast<ListViewItem>().Single(i => i.Text == "R1").Selected = true;
-            TestKit.Pump();
-            if (GlobalClass.cnEstCurrent.State != ConnectionState.Open) { GlobalClass.cnsEstCurrent = "Data Source=" + f; new cdOpenConn().openCurrentEstConnection(); box.Texts.Clear(); } // TEMP until i3 lands
-            return cp;
+            GlobalClass.cnsEstCurrent = "Data Source=" + f;
+            Assert.True(new cdOpenConn().openCurrentEstConnection());
+            new cTenderers().getEstParams();
+            return main.MdiChildren.OfType<frmControlPanel>().Single();
         }
 
         // Runs what opens the modal frmShowReport; a timer reads the viewer's document and closes it.
@@ -72,7 +72,7 @@ namespace Esta14.Tests
         {
             using (var box = new TestKit.MsgBoxes())
             {
-                var cp = OpenEstimate(box, Items);
+                var cp = OpenEstimate(Items);
                 var doc = Show(() => TestKit.Click(cp, "tDetEst_Click"));
                 Assert.IsType<Reports1.estDetSubA>(doc);
                 var t = doc.DataSource.Tables["vDetEst"];
@@ -89,9 +89,10 @@ namespace Esta14.Tests
         {
             using (var box = new TestKit.MsgBoxes())
             {
-                var cp = OpenEstimate(box, Items);
+                var cp = OpenEstimate(Items);
                 var perc = Report(cp, "tWSPerc_Click");
                 Assert.Equal(new object[] { 0.0, 150.0, 600.0, 0.0 }, Col(perc, "OriginalPrice"));
+                Assert.Equal("Rupees One Hundred Fifty Only", perc.Rows[1]["PriceInWords"]);
                 var item = Report(cp, "tWSItemRate_Click");
                 Assert.Equal(new object[] { 0.0, 40.0, 10.0, 0.0 }, Col(item, "Qty"));
                 Assert.False(item.Columns.Contains("OriginalPrice"));
@@ -104,7 +105,7 @@ namespace Esta14.Tests
         {
             using (var box = new TestKit.MsgBoxes())
             {
-                var cp = OpenEstimate(box, Items);
+                var cp = OpenEstimate(Items);
                 var orig = Report(cp, "tGenAbs1_Click");
                 Assert.Equal(new object[] { "Earth work", "Total" }, Col(orig, "EFDescr"));
                 Assert.Equal(new object[] { 12000.0, 12000.0 }, Col(orig, "L1Amount"));
@@ -121,7 +122,7 @@ namespace Esta14.Tests
         {
             using (var box = new TestKit.MsgBoxes())
             {
-                var cp = OpenEstimate(box, Items);
+                var cp = OpenEstimate(Items);
                 var t = Report(cp, "tQtyOfCem_Click");
                 Assert.Equal(new object[] { "4.1" }, Col(t, "ItemId"));
                 Assert.Equal(32.0, double.Parse((string)t.Rows[0]["cQty"])); // 10 cum x 3.2 per 1 cum
@@ -134,7 +135,7 @@ namespace Esta14.Tests
         {
             using (var box = new TestKit.MsgBoxes())
             {
-                var cp = OpenEstimate(box, Items);
+                var cp = OpenEstimate(Items);
                 var t = Report(cp, "tMeasPrint_Click");
                 Assert.Equal(new object[] { "2.8" }, Col(t, "ItemId"));
                 Assert.Equal("Trench", t.Rows[0]["Descr1"]);
@@ -150,7 +151,7 @@ namespace Esta14.Tests
         {
             using (var box = new TestKit.MsgBoxes())
             {
-                var cp = OpenEstimate(box, Items);
+                var cp = OpenEstimate(Items);
                 var doc = Show(() => TestKit.Click(cp, "bSRMR_Click"));
                 Assert.IsType<Reports.MaterialLab>(doc);
                 var t = doc.DataSource.Tables[0];
@@ -166,7 +167,7 @@ namespace Esta14.Tests
         {
             using (var box = new TestKit.MsgBoxes())
             {
-                var cp = OpenEstimate(box, Items);
+                var cp = OpenEstimate(Items);
                 var t = Report(cp, "bJustStmt_Click");
                 Assert.Equal(new object[] { 0.0, 6400.0, 6500.0, 0.0 }, Col(t, "JustAmount"));
                 Assert.Empty(box.Texts);
@@ -178,7 +179,7 @@ namespace Esta14.Tests
         {
             using (var box = new TestKit.MsgBoxes())
             {
-                var cp = OpenEstimate(box, Items);
+                var cp = OpenEstimate(Items);
                 var doc = Show(() => TestKit.Click(cp, "bestMktRate_Click"));
                 Assert.IsType<Reps_MIBETRO.RevEst1>(doc);
                 Assert.Equal(new object[] { 0.0, 6400.0, 6500.0 }, Col(doc.DataSource.Tables["vDetEstMR"], "JustAmount"));
@@ -212,7 +213,7 @@ namespace Esta14.Tests
         {
             using (var box = new TestKit.MsgBoxes())
             {
-                var cp = OpenEstimate(box, "");
+                var cp = OpenEstimate("");
                 foreach (string h in new[] { "tDetEst_Click", "tWSPerc_Click", "tWSItemRate_Click", "tGenAbs1_Click", "tGenAbs2_Click", "tGenAbs3_Click",
                     "tQtyOfCem_Click", "tMeasPrint_Click", "btnPMeas2_Click", "bSRMR_Click", "bMR_Click", "bJustStmt_Click", "bestMktRate_Click" })
                 {
