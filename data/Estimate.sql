@@ -27,10 +27,10 @@ CREATE TABLE AgrAddIns (
 CREATE TABLE Bills (
   BillID INTEGER PRIMARY KEY AUTOINCREMENT,
   AfterSay NVARCHAR(255) COLLATE NOCASE,
-  AfterSayAmt FLOAT,
+  AfterSayAmt FLOAT DEFAULT 0,
   BillDate NVARCHAR(255) COLLATE NOCASE,
   BillNo BIGINT,
-  BillTotal FLOAT,
+  BillTotal FLOAT DEFAULT 0,
   BillType INT,
   bookNo NVARCHAR(255) COLLATE NOCASE,
   CessAmt FLOAT,
@@ -44,8 +44,8 @@ CREATE TABLE Bills (
   IT_P FLOAT,
   ITAmt FLOAT,
   KeepBack NVARCHAR(255) COLLATE NOCASE,
-  KeepBackAmt FLOAT,
-  LastBillAmt FLOAT,
+  KeepBackAmt FLOAT DEFAULT 0,
+  LastBillAmt FLOAT DEFAULT 0,
   LastBillAmtAD FLOAT,
   LastBillAmtD FLOAT,
   measDate NVARCHAR(255) COLLATE NOCASE,
@@ -66,16 +66,16 @@ CREATE TABLE Bills (
   SD_P FLOAT,
   SDAmt FLOAT,
   SDOnBillAmt BIT NOT NULL ON CONFLICT REPLACE DEFAULT 0,
-  SinceLastBillAmt FLOAT,
+  SinceLastBillAmt FLOAT DEFAULT 0,
   SinceLastBillAmtAD FLOAT,
   SinceLastBillAmtD FLOAT,
   ST_P FLOAT,
   STAmt FLOAT,
-  TotDed FLOAT,
+  TotDed FLOAT DEFAULT 0,
   TotNet FLOAT,
-  UptoDateAmt FLOAT,
+  UptoDateAmt FLOAT DEFAULT 0,
   UptoDateAmtAD FLOAT,
-  UptoDateAmtD FLOAT
+  UptoDateAmtD FLOAT DEFAULT 0
 );
 
 CREATE TABLE BillsItems (
@@ -367,7 +367,7 @@ CREATE TABLE EstItems (
   InAgree BIT,
   inEst BIT,
   ItemId NVARCHAR(25) COLLATE NOCASE,
-  ItemIn INT,
+  ItemIn INT NOT NULL ON CONFLICT REPLACE DEFAULT 1,
   ItemNo INT,
   Just BIT,
   JustAmount FLOAT,
@@ -873,6 +873,13 @@ CREATE TABLE ExtMatItems (
   SubID INT
 );
 
+-- One row per extra-items statement (GlobalClass.tableExtraSubs "Extra") and per
+-- substituted-items statement ("Subs"): its total, kept by cExtra.updateExtra.
+CREATE TABLE Extra (
+  SubID INTEGER PRIMARY KEY,
+  Amount FLOAT DEFAULT 0
+);
+
 CREATE TABLE ExtraItems (
   ID INTEGER PRIMARY KEY AUTOINCREMENT,
   A FLOAT,
@@ -926,7 +933,7 @@ CREATE TABLE ExtraItems (
   InAgree BIT,
   inEst BIT,
   ItemId NVARCHAR(25) COLLATE NOCASE,
-  ItemIn INT,
+  ItemIn INT NOT NULL ON CONFLICT REPLACE DEFAULT 2,
   ItemNo INT,
   Just BIT,
   JustAmount FLOAT,
@@ -1193,6 +1200,11 @@ CREATE TABLE Signs (
   Stamp NVARCHAR(255) COLLATE NOCASE
 );
 
+CREATE TABLE Subs (
+  SubID INTEGER PRIMARY KEY,
+  Amount FLOAT DEFAULT 0
+);
+
 CREATE TABLE SubsAnalysis (
   ID INTEGER PRIMARY KEY AUTOINCREMENT,
   AnalysisLevel INT,
@@ -1279,7 +1291,7 @@ CREATE TABLE SubsItems (
   InAgree BIT,
   inEst BIT,
   ItemId NVARCHAR(25) COLLATE NOCASE,
-  ItemIn INT,
+  ItemIn INT NOT NULL ON CONFLICT REPLACE DEFAULT 3,
   ItemNo INT,
   Just BIT,
   JustAmount FLOAT,
