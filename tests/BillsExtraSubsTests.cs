@@ -15,8 +15,8 @@ namespace Esta14.Tests
             TestKit.NewDataFolder();
             string f = TestKit.NewEstimateFile("Works1");
             TestKit.Exec(f, "Update EstNames Set Locked = 1, AgreeNo = '" + agreeNo + "', DSR = 'C2021'");
-            TestKit.Exec(f, "Insert Into EstItems (SubID, ItemId, SortID, EFDescr, GorI, NUnit, EUnit, Qty, OriginalPrice, AgreedPrice, OriginalAmount, AgreedAmount, SLNo, ItemNo, Occurs) Values " +
-                "(1, '2.1', '2.1', 'Earth work', 5, 10, 'cum', 20, 450, 450, 900, 900, '1', 1, 1), (1, '2.2', '2.2', 'Plaster', 5, 1, 'sqm', 5, 200, 200, 1000, 1000, '2', 2, 1)");
+            TestKit.Exec(f, "Insert Into EstItems (SubID, ItemId, SortID, EFDescr, GorI, NUnit, EUnit, Qty, Price, OriginalPrice, AgreedPrice, OriginalAmount, AgreedAmount, SLNo, ItemNo, Occurs, Special, SRItem, LeadType) Values " +
+                "(1, '2.1', '2.1', 'Earth work', 5, 10, 'cum', 20, 450, 450, 450, 900, 900, '1', 1, 1, 0, 1, 0), (1, '2.2', '2.2', 'Plaster', 5, 1, 'sqm', 5, 200, 200, 200, 1000, 1000, '2', 2, 1, 0, 1, 0)");
             TestKit.Exec("master21", "Insert Into ItemsC2021 (ItemID, SortID, GroupId, GorI, EFDescr, EUnit, NUnit, NAUnit, Price, Analysis, Special, SRItem, LeadType) Values " +
                 "('5.1', '5.1', '5', 5, 'Brick work', 'cum', 1, 1, 300, 0, 0, 1, 0)");
             GlobalClass.k2p = GlobalClass.o1s = GlobalClass.v3j = true;
@@ -99,6 +99,149 @@ namespace Esta14.Tests
                 Assert.Equal(1125.0 + 1000.0, Convert.ToDouble(BillHead(1)["UptoDateAmt"]));
                 Assert.Equal(1, dg.Rows.Cast<DataGridViewRow>().Count(r => r.Cells["ItemId"].Value.ToString() == "2.1"));
                 Assert.Empty(box.Texts);
+            }
+        }
+
+        // First bill with the agreement items, earth work executed qty 26 (1170 + 1000 = 2170)
+        static frmBill FirstBill(frmControlPanel cp, Action<frmBill> before = null)
+        {
+            var f = Open<frmBill>(cp, "bBillsBlue_Click");
+            if (before != null) before(f);
+            TestKit.Click(f, "tNew_Click");
+            TestKit.Click(f, "tItems_Click");
+            var dg = TestKit.Get<DataGridView>(f, "dgItems");
+            SetCell(dg, dg.Rows.Cast<DataGridViewRow>().First(r => r.Cells["ItemId"].Value.ToString() == "2.1").Index, "Qty", 26.0);
+            TestKit.Click(f, "tCalc_Click");
+            return f;
+        }
+
+        [Fact]
+        public void DeductionRatesSavedOnTheBillScreenGiveTheBillsDeductions()
+        {
+            var cp = OpenEstimate();
+            using (var box = new TestKit.MsgBoxes(DialogResult.Yes))
+            {
+                // The rates are saved before the bill is made, which takes them from the estimate
+                var f = FirstBill(cp, fb =>
+                {
+                    var dc = TestKit.Get<DataGridView>(fb, "dgConst");
+                    dc.Rows[0].Cells["SDDeduc"].Value = 10.0;
+                    dc.Rows[0].Cells["EMD"].Value = 100.0;
+                    dc.Rows[0].Cells["TaxIT"].Value = 2.0;
+                    dc.Rows[0].Cells["TaxSCIT"].Value = 10.0;
+                    dc.Rows[0].Cells["TaxCess"].Value = 3.0;
+                    dc.Rows[0].Cells["BillDedn1Perc"].Value = 1.0;
+                    TestKit.Click(fb, "tConst_Click");
+                });
+
+                DataRow b = BillHead(1);
+                Assert.Equal(2170.0, Convert.ToDouble(b["UptoDateAmt"]));
+                // SD on the larger of agreement (1900) and up-to-date amount; EMD counts towards it;
+                // surcharge on IT, cess on IT + surcharge
+                Assert.Equal(217.0, Convert.ToDouble(b["SDAmt"]));
+                Assert.Equal(100.0, Convert.ToDouble(b["EMDDeducted"]));
+                Assert.Equal(43.0, Convert.ToDouble(b["ITAmt"]));
+                Assert.Equal(4.0, Convert.ToDouble(b["SCAmt"]));
+                Assert.Equal(1.0, Convert.ToDouble(b["CessAmt"]));
+                Assert.Equal(22.0, Convert.ToDouble(b["OtherDed1"]));
+                Assert.Equal(187.0, Convert.ToDouble(b["TotDed"]));
+                Assert.Equal(217.0, Convert.ToDouble(TestKit.Get<DataGridView>(f, "dgDedns").Rows[0].Cells["SDAmt"].Value));
+                Assert.Empty(box.Texts);
+            }
+        }
+
+        [Fact]
+        public void NextBillCarriesThePreviousBillAndNoneFollowsTheFinalBill()
+        {
+            var cp = OpenEstimate();
+            using (var box = new TestKit.MsgBoxes(DialogResult.Yes))
+            {
+                var f = FirstBill(cp);
+                TestKit.Click(f, "tNew_Click");
+                Assert.Equal(2, GlobalClass.subID);
+                DataRow b2 = BillHead(2);
+                Assert.Equal(2170.0, Convert.ToDouble(b2["LastBillAmt"]));
+                Assert.Equal(2170.0, Convert.ToDouble(b2["SinceLastBillAmt"]));
+                DataRow it = Bill(2).Rows[0];
+                Assert.Equal(26.0, Convert.ToDouble(it["PQtyLB"]));
+                Assert.Equal(1170.0, Convert.ToDouble(it["AmountP"]));
+                Assert.Equal(1170.0, Convert.ToDouble(it["A"]));
+                Assert.Equal(2, TestKit.Get<DataGridView>(f, "dgBills").Rows.Count);
+                Assert.Empty(box.Texts);
+
+                TestKit.Click(f, "tFinal_Click");
+                TestKit.Click(f, "tNew_Click");
+                Assert.Contains("final bill is already made", box.All);
+                Assert.Equal(2, TestKit.Get<DataGridView>(f, "dgBills").Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void ExtraStatementGetsItsItemsFromThePickerAndItsTotal()
+        {
+            var cp = OpenEstimate();
+            using (var box = new TestKit.MsgBoxes(DialogResult.Yes))
+            {
+                var f = Open<frmExtra>(cp, "bExtraBlue_Click");
+                TestKit.Click(f, "tNew_Click");
+                var picker = TestKit.OpenForm<frmAddDBItems>();
+                TestKit.Call(picker, "addThisItem", "5.1", "0");
+                picker.Close();
+                var fi = TestKit.OpenForm<frmExtraItems>();
+                var dg = TestKit.Get<DataGridView>(fi, "dgItems");
+                SetCell(dg, dg.Rows.Cast<DataGridViewRow>().First(r => r.Cells["ItemId"].Value.ToString() == "5.1").Index, "Qty", 4.0);
+                TestKit.Click(fi, "tTotal_Click");
+
+                Assert.Equal(1200.0, Convert.ToDouble(Q("Select AgreedAmount From ExtraItems Where ItemId = '5.1'").Rows[0][0]));
+                DataTable ex = new cExtra().getExtraList();
+                Assert.Equal(1, Convert.ToInt32(ex.Rows[0]["SubID"]));
+                Assert.Equal(1200.0, Convert.ToDouble(ex.Rows[0]["Amount"]));
+                // Mono's grid refuses the picker's hidden column of width 0 (frmAddDBItems.makeSubHeads)
+                Assert.DoesNotContain(box.Texts, t => !t.StartsWith("makeSubHeads"));
+            }
+        }
+
+        [Fact]
+        public void SubstitutedStatementPairsAnEstimateItemWithItsSubstituteAndTotalsIt()
+        {
+            var cp = OpenEstimate();
+            using (var box = new TestKit.MsgBoxes(DialogResult.Yes))
+            {
+                var f = Open<frmSubs>(cp, "bSubsBlue_Click");
+                TestKit.Click(f, "tNew_Click");
+                var de = TestKit.Get<DataGridView>(f, "dgEst");
+                de.CurrentCell = de.Rows.Cast<DataGridViewRow>().First(r => r.Cells["ItemId"].Value.ToString() == "2.1").Cells["ItemId"];
+                TestKit.Get<ToolStripTextBox>(f, "txtItemID").Text = "5.1";
+                TestKit.Click(f, "tSubst_Click");
+                var dg = TestKit.Get<DataGridView>(f, "dgItems");
+                Assert.Equal(1, dg.Rows.Count);
+                Assert.Equal("5.1", dg.Rows[0].Cells["SItemId"].Value.ToString());
+                SetCell(dg, 0, "SQty", 4.0);
+                SetCell(dg, 0, "Qty", 10.0);
+                TestKit.Click(f, "tTotal_Click");
+
+                DataRow s = new cSubs().getSubsItems(1).Rows[0];
+                Assert.Equal(450.0, Convert.ToDouble(s["AgreedAmount"]));
+                Assert.Equal(1200.0, Convert.ToDouble(s["SAgreedAmount"]));
+                Assert.Equal(1200.0, Convert.ToDouble(Q("Select Amount From Subs Where SubID = 1").Rows[0][0]));
+                Assert.Empty(box.Texts);
+            }
+        }
+
+        [Fact]
+        public void WithoutAnAgreementNumberEachModuleAsksForIt()
+        {
+            var cp = OpenEstimate("");
+            using (var box = new TestKit.MsgBoxes(DialogResult.No))
+            {
+                TestKit.Click(cp, "bBillsBlue_Click");
+                TestKit.Click(cp, "bExtraBlue_Click");
+                TestKit.Click(cp, "bSubsBlue_Click");
+                TestKit.Pump();
+                Assert.Equal(3, box.Texts.Count(t => t.Contains("Agreement No. required to start this module")));
+                Assert.Null(TestKit.OpenForm<frmBill>());
+                Assert.Null(TestKit.OpenForm<frmExtra>());
+                Assert.Null(TestKit.OpenForm<frmSubs>());
             }
         }
     }
