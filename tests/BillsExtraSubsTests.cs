@@ -6,8 +6,21 @@ using Xunit;
 
 namespace Esta14.Tests
 {
-    public class BillsExtraSubsTests
+    public class BillsExtraSubsTests : IDisposable
     {
+        // The modules leave their table names in GlobalClass, as in the program; later tests
+        // start from the names the program starts with.
+        public void Dispose()
+        {
+            GlobalClass.tableEstItems = "EstItems";
+            GlobalClass.tableAnalysis = "EstAnalysis";
+            GlobalClass.tableMaterials = "EstMaterials";
+            GlobalClass.tableAnalHier = "EstAnalHier";
+            GlobalClass.tableAnalItems = "EstAnalItems";
+            GlobalClass.tableMatItems = "EstMatItems";
+            GlobalClass.tableExtraSubs = "";
+        }
+
         // A locked estimate with an agreement number and two items (450 per 10 m3, 200 per 1 m2),
         // opened from the control panel; the licence flags are set as only a test may.
         static frmControlPanel OpenEstimate(string agreeNo = "A/12")
@@ -193,6 +206,7 @@ namespace Esta14.Tests
                 TestKit.Click(fi, "tTotal_Click");
 
                 Assert.Equal(1200.0, Convert.ToDouble(Q("Select AgreedAmount From ExtraItems Where ItemId = '5.1'").Rows[0][0]));
+                Assert.Equal(1200.0, Convert.ToDouble(Q("Select AgreedAmount From ExtraItems Where SortID = '99999950'").Rows[0][0]));
                 DataTable ex = new cExtra().getExtraList();
                 Assert.Equal(1, Convert.ToInt32(ex.Rows[0]["SubID"]));
                 Assert.Equal(1200.0, Convert.ToDouble(ex.Rows[0]["Amount"]));
@@ -224,6 +238,7 @@ namespace Esta14.Tests
                 Assert.Equal(450.0, Convert.ToDouble(s["AgreedAmount"]));
                 Assert.Equal(1200.0, Convert.ToDouble(s["SAgreedAmount"]));
                 Assert.Equal(1200.0, Convert.ToDouble(Q("Select Amount From Subs Where SubID = 1").Rows[0][0]));
+                Assert.Equal(1200.0, Convert.ToDouble(Q("Select AgreedAmount From SubsItems Where SortID = '99999950'").Rows[0][0]));
                 Assert.Empty(box.Texts);
             }
         }
