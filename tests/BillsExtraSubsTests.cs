@@ -6,21 +6,8 @@ using Xunit;
 
 namespace Esta14.Tests
 {
-    public class BillsExtraSubsTests : IDisposable
+    public class BillsExtraSubsTests
     {
-        // The modules leave their table names in GlobalClass, as in the program; later tests
-        // start from the names the program starts with.
-        public void Dispose()
-        {
-            GlobalClass.tableEstItems = "EstItems";
-            GlobalClass.tableAnalysis = "EstAnalysis";
-            GlobalClass.tableMaterials = "EstMaterials";
-            GlobalClass.tableAnalHier = "EstAnalHier";
-            GlobalClass.tableAnalItems = "EstAnalItems";
-            GlobalClass.tableMatItems = "EstMatItems";
-            GlobalClass.tableExtraSubs = "";
-        }
-
         // A locked estimate with an agreement number and two items (450 per 10 m3, 200 per 1 m2),
         // opened from the control panel; the licence flags are set as only a test may.
         static frmControlPanel OpenEstimate(string agreeNo = "A/12")
