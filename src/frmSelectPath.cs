@@ -104,7 +104,18 @@ namespace Esta14
                        MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (dr != DialogResult.Yes) return;
                 }
-                File.Copy(fSource, fDest, true);
+                // The current estimate's connection is closed while its file is copied, so the
+                // copy holds all that was written through it; it is opened again afterwards.
+                bool wasOpen = GlobalClass.cnEstCurrent.State == ConnectionState.Open;
+                if (wasOpen) GlobalClass.cnEstCurrent.Close();
+                try
+                {
+                    File.Copy(fSource, fDest, true);
+                }
+                finally
+                {
+                    if (wasOpen) GlobalClass.cnEstCurrent.Open();
+                }
 
                 MessageBox.Show(this, txtEst.Text + " copied to " + (GlobalClass.export ? sFolder : currentFolder()), "Copy",
                    MessageBoxButtons.OK, MessageBoxIcon.Information);
