@@ -71,7 +71,7 @@ namespace Esta14
                 dgMeas.Columns[c].Visible = false;
             }
             dgMeas.Columns["Qty"].ReadOnly = true;
-            dgMeas.Columns["Descr"].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+            dgMeas.Columns["Descr"].Width = 250;
         }
 
         private void dgItems_SelectionChanged(object sender, EventArgs e)
