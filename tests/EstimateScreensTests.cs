@@ -40,8 +40,7 @@ namespace Esta14.Tests
             return f;
         }
 
-        // The open estimate is read and written through the program's own connection: a second
-        // plain SQLite connection can't open a file the stand-in keeps open in WAL mode.
+        // The open estimate is read and written through the program's own connection.
         object Est(string sql)
         {
             using (var cmd = new System.Data.SqlServerCe.SqlCeCommand(sql, GlobalClass.cnEstCurrent)) return cmd.ExecuteScalar();
