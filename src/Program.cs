@@ -24,6 +24,7 @@ namespace Esta14
         {
             GlobalClass.DBPath = dataPath;
             GlobalClass.dhearu = "<ESTIMATE_PASSWORD_CURRENT>";
+            GlobalClass.prinodor = "<NS_PASSWORD_CURRENT>";
             GlobalClass.cnsMasterL = cns("masterL");
             GlobalClass.cnsEstimate = cns("Estimate");
             GlobalClass.cnsNS = cns("NS");

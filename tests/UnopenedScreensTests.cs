@@ -112,9 +112,6 @@ namespace Esta14.Tests
                 var ext = new frmNSExternal { MdiParent = main };
                 Open(ext);
                 TestKit.Get<TextBox>(ext, "textBox1").Text = old;
-                // doTryImport takes the first password that opens the file and refuses an empty
-                // one; nothing in the program sets this hidden password, so the test names one.
-                GlobalClass.prinodor = "<NS_PASSWORD>";
                 TestKit.Click(ext, "btnOk_Click");
                 Assert.Equal(1L, TestKit.Scalar("NS", "Select Count(*) From ItemsC2021 Where fnd = 1"));
 
