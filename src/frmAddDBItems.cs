@@ -95,7 +95,6 @@ namespace Esta14
                 DataGridViewCheckBoxColumn SrItemColumn = new DataGridViewCheckBoxColumn();
                 SrItemColumn.DataPropertyName = "SrItem";
                 SrItemColumn.Visible = false;
-                SrItemColumn.Width = 0;
                 dgSubHeads.Columns.Add(SrItemColumn);
             }
             catch (Exception e)

@@ -85,7 +85,6 @@ namespace Esta14
                 DataGridViewCheckBoxColumn dgvCbCol0 = new DataGridViewCheckBoxColumn();
                 dgvCbCol0.DataPropertyName = "SrItem";
                 dgvCbCol0.Visible = false;
-                dgvCbCol0.Width = 0;
                 dgSubHeads.Columns.Add(dgvCbCol0);
 
             }

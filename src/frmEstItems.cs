@@ -32,9 +32,10 @@ namespace Esta14
                 int iRow = dgItems.CurrentRow == null ? 0 : dgItems.CurrentRow.Index;
                 cdEstItems c = new cdEstItems();
                 dgItems.DataSource = c.getEstItems1();
-                foreach (string col in new string[] { "Special", "GorI", "LeadType", "ID", "SubId", "ItemIn", "SortID", "GroupID", "MeasurYN", "Analysis", "SRItem", "Occurs", "PlusMinus", "ItemNo" })
+                string hide = ",Special,GorI,LeadType,ID,SubId,ItemIn,SortID,GroupID,MeasurYN,Analysis,SRItem,Occurs,PlusMinus,ItemNo,";
+                foreach (DataGridViewColumn col in dgItems.Columns)
                 {
-                    dgItems.Columns[col].Visible = false;
+                    col.Visible = hide.IndexOf("," + col.DataPropertyName + ",", StringComparison.OrdinalIgnoreCase) < 0;
                 }
                 dgItems.Columns["EFDescr"].Width = 350;
                 dgItems.Columns["OriginalPrice"].HeaderText = "Rate";

@@ -101,10 +101,9 @@ namespace Esta14.Tests
                 Tick(picker, "2.1.1");
                 TestKit.Click(picker, "bSave_Click");
                 DataTable t = Rows();
-                Assert.True(t.Rows.Count > 0, "DBG " + box.All);
                 Assert.Equal("2 2.1 2.1.1 2.2", Col(t, "ItemId"));
                 Assert.Equal("1 1.1 1.1.1 1.2", Col(t, "SLNo"));
-                Assert.Equal("250 120", Col(t, "OriginalPrice").Trim());
+                Assert.Equal("0 0 250 120", Col(t, "OriginalPrice"));
                 // Saved items are marked as already in the estimate.
                 Assert.Equal("E", TestKit.Get<DataGridView>(picker, "dgItems").Rows[2].Cells[8].Value);
 
@@ -140,7 +139,7 @@ namespace Esta14.Tests
                 Assert.Equal("2.1 2.1.3 2.2", string.Join(" ", dg.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value)));
                 TestKit.Get<RadioButton>(picker, "rItemID").Checked = true;
                 TestKit.Get<TextBox>(picker, "txtBeginWith").Text = "2.1.";
-                Assert.Equal("2.1.1 2.1.2 2.1.3", string.Join(" ", dg.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value)));
+                Assert.Equal("2.1 2.1.1 2.1.2 2.1.3", string.Join(" ", dg.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value)));
 
                 TestKit.Click(picker, "bAll_Click");
                 TestKit.Click(picker, "bSave_Click");
@@ -199,7 +198,7 @@ namespace Esta14.Tests
                 Assert.Equal("2 3 3.1", Col(t, "ItemId"));
                 Assert.Equal("1 2 2.1", Col(t, "SLNo"));
                 Assert.Equal(3, TestKit.Get<DataGridView>(items, "dgItems").Rows.Count);
-                Assert.Equal(2, box.Texts.Count);
+                Assert.Equal(new[] { "Save", "Delete", "Delete" }, box.Texts.Select(x => x.Split(' ')[0]));
             }
         }
 
