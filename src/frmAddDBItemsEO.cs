@@ -410,8 +410,8 @@ namespace Esta14
                 else if (dr == DialogResult.Yes)
                 {
                     doSave(false);
-                    cdSLNo cdsl = new cdSLNo();
-                    cdsl.EstSLNo();
+                    cdSLNOEO cdsl = new cdSLNOEO();
+                    cdsl.makeSlNoWo();
                     e.Cancel = false;
                 }
                 else

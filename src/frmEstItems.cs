@@ -36,6 +36,7 @@ namespace Esta14
                 foreach (DataGridViewColumn col in dgItems.Columns)
                 {
                     col.Visible = hide.IndexOf("," + col.DataPropertyName + ",", StringComparison.OrdinalIgnoreCase) < 0;
+                    col.Width = 70;
                 }
                 dgItems.Columns["EFDescr"].Width = 350;
                 dgItems.Columns["OriginalPrice"].HeaderText = "Rate";

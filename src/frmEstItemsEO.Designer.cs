@@ -18,8 +18,6 @@ namespace Esta14
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
             this.tAdd = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
-            this.tValueLabel = new System.Windows.Forms.ToolStripLabel();
-            this.tValue = new System.Windows.Forms.ToolStripTextBox();
             this.tQty = new System.Windows.Forms.ToolStripButton();
             this.tDescr = new System.Windows.Forms.ToolStripButton();
             this.tRem = new System.Windows.Forms.ToolStripButton();
@@ -29,6 +27,9 @@ namespace Esta14
             this.tDelStmt = new System.Windows.Forms.ToolStripButton();
             this.tClose = new System.Windows.Forms.ToolStripButton();
             this.dgItems = new System.Windows.Forms.DataGridView();
+            this.pValue = new System.Windows.Forms.Panel();
+            this.lblValue = new System.Windows.Forms.Label();
+            this.tValue = new System.Windows.Forms.TextBox();
             this.toolStrip1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgItems)).BeginInit();
             this.SuspendLayout();
@@ -38,8 +39,6 @@ namespace Esta14
             this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tAdd,
             this.toolStripSeparator1,
-            this.tValueLabel,
-            this.tValue,
             this.tQty,
             this.tDescr,
             this.tRem,
@@ -50,7 +49,7 @@ namespace Esta14
             this.tClose});
             this.toolStrip1.Location = new System.Drawing.Point(0, 0);
             this.toolStrip1.Name = "toolStrip1";
-            this.toolStrip1.Size = new System.Drawing.Size(900, 25);
+            this.toolStrip1.Size = new System.Drawing.Size(1000, 25);
             this.toolStrip1.TabIndex = 0;
             // 
             // tAdd
@@ -58,16 +57,6 @@ namespace Esta14
             this.tAdd.Name = "tAdd";
             this.tAdd.Text = "Add Items";
             this.tAdd.Click += new System.EventHandler(this.tAdd_Click);
-            // 
-            // tValueLabel
-            // 
-            this.tValueLabel.Name = "tValueLabel";
-            this.tValueLabel.Text = "Value";
-            // 
-            // tValue
-            // 
-            this.tValue.Name = "tValue";
-            this.tValue.Size = new System.Drawing.Size(150, 25);
             // 
             // tQty
             // 
@@ -112,6 +101,28 @@ namespace Esta14
             this.tClose.Text = "Close";
             this.tClose.Click += new System.EventHandler(this.tClose_Click);
             // 
+            // pValue
+            // 
+            this.pValue.Controls.Add(this.lblValue);
+            this.pValue.Controls.Add(this.tValue);
+            this.pValue.Dock = System.Windows.Forms.DockStyle.Top;
+            this.pValue.Name = "pValue";
+            this.pValue.Size = new System.Drawing.Size(1000, 28);
+            // 
+            // lblValue
+            // 
+            this.lblValue.Location = new System.Drawing.Point(6, 7);
+            this.lblValue.Name = "lblValue";
+            this.lblValue.Size = new System.Drawing.Size(260, 15);
+            this.lblValue.Text = "Value for the selected row";
+            // 
+            // tValue
+            // 
+            this.tValue.Location = new System.Drawing.Point(270, 3);
+            this.tValue.Name = "tValue";
+            this.tValue.Size = new System.Drawing.Size(500, 21);
+            this.tValue.TabIndex = 2;
+            // 
             // dgItems
             // 
             this.dgItems.AllowUserToAddRows = false;
@@ -122,15 +133,16 @@ namespace Esta14
             this.dgItems.Name = "dgItems";
             this.dgItems.ReadOnly = true;
             this.dgItems.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            this.dgItems.Size = new System.Drawing.Size(900, 475);
+            this.dgItems.Size = new System.Drawing.Size(1000, 525);
             this.dgItems.TabIndex = 1;
             // 
             // frmEstItemsEO
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(900, 500);
+            this.ClientSize = new System.Drawing.Size(1000, 550);
             this.Controls.Add(this.dgItems);
+            this.Controls.Add(this.pValue);
             this.Controls.Add(this.toolStrip1);
             this.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.Name = "frmEstItemsEO";
@@ -146,8 +158,6 @@ namespace Esta14
         private System.Windows.Forms.ToolStrip toolStrip1;
         private System.Windows.Forms.ToolStripButton tAdd;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
-        private System.Windows.Forms.ToolStripLabel tValueLabel;
-        private System.Windows.Forms.ToolStripTextBox tValue;
         private System.Windows.Forms.ToolStripButton tQty;
         private System.Windows.Forms.ToolStripButton tDescr;
         private System.Windows.Forms.ToolStripButton tRem;
@@ -157,5 +167,8 @@ namespace Esta14
         private System.Windows.Forms.ToolStripButton tDelStmt;
         private System.Windows.Forms.ToolStripButton tClose;
         private System.Windows.Forms.DataGridView dgItems;
+        private System.Windows.Forms.Panel pValue;
+        private System.Windows.Forms.Label lblValue;
+        private System.Windows.Forms.TextBox tValue;
     }
 }

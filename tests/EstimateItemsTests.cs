@@ -164,7 +164,7 @@ namespace Esta14.Tests
                 Tick(picker, "3.1");
                 TestKit.Click(picker, "bBack_Click");
                 var items = TestKit.OpenForm<frmEstItems>();
-                var value = TestKit.Get<ToolStripTextBox>(items, "tValue");
+                var value = TestKit.Get<TextBox>(items, "tValue");
 
                 // Amount = rate x quantity / unit: 250 per 10 cum for 37 cum.
                 Select(items, "2.1.1");
@@ -234,7 +234,13 @@ namespace Esta14.Tests
                 Assert.Equal("2.2 2.1 2.1.1 2.1 2.1.2", Col(t, "ItemId"));
                 Assert.Equal("1 2 2 3 3", Col(t, "ItemNo"));
                 Assert.Equal("1 2 2.1 3 3.1", Col(t, "SLNo"));
+                // Closing with a pick pending saves it (2.2 is there already) and renumbers the same way.
                 Assert.Empty(box.Texts);
+                box.Answer = DialogResult.Yes;
+                Tick(picker, "2.2");
+                TestKit.Click(picker, "bBack_Click");
+                Assert.Equal("1 2 2.1 3 3.1", Col(Rows(), "SLNo"));
+                Assert.Equal("Save", box.Texts.Single().Split(' ')[0]);
             }
         }
     }
