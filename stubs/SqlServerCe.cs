@@ -5,7 +5,6 @@
 // encryption). The SQL CE dialect the code uses is rewritten where SQLite differs (see SqlCeDialect).
 using System.Collections;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Data.Common;
 using System.Globalization;
 using System.IO;
@@ -30,7 +29,6 @@ namespace System.Data.SqlServerCe
         {
             SqliteFunction.RegisterFunction(typeof(SqlCeFnGetDate));
             SqliteFunction.RegisterFunction(typeof(SqlCeFnLen));
-            SqliteFunction.RegisterFunction(typeof(SqlCeFnIsNull));
             SqliteFunction.RegisterFunction(typeof(SqlCeFnStr));
         }
 
@@ -77,7 +75,7 @@ namespace System.Data.SqlServerCe
             if (path.Length == 0) throw new SqlCeException("The Data Source of the connection string is empty.");
             if (!File.Exists(path)) throw new SqlCeException("The database file cannot be found. Check the path to the database. [ Data Source = " + path + " ]");
             if (!HasSqliteHeader(path)) throw new SqlCeException("The database file is not a valid database or is corrupted. [ Data Source = " + path + " ]");
-            SqliteConnection c = new SqliteConnection("Data Source=" + path + ";FailIfMissing=True;Journal Mode=Wal;Default Timeout=30");
+            SqliteConnection c = new SqliteConnection("Data Source=" + path + ";FailIfMissing=True;Default Timeout=30");
             try
             {
                 c.Open();
@@ -87,8 +85,6 @@ namespace System.Data.SqlServerCe
                     cmd.ExecuteNonQuery();
                     cmd.CommandText = "PRAGMA schema_version";
                     cmd.ExecuteScalar();
-                    try { cmd.CommandText = "PRAGMA journal_mode=WAL"; cmd.ExecuteScalar(); }
-                    catch (SqliteException) { } // e.g. a read-only file: keep its journal mode
                 }
                 return c;
             }
@@ -107,8 +103,7 @@ namespace System.Data.SqlServerCe
             using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete))
                 n = fs.Read(head, 0, 16);
             if (n == 16 && Encoding.ASCII.GetString(head, 0, 15) == "SQLite format 3" && head[15] == 0) return true;
-            // A database whose first pages are still only in its write-ahead log.
-            return n == 0 && File.Exists(path + "-wal") && new FileInfo(path + "-wal").Length > 0;
+            return false;
         }
 
         public override void Open()
@@ -243,7 +238,7 @@ namespace System.Data.SqlServerCe
                 RunAll(c, stmts, true);
                 cmd = Build(c, stmts[stmts.Count - 1]);
                 SqliteDataReader rd = cmd.ExecuteReader(behavior & ~CommandBehavior.CloseConnection);
-                return new SqlCeDataReader(rd, cmd, (behavior & CommandBehavior.CloseConnection) != 0 ? connection : null);
+                return new SqlCeDataReader(rd, cmd, connection, (behavior & CommandBehavior.CloseConnection) != 0);
             }
             catch (Exception ex)
             {
@@ -328,61 +323,114 @@ namespace System.Data.SqlServerCe
         public override object SyncRoot { get { return list; } }
     }
 
+    // Reads all rows of its statement when it is made and releases the SQLite statement at once,
+    // so an open reader holds no lock on the file and other connections may write meanwhile,
+    // as with SQL CE.
     public sealed class SqlCeDataReader : DbDataReader
     {
-        readonly SqliteDataReader rd;
-        readonly SqliteCommand cmd;
-        readonly SqlCeConnection closeWith;
+        readonly SqlCeConnection conn;
+        readonly bool closeConnection;
+        readonly string[] names;
+        readonly Type[] types;
+        readonly string[] typeNames;
+        readonly DataTable schema;
+        readonly List<object[]> rows = new List<object[]>();
+        readonly int recordsAffected;
+        int pos = -1;
+        bool closed;
 
-        internal SqlCeDataReader(SqliteDataReader rd, SqliteCommand cmd, SqlCeConnection closeWith)
-        { this.rd = rd; this.cmd = cmd; this.closeWith = closeWith; }
+        internal SqlCeDataReader(SqliteDataReader rd, SqliteCommand cmd, SqlCeConnection conn, bool closeConnection)
+        {
+            this.conn = conn; this.closeConnection = closeConnection;
+            try
+            {
+                int n = rd.FieldCount;
+                names = new string[n]; types = new Type[n]; typeNames = new string[n];
+                for (int i = 0; i < n; i++) { names[i] = rd.GetName(i); typeNames[i] = rd.GetDataTypeName(i); }
+                schema = n > 0 ? rd.GetSchemaTable() : null;
+                while (rd.Read())
+                {
+                    object[] v = new object[n];
+                    rd.GetValues(v);
+                    rows.Add(v);
+                }
+                for (int i = 0; i < n; i++)
+                {
+                    types[i] = rd.GetFieldType(i);
+                    if (rows.Count > 0 && types[i] == typeof(object) && !(rows[0][i] is DBNull)) types[i] = rows[0][i].GetType();
+                }
+                recordsAffected = rd.RecordsAffected;
+            }
+            finally
+            {
+                rd.Close();
+                cmd.Dispose();
+            }
+        }
 
         public override void Close()
         {
-            if (rd.IsClosed) return;
-            rd.Close();
-            cmd.Dispose();
-            if (closeWith != null) closeWith.Close();
+            if (closed) return;
+            closed = true;
+            if (closeConnection) conn.Close();
         }
         protected override void Dispose(bool disposing) { if (disposing) Close(); base.Dispose(disposing); }
 
         public override int Depth { get { return 0; } }
-        public override int FieldCount { get { return rd.FieldCount; } }
-        public override bool HasRows { get { return rd.HasRows; } }
-        public override bool IsClosed { get { return rd.IsClosed; } }
-        public override int RecordsAffected { get { return rd.RecordsAffected; } }
+        public override int FieldCount { get { return names.Length; } }
+        public override bool HasRows { get { return rows.Count > 0; } }
+        public override bool IsClosed { get { return closed; } }
+        public override int RecordsAffected { get { return recordsAffected; } }
         public override object this[int ordinal] { get { return GetValue(ordinal); } }
         public override object this[string name] { get { return GetValue(GetOrdinal(name)); } }
-        public override bool Read() { return rd.Read(); }
-        public override bool NextResult() { return rd.NextResult(); }
-        public override DataTable GetSchemaTable() { return rd.GetSchemaTable(); }
-        public override string GetName(int ordinal) { return rd.GetName(ordinal); }
+        public override bool Read() { if (closed || pos >= rows.Count) return false; pos++; return pos < rows.Count; }
+        public override bool NextResult() { return false; }
+        public override DataTable GetSchemaTable() { return schema; }
+        public override string GetName(int ordinal) { return names[ordinal]; }
         public override int GetOrdinal(string name)
         {
-            for (int i = 0; i < rd.FieldCount; i++)
-                if (string.Equals(rd.GetName(i), name, StringComparison.OrdinalIgnoreCase)) return i;
+            for (int i = 0; i < names.Length; i++)
+                if (string.Equals(names[i], name, StringComparison.OrdinalIgnoreCase)) return i;
             throw new IndexOutOfRangeException(name);
         }
-        public override string GetDataTypeName(int ordinal) { return rd.GetDataTypeName(ordinal); }
-        public override Type GetFieldType(int ordinal) { return rd.GetFieldType(ordinal); }
-        public override object GetValue(int ordinal) { return rd.GetValue(ordinal); }
+        public override string GetDataTypeName(int ordinal) { return typeNames[ordinal]; }
+        public override Type GetFieldType(int ordinal) { return types[ordinal]; }
+        public override object GetValue(int ordinal)
+        {
+            if (pos < 0 || pos >= rows.Count) throw new InvalidOperationException("No data exists for the row/column.");
+            return rows[pos][ordinal];
+        }
         public override int GetValues(object[] values)
         {
-            int n = Math.Min(values.Length, rd.FieldCount);
+            int n = Math.Min(values.Length, names.Length);
             for (int i = 0; i < n; i++) values[i] = GetValue(i);
             return n;
         }
         public override bool IsDBNull(int ordinal) { return GetValue(ordinal) is DBNull; }
         public override bool GetBoolean(int ordinal) { return Convert.ToBoolean(GetValue(ordinal)); }
         public override byte GetByte(int ordinal) { return Convert.ToByte(GetValue(ordinal)); }
-        public override long GetBytes(int ordinal, long dataOffset, byte[] buffer, int bufferOffset, int length) { return rd.GetBytes(ordinal, dataOffset, buffer, bufferOffset, length); }
+        public override long GetBytes(int ordinal, long dataOffset, byte[] buffer, int bufferOffset, int length)
+        {
+            byte[] b = (byte[])GetValue(ordinal);
+            if (buffer == null) return b.Length;
+            int n = (int)Math.Max(0, Math.Min(length, b.Length - dataOffset));
+            Array.Copy(b, dataOffset, buffer, bufferOffset, n);
+            return n;
+        }
         public override char GetChar(int ordinal) { return Convert.ToChar(GetValue(ordinal)); }
-        public override long GetChars(int ordinal, long dataOffset, char[] buffer, int bufferOffset, int length) { return rd.GetChars(ordinal, dataOffset, buffer, bufferOffset, length); }
+        public override long GetChars(int ordinal, long dataOffset, char[] buffer, int bufferOffset, int length)
+        {
+            string s = GetString(ordinal);
+            if (buffer == null) return s.Length;
+            int n = (int)Math.Max(0, Math.Min(length, s.Length - dataOffset));
+            s.CopyTo((int)dataOffset, buffer, bufferOffset, n);
+            return n;
+        }
         public override DateTime GetDateTime(int ordinal) { return Convert.ToDateTime(GetValue(ordinal)); }
         public override decimal GetDecimal(int ordinal) { return Convert.ToDecimal(GetValue(ordinal)); }
         public override double GetDouble(int ordinal) { return Convert.ToDouble(GetValue(ordinal)); }
         public override float GetFloat(int ordinal) { return Convert.ToSingle(GetValue(ordinal)); }
-        public override Guid GetGuid(int ordinal) { return rd.GetGuid(ordinal); }
+        public override Guid GetGuid(int ordinal) { object v = GetValue(ordinal); return v is Guid ? (Guid)v : new Guid(v.ToString()); }
         public override short GetInt16(int ordinal) { return Convert.ToInt16(GetValue(ordinal)); }
         public override int GetInt32(int ordinal) { return Convert.ToInt32(GetValue(ordinal)); }
         public override long GetInt64(int ordinal) { return Convert.ToInt64(GetValue(ordinal)); }
@@ -477,12 +525,15 @@ namespace System.Data.SqlServerCe
         static readonly Regex AlterAdd = new Regex(@"^\s*ALTER\s+TABLE\s+(\S+)\s+ADD\s+(?!CONSTRAINT\b|COLUMN\b)(.*?)[\s;]*$", IC);
         static readonly Regex DeleteNoFrom = new Regex(@"^(\s*)DELETE\s+(?!FROM\b)", IC);
         static readonly Regex Identity = new Regex(@"\bint\s+(NOT\s+NULL\s+)?IDENTITY\s*\(\s*\d+\s*,\s*\d+\s*\)", IC);
-        static readonly Regex TextType = new Regex(@"\b(n?varchar|n?char|n?text)\b(\s*\(\s*\d+\s*\))?", IC);
+        static readonly Regex TextType = new Regex(@"(?<![\w\[""])(n?varchar|n?char|n?text)\b(?![\]""])(\s*\(\s*\d+\s*\))?", IC);
         static readonly Regex InfoTables = new Regex(@"\binformation_schema\s*\.\s*tables\b", IC);
         static readonly Regex InfoColumns = new Regex(@"\binformation_schema\s*\.\s*columns\b", IC);
         static readonly Regex Top = new Regex(@"^(\s*SELECT\s+(?:DISTINCT\s+)?)TOP\s*\(?\s*(\d+)\s*\)?\s*", IC);
         static readonly Regex PlusBefore = new Regex("\\+(\\s*\u0001\\d+\u0001)");
         static readonly Regex PlusAfter = new Regex("(\u0001\\d+\u0001\\s*)\\+");
+        static readonly Regex InsertParenSelect = new Regex(@"^(\s*INSERT\s+INTO\s+\S+\s*\([^()]*\)\s*)\(\s*(SELECT\b.*)\)[\s;]*$", IC);
+        static readonly Regex SelectList = new Regex(@"^\s*SELECT\s+(.*?)\s+FROM\s+(.*)\s+ORDER\s+BY\s+(.*)$", IC);
+        static readonly Regex IsNull = new Regex(@"\bISNULL\s*\(", IC);
         static readonly Regex CastStart = new Regex(@"\bCAST\s*\(", IC);
         static readonly Regex CastToText = new Regex(@"^(.*)\s+AS\s+n?(var)?char\s*(\(\s*\d+\s*\))?\s*$", IC);
 
@@ -545,6 +596,7 @@ namespace System.Data.SqlServerCe
             }
 
             s = DeleteNoFrom.Replace(s, "$1DELETE FROM ");
+            s = InsertParenSelect.Replace(s, "$1$2");
             if (Regex.IsMatch(s, @"^\s*CREATE\s+TABLE\b", IC))
                 s = NoCase(Identity.Replace(s, "INTEGER PRIMARY KEY AUTOINCREMENT"));
             s = InfoTables.Replace(s, TablesView);
@@ -553,9 +605,27 @@ namespace System.Data.SqlServerCe
                 s = Top.Replace(s, "$1") .TrimEnd(' ', ';', '\t', '\r', '\n') + " LIMIT " + m.Groups[2].Value;
             s = PlusBefore.Replace(s, "||$1");
             s = PlusAfter.Replace(s, "$1||");
+            s = IsNull.Replace(s, "IFNULL(");
+            s = QualifyOrderBy(s);
             s = RewriteCasts(s);
             res.Add(Unmask(s, lits));
             return res;
+        }
+
+        // SQL CE binds a bare ORDER BY name to the select list first (SELECT R.ID ... ORDER BY ID);
+        // SQLite would find ID ambiguous in a join, so qualify it as in the select list.
+        static string QualifyOrderBy(string s)
+        {
+            Match m = SelectList.Match(s);
+            if (!m.Success || Regex.Matches(s, @"\bSELECT\b", IC).Count != 1) return s;
+            string order = m.Groups[3].Value;
+            foreach (string item in SplitTopLevel(m.Groups[1].Value))
+            {
+                Match q = Regex.Match(item.Trim(), @"^(\w+)\.(\w+)$");
+                if (q.Success)
+                    order = Regex.Replace(order, @"(?<![\w.\[])" + q.Groups[2].Value + @"\b(?!\s*\.)", q.Value, RegexOptions.IgnoreCase);
+            }
+            return s.Substring(0, m.Groups[3].Index) + order;
         }
 
         static string Unbracket(string name) { return name.Trim('[', ']', '"', '`'); }
@@ -617,12 +687,6 @@ namespace System.Data.SqlServerCe
             if (args[0] == null || args[0] is DBNull) return DBNull.Value;
             return (long)Convert.ToString(args[0], CultureInfo.InvariantCulture).TrimEnd(' ').Length;
         }
-    }
-
-    [SqliteFunction(Name = "ISNULL", Arguments = 2, FuncType = FunctionType.Scalar)]
-    internal sealed class SqlCeFnIsNull : SqliteFunction
-    {
-        public override object Invoke(object[] args) { return args[0] == null || args[0] is DBNull ? args[1] : args[0]; }
     }
 
     [SqliteFunction(Name = "SQLCE_STR", Arguments = 1, FuncType = FunctionType.Scalar)]
