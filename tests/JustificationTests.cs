@@ -10,7 +10,7 @@ namespace Esta14.Tests
     {
         // Item 2.1 of the rate book: 2 x 100 material + 1 x 50 labour = 250, CP 15 % = 37.50,
         // cost 287.50, say 287.50. Item 3.1 is a lead item (LeadType 1, 12 km) priced by bands.
-        static frmControlPanel OpenEstimate(TestKit.MsgBoxes box)
+        static frmControlPanel OpenEstimate()
         {
             TestKit.NewDataFolder();
             GlobalClass.k2p = GlobalClass.o1s = GlobalClass.v3j = true;
@@ -37,22 +37,11 @@ namespace Esta14.Tests
             var lv = TestKit.Get<ListView>(cp, "listView1");
             lv.Items.Cast<ListViewItem>().Single(i => i.Text == "JustTest").Selected = true;
             TestKit.Pump();
-            if (GlobalClass.cnEstCurrent.State != ConnectionState.Open)
-            {
-                // Until cMigrateEst (password check of openSelectedEst) is in, open the file as
-                // openSelectedEst does once the check passes.
-                GlobalClass.cnsEstCurrent = "Data Source=" + f;
-                GlobalClass.cnEstCurrent.ConnectionString = GlobalClass.cnsEstCurrent;
-                GlobalClass.cnEstCurrent.Open();
-                new cTenderers().getEstParams();
-                box.Texts.Clear();
-            }
+            Assert.Equal(ConnectionState.Open, GlobalClass.cnEstCurrent.State);
             return cp;
         }
 
-        static string Est { get { return System.IO.Path.Combine(GlobalClass.EstPath, "JustTest").Replace('\\', '/'); } }
-
-        // The estimate is open in the program (WAL); TestKit's own connection would ask for
+                // The estimate is open in the program (WAL); TestKit's own connection would ask for
         // another journal mode and find the file locked, so reads go through the program's.
         static object Val(string sql) { using (var cmd = new System.Data.SqlServerCe.SqlCeCommand(sql, GlobalClass.cnEstCurrent)) return cmd.ExecuteScalar(); }
 
@@ -70,7 +59,7 @@ namespace Esta14.Tests
         {
             using (var box = new TestKit.MsgBoxes())
             {
-                var cp = OpenEstimate(box);
+                var cp = OpenEstimate();
                 TestKit.Click(cp, "bJustBlue_Click");
                 var fj = TestKit.OpenForm<frmJust>();
                 Assert.NotNull(fj);
@@ -102,7 +91,7 @@ namespace Esta14.Tests
         {
             using (var box = new TestKit.MsgBoxes())
             {
-                var cp = OpenEstimate(box);
+                var cp = OpenEstimate();
                 TestKit.Click(cp, "bJustBlue_Click");
                 TestKit.Pump();
                 // 12 km: the first 5 km once, 5 km at 6-10, 2 km at 11-20, nothing beyond 20.
@@ -119,7 +108,7 @@ namespace Esta14.Tests
         {
             using (var box = new TestKit.MsgBoxes())
             {
-                var cp = OpenEstimate(box);
+                var cp = OpenEstimate();
                 TestKit.Click(cp, "bJustBlue_Click");
                 var fj = TestKit.OpenForm<frmJust>();
                 TestKit.Get<ToolStripTextBox>(fj, "txtDescr").Text = "Contingency";
@@ -136,6 +125,9 @@ namespace Esta14.Tests
                 // 10 % of the justified total 2875 + 86, rounded to the line's Round (0 when added).
                 Assert.Equal(296.0, Num("SELECT Amount FROM JstExtras WHERE Descr='Contingency'"));
                 Assert.Equal(600.0, Num("SELECT Amount FROM JstExtras WHERE Descr='Fixed'"));
+                // The footer rows of the statement: the line's amount and the running totals.
+                Assert.Equal(296.0, Num("SELECT JustAmount FROM EstItems WHERE GorI = 52"));
+                Assert.Equal(3857.0, Num("SELECT JustAmount FROM EstItems WHERE GorI = 55"));
                 var extras = TestKit.Get<DataGridView>(fj, "dgvExtras");
                 Assert.Equal(2, extras.Rows.Count);
                 extras.CurrentCell = extras.Rows[0].Cells["Descr"];
@@ -150,7 +142,7 @@ namespace Esta14.Tests
         {
             using (var box = new TestKit.MsgBoxes())
             {
-                var cp = OpenEstimate(box);
+                var cp = OpenEstimate();
                 TestKit.Click(cp, "bJustBlue_Click");
                 TestKit.Pump();
 
