@@ -61,6 +61,7 @@ namespace Esta14
             // txtPerc
             // 
             this.txtPerc.Name = "txtPerc";
+            this.txtPerc.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.txtPerc.Size = new System.Drawing.Size(50, 25);
             // 
             // tClose

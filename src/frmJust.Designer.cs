@@ -98,6 +98,7 @@ namespace Esta14
             // txtDescr
             // 
             this.txtDescr.Name = "txtDescr";
+            this.txtDescr.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.txtDescr.Size = new System.Drawing.Size(160, 25);
             // 
             // ltxtRate
@@ -108,6 +109,7 @@ namespace Esta14
             // txtRate
             // 
             this.txtRate.Name = "txtRate";
+            this.txtRate.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.txtRate.Size = new System.Drawing.Size(50, 25);
             // 
             // ltxtAmount
@@ -118,6 +120,7 @@ namespace Esta14
             // txtAmount
             // 
             this.txtAmount.Name = "txtAmount";
+            this.txtAmount.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.txtAmount.Size = new System.Drawing.Size(70, 25);
             // 
             // tClose
