@@ -220,10 +220,14 @@ namespace System.Data.SqlServerCe
         }
 
         // null when there is no row, DBNull.Value when the first column is NULL.
+        // SQL CE gives COUNT as int; SQLite gives every integer expression as a 64-bit value.
         public override object ExecuteScalar()
         {
+            object v;
             using (SqlCeDataReader rd = ExecuteReader())
-                return rd.FieldCount > 0 && rd.Read() ? rd.GetValue(0) : null;
+                v = rd.FieldCount > 0 && rd.Read() ? rd.GetValue(0) : null;
+            if (v is long && Regex.IsMatch(commandText, @"^\s*select\s+count\s*\(", RegexOptions.IgnoreCase)) v = Convert.ToInt32(v);
+            return v;
         }
 
         public new SqlCeDataReader ExecuteReader() { return ExecuteReader(CommandBehavior.Default); }

@@ -130,7 +130,7 @@ namespace Esta14.Tests
                 Assert.EndsWith("Road 1", GlobalClass.cnsEstCurrent.Split(';')[0]);
                 Assert.Equal("Road 1", Est("Select EstName From EstNames"));
                 Assert.Equal("C2021", Est("Select DSR From EstNames"));
-                Assert.Equal(4L, Est("Select Count(*) From EstItems Where SortID In ('99999970', '99999971', '99999990', '99999995')"));
+                Assert.Equal(4, Est("Select Count(*) From EstItems Where SortID In ('99999970', '99999971', '99999990', '99999995')"));
                 Assert.Equal("Add Contingencies @3% on 0.00", Est("Select EFDescr From EstItems Where SortID = '99999971'"));
 
                 TestKit.Click(cp, "bNew_Click");

@@ -17,14 +17,14 @@ namespace Esta14.Tests
             TestKit.Exec("master21",
                 "INSERT INTO ItemsC2021 (ItemID, SortID, GroupId, GorI, EFDescr, EUnit, NUnit, NAUnit, Price) VALUES ('2.1','0201','2',5,'Earth work','cum',1,1,250);" +
                 "INSERT INTO MaterialsC2021 (MatID, MatName, Unit, NUnit, Price, Type) VALUES ('M1','Sand','cum',1,100,5),('L1','Mazdoor','day',1,50,2);" +
-                "INSERT INTO AnalysisC2021 (ItemID, SrNo, MatDesc, MatID, Qty, cQty, Price, NUnit, OffSetNo, Equation, AnalysisLevel) VALUES " +
-                "('2.1',1,'Details of cost for 1 cum',NULL,NULL,NULL,NULL,1,0,NULL,1),('2.1',2,'Sand','M1',2,2,100,1,5,NULL,1)," +
-                "('2.1',3,'Mazdoor','L1',1,1,50,1,2,NULL,1),('2.1',4,'TOTAL',NULL,NULL,NULL,NULL,1,100,NULL,1)," +
-                "('2.1',5,'Contractor profit',NULL,NULL,NULL,NULL,1,250,15,1),('2.1',6,'Cost for 1 cum',NULL,NULL,NULL,NULL,1,300,NULL,1)," +
-                "('2.1',7,'Say',NULL,NULL,NULL,NULL,1,500,NULL,1);" +
-                "INSERT INTO AnalysisO (ItemId, SrNo, MatDesc, MatId, Price, NUnit, OffSetNo, AnalysisLevel) VALUES " +
-                "('3.1',1,'first 5 km','C1',10,1,35,1),('3.1',2,'6 to 10 km','C1',5,1,36,1),('3.1',3,'11 to 20 km','C1',4,1,37,1)," +
-                "('3.1',4,'beyond 20 km','C1',3,1,38,1),('3.1',5,'TOTAL',NULL,NULL,1,100,1),('3.1',6,'Say',NULL,NULL,1,500,1);");
+                "INSERT INTO AnalysisC2021 (ItemID, SrNo, MatDesc, MatID, Qty, cQty, Price, NUnit, OffSetNo, Equation, AnalysisLevel, NAUnit) VALUES " +
+                "('2.1',1,'Details of cost for 1 cum',NULL,NULL,NULL,NULL,1,0,NULL,1,1),('2.1',2,'Sand','M1',2,2,100,1,5,NULL,1,1)," +
+                "('2.1',3,'Mazdoor','L1',1,1,50,1,2,NULL,1,1),('2.1',4,'TOTAL',NULL,NULL,NULL,NULL,1,100,NULL,1,1)," +
+                "('2.1',5,'Contractor profit',NULL,NULL,NULL,NULL,1,250,15,1,1),('2.1',6,'Cost for 1 cum',NULL,NULL,NULL,NULL,1,300,NULL,1,1)," +
+                "('2.1',7,'Say',NULL,NULL,NULL,NULL,1,500,NULL,1,1);" +
+                "INSERT INTO AnalysisO (ItemId, SrNo, MatDesc, MatId, Price, NUnit, OffSetNo, AnalysisLevel, NAUnit) VALUES " +
+                "('3.1',1,'first 5 km','C1',10,1,35,1,1),('3.1',2,'6 to 10 km','C1',5,1,36,1,1),('3.1',3,'11 to 20 km','C1',4,1,37,1,1)," +
+                "('3.1',4,'beyond 20 km','C1',3,1,38,1,1),('3.1',5,'TOTAL',NULL,NULL,1,100,1,1),('3.1',6,'Say',NULL,NULL,1,500,1,1);");
             string f = TestKit.NewEstimateFile("JustTest").Replace('\\', '/');
             TestKit.Exec(f,
                 "INSERT INTO EstItems (SubID, ItemId, GorI, Just, Analysis, Qty, NUnit, NAUnit, Price, OriginalPrice, OriginalAmount, Occurs, SortID, GroupID, ItemNo, Special, SRItem, EFDescr, LeadType, Lead) VALUES " +
@@ -169,14 +169,13 @@ namespace Esta14.Tests
                 var anal = (DataTable)TestKit.Get<DataGridView>(fv, "dgvAnal").DataSource;
                 Assert.Contains(anal.Rows.Cast<DataRow>(), r => r["MatId"].ToString() == "M1" && Convert.ToDouble(r["Total"]) == 200);
 
-                Assert.True(box.Texts.Count == 0, box.All);
-
-                // cMatLabItem.MatFound unboxes COUNT(*) as int (SQL CE's type); the stand-in
-                // gives Int64, so its message is not checked here.
                 TestKit.Click(cp, "bML_Click");
                 var fm = TestKit.OpenForm<frmML>();
                 TestKit.Click(fm, "tCalc_Click");
+                TestKit.Click(fm, "tCalc_Click");
                 Assert.Equal(20.0, Num("SELECT Qty FROM EstMatItems WHERE ItemID='2.1' AND MatID='M1'"));
+                Assert.Equal(1.0, Num("SELECT COUNT(*) FROM EstMatItems WHERE ItemID='2.1' AND MatID='M1'"));
+                Assert.True(box.Texts.Count == 0, box.All);
             }
         }
     }

@@ -77,7 +77,7 @@ namespace Esta14.Tests
         /// <summary>Runs SQL on a database file of the data folder (name relative to it, or a full path).</summary>
         public static void Exec(string file, string sql)
         {
-            using (var cn = new SqliteConnection("Data Source=" + Path.Combine(GlobalClass.DBPath, file) + ";Default Timeout=30"))
+            using (var cn = new SqliteConnection("Data Source=" + Path.Combine(GlobalClass.DBPath, file).Replace('\\', '/') + ";Default Timeout=30"))
             {
                 cn.Open();
                 using (var cmd = new SqliteCommand(sql, cn)) cmd.ExecuteNonQuery();
@@ -86,7 +86,7 @@ namespace Esta14.Tests
 
         public static DataTable Query(string file, string sql)
         {
-            using (var cn = new SqliteConnection("Data Source=" + Path.Combine(GlobalClass.DBPath, file) + ";Default Timeout=30"))
+            using (var cn = new SqliteConnection("Data Source=" + Path.Combine(GlobalClass.DBPath, file).Replace('\\', '/') + ";Default Timeout=30"))
             {
                 cn.Open();
                 var dt = new DataTable();
@@ -98,7 +98,7 @@ namespace Esta14.Tests
 
         public static object Scalar(string file, string sql)
         {
-            using (var cn = new SqliteConnection("Data Source=" + Path.Combine(GlobalClass.DBPath, file) + ";Default Timeout=30"))
+            using (var cn = new SqliteConnection("Data Source=" + Path.Combine(GlobalClass.DBPath, file).Replace('\\', '/') + ";Default Timeout=30"))
             {
                 cn.Open();
                 using (var cmd = new SqliteCommand(sql, cn)) return cmd.ExecuteScalar();
