@@ -19,6 +19,12 @@ namespace Esta14
             this.tSave = new System.Windows.Forms.ToolStripButton();
             this.tGst18 = new System.Windows.Forms.ToolStripButton();
             this.tAddItems = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
+            this.tMaster = new System.Windows.Forms.ToolStripButton();
+            this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
+            this.tAddInAdd = new System.Windows.Forms.ToolStripButton();
+            this.tAddInUpd = new System.Windows.Forms.ToolStripButton();
+            this.tAddInDel = new System.Windows.Forms.ToolStripButton();
             this.tClose = new System.Windows.Forms.ToolStripButton();
             this.lblName = new System.Windows.Forms.Label();
             this.txtName = new System.Windows.Forms.TextBox();
@@ -49,7 +55,10 @@ namespace Esta14
             this.chkNoCarriage = new System.Windows.Forms.CheckBox();
             this.chkRoundJust = new System.Windows.Forms.CheckBox();
             this.chkLocked = new System.Windows.Forms.CheckBox();
+            this.lblAddIns = new System.Windows.Forms.Label();
+            this.dgAddIns = new System.Windows.Forms.DataGridView();
             this.toolStrip1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dgAddIns)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.numRound)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.numRoundMeas)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.numRoundMeas1)).BeginInit();
@@ -61,10 +70,16 @@ namespace Esta14
             this.tSave,
             this.tGst18,
             this.tAddItems,
+            this.toolStripSeparator1,
+            this.tMaster,
+            this.toolStripSeparator2,
+            this.tAddInAdd,
+            this.tAddInUpd,
+            this.tAddInDel,
             this.tClose});
             this.toolStrip1.Location = new System.Drawing.Point(0, 0);
             this.toolStrip1.Name = "toolStrip1";
-            this.toolStrip1.Size = new System.Drawing.Size(720, 25);
+            this.toolStrip1.Size = new System.Drawing.Size(1040, 25);
             this.toolStrip1.TabIndex = 0;
             // 
             // tSave
@@ -88,6 +103,46 @@ namespace Esta14
             this.tAddItems.Text = "Add Items";
             this.tAddItems.Visible = false;
             this.tAddItems.Click += new System.EventHandler(this.tAddItems_Click);
+            // 
+            // toolStripSeparator1
+            // 
+            this.toolStripSeparator1.Name = "toolStripSeparator1";
+            this.toolStripSeparator1.Size = new System.Drawing.Size(6, 25);
+            // 
+            // tMaster
+            // 
+            this.tMaster.CheckOnClick = true;
+            this.tMaster.Name = "tMaster";
+            this.tMaster.Size = new System.Drawing.Size(100, 22);
+            this.tMaster.Text = "Master Format";
+            this.tMaster.ToolTipText = "Show and save the master format, which new estimates start from";
+            this.tMaster.CheckedChanged += new System.EventHandler(this.tMaster_CheckedChanged);
+            // 
+            // toolStripSeparator2
+            // 
+            this.toolStripSeparator2.Name = "toolStripSeparator2";
+            this.toolStripSeparator2.Size = new System.Drawing.Size(6, 25);
+            // 
+            // tAddInAdd
+            // 
+            this.tAddInAdd.Name = "tAddInAdd";
+            this.tAddInAdd.Size = new System.Drawing.Size(90, 22);
+            this.tAddInAdd.Text = "Add Add-In";
+            this.tAddInAdd.Click += new System.EventHandler(this.tAddInAdd_Click);
+            // 
+            // tAddInUpd
+            // 
+            this.tAddInUpd.Name = "tAddInUpd";
+            this.tAddInUpd.Size = new System.Drawing.Size(100, 22);
+            this.tAddInUpd.Text = "Update Add-Ins";
+            this.tAddInUpd.Click += new System.EventHandler(this.tAddInUpd_Click);
+            // 
+            // tAddInDel
+            // 
+            this.tAddInDel.Name = "tAddInDel";
+            this.tAddInDel.Size = new System.Drawing.Size(100, 22);
+            this.tAddInDel.Text = "Delete Add-In";
+            this.tAddInDel.Click += new System.EventHandler(this.tAddInDel_Click);
             // 
             // tClose
             // 
@@ -340,11 +395,30 @@ namespace Esta14
             this.chkLocked.Text = "Estimate locked";
             this.chkLocked.UseVisualStyleBackColor = true;
             // 
+            // lblAddIns
+            // 
+            this.lblAddIns.AutoSize = true;
+            this.lblAddIns.Location = new System.Drawing.Point(500, 130);
+            this.lblAddIns.Name = "lblAddIns";
+            this.lblAddIns.TabIndex = 30;
+            this.lblAddIns.Text = "Add-ins (cost index, contingencies, ...)";
+            // 
+            // dgAddIns
+            // 
+            this.dgAddIns.AllowUserToAddRows = false;
+            this.dgAddIns.AllowUserToDeleteRows = false;
+            this.dgAddIns.Location = new System.Drawing.Point(500, 150);
+            this.dgAddIns.MultiSelect = false;
+            this.dgAddIns.Name = "dgAddIns";
+            this.dgAddIns.RowHeadersVisible = false;
+            this.dgAddIns.Size = new System.Drawing.Size(530, 440);
+            this.dgAddIns.TabIndex = 31;
+            // 
             // frmEstFormat
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(720, 605);
+            this.ClientSize = new System.Drawing.Size(1040, 605);
             this.Controls.Add(this.lblName);
             this.Controls.Add(this.txtName);
             this.Controls.Add(this.lblDesc);
@@ -374,6 +448,8 @@ namespace Esta14
             this.Controls.Add(this.chkNoCarriage);
             this.Controls.Add(this.chkRoundJust);
             this.Controls.Add(this.chkLocked);
+            this.Controls.Add(this.lblAddIns);
+            this.Controls.Add(this.dgAddIns);
             this.Controls.Add(this.toolStrip1);
             this.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.Name = "frmEstFormat";
@@ -384,6 +460,7 @@ namespace Esta14
             ((System.ComponentModel.ISupportInitialize)(this.numRound)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.numRoundMeas)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.numRoundMeas1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dgAddIns)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -392,6 +469,12 @@ namespace Esta14
         private System.Windows.Forms.ToolStripButton tSave;
         private System.Windows.Forms.ToolStripButton tGst18;
         private System.Windows.Forms.ToolStripButton tAddItems;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
+        private System.Windows.Forms.ToolStripButton tMaster;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
+        private System.Windows.Forms.ToolStripButton tAddInAdd;
+        private System.Windows.Forms.ToolStripButton tAddInUpd;
+        private System.Windows.Forms.ToolStripButton tAddInDel;
         private System.Windows.Forms.ToolStripButton tClose;
         private System.Windows.Forms.Label lblName;
         private System.Windows.Forms.TextBox txtName;
@@ -422,5 +505,7 @@ namespace Esta14
         private System.Windows.Forms.CheckBox chkNoCarriage;
         private System.Windows.Forms.CheckBox chkRoundJust;
         private System.Windows.Forms.CheckBox chkLocked;
+        private System.Windows.Forms.Label lblAddIns;
+        private System.Windows.Forms.DataGridView dgAddIns;
     }
 }

@@ -29,6 +29,7 @@ namespace Esta14
             this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
             this.tExport = new System.Windows.Forms.ToolStripButton();
             this.tImport = new System.Windows.Forms.ToolStripButton();
+            this.tPrint = new System.Windows.Forms.ToolStripButton();
             this.tClose = new System.Windows.Forms.ToolStripButton();
             this.lblNameOfWork = new System.Windows.Forms.Label();
             this.dgItems = new System.Windows.Forms.DataGridView();
@@ -54,6 +55,7 @@ namespace Esta14
             this.toolStripSeparator3,
             this.tExport,
             this.tImport,
+            this.tPrint,
             this.tClose});
             this.toolStrip1.Location = new System.Drawing.Point(0, 0);
             this.toolStrip1.Name = "toolStrip1";
@@ -129,6 +131,14 @@ namespace Esta14
             this.tImport.Size = new System.Drawing.Size(70, 22);
             this.tImport.Text = "From Excel";
             this.tImport.Click += new System.EventHandler(this.tImport_Click);
+            // 
+            // tPrint
+            // 
+            this.tPrint.Name = "tPrint";
+            this.tPrint.Size = new System.Drawing.Size(90, 22);
+            this.tPrint.Text = "Print in Excel";
+            this.tPrint.ToolTipText = "The measured items with their measurements, laid out for printing";
+            this.tPrint.Click += new System.EventHandler(this.tPrint_Click);
             // 
             // tClose
             // 
@@ -207,6 +217,7 @@ namespace Esta14
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
         private System.Windows.Forms.ToolStripButton tExport;
         private System.Windows.Forms.ToolStripButton tImport;
+        private System.Windows.Forms.ToolStripButton tPrint;
         private System.Windows.Forms.ToolStripButton tClose;
         private System.Windows.Forms.Label lblNameOfWork;
         private System.Windows.Forms.DataGridView dgItems;

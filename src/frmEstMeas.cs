@@ -263,6 +263,20 @@ namespace Esta14
             }
         }
 
+        private void tPrint_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                doSave();
+                clsToExcelM xl = new clsToExcelM();
+                xl.xlMeas2Print((byte)ItemIN);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "tPrint_Click");
+            }
+        }
+
         private void tImport_Click(object sender, EventArgs e)
         {
             try

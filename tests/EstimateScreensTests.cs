@@ -70,6 +70,37 @@ namespace Esta14.Tests
             }
         }
 
+        DataTable AddIns(frmEstFormat f) { return (DataTable)TestKit.Get<DataGridView>(f, "dgAddIns").DataSource; }
+
+        [Fact]
+        public void AddInEnteredOnFormatGivesTheFooterRowAndTotal()
+        {
+            using (var box = new TestKit.MsgBoxes())
+            {
+                var cp = OpenEstimate(box);
+                Est("Insert Into EstItems (EstID, SubID, ItemIN, GorI, SLNo, ItemNo, SortID, Occurs, ItemId, OriginalAmount) Values (1, 1, 1, 5, '1', 1, '1', 1, '2.1', 1000)");
+                var f = Open<frmEstFormat>(cp, "tFormat_Click");
+                TestKit.Click(f, "tAddInAdd_Click");
+                DataRow r = AddIns(f).Rows.Cast<DataRow>().Single();
+                r["Descr"] = "Cost Index"; r["Rate"] = 10;
+                TestKit.Click(f, "tAddInUpd_Click");
+                Assert.Equal("Add Cost Index @10% on 1,000.00", Est("Select EFDescr From EstItems Where SortID = '99999971'"));
+                Assert.Equal(100.0, Convert.ToDouble(Est("Select OriginalAmount From EstItems Where SortID = '99999971'")));
+                Assert.Equal(1100.0, Convert.ToDouble(Est("Select OriginalAmount From EstItems Where SortID = '99999990'")));
+                Assert.Equal(1100.0, Convert.ToDouble(Est("Select TotAfterRound From EstNames")));
+
+                // With Master Format checked an add-in goes to the template, not to the estimate.
+                TestKit.Get<ToolStrip>(f, "toolStrip1").Items.Cast<ToolStripItem>().OfType<ToolStripButton>().Single(b => b.Name == "tMaster").Checked = true;
+                TestKit.Click(f, "tAddInAdd_Click");
+                r = AddIns(f).Rows.Cast<DataRow>().Single();
+                r["Descr"] = "Contingencies"; r["Rate"] = 3; r["cType"] = 1;
+                TestKit.Click(f, "tAddInUpd_Click");
+                Assert.Equal("Contingencies", TestKit.Scalar(Path.Combine(GlobalClass.DBPath, "Estimate"), "Select Descr From EstAddIns"));
+                Assert.Equal(1L, Convert.ToInt64(Est("Select Count(*) From EstAddIns")));
+                Assert.Empty(box.Texts);
+            }
+        }
+
         [Fact]
         public void StampSavesTheBranch()
         {
@@ -218,6 +249,28 @@ namespace Esta14.Tests
                 // The imported row keeps the Qty it had in the workbook; the item follows its rows.
                 Assert.Equal(8.0, ItemQty(1));
                 Assert.Equal(1L, Convert.ToInt64(Est("Select MeasurYN From EstItems Where ID = 1")));
+                foreach (var a in Microsoft.Office.Interop.Excel.Application.Instances) a.Quit();
+            }
+        }
+
+        [Fact]
+        public void MeasurementsArePrintedInExcel()
+        {
+            using (var box = new TestKit.MsgBoxes())
+            {
+                var cp = OpenEstimate(box);
+                AddItem(1, "2.1");
+                var f = OpenMeas(cp);
+                AddRow(f, 2, 3, 0.5, DBNull.Value);
+                AddRow(f, 1, 4, DBNull.Value, DBNull.Value);
+                TestKit.Click(f, "tPrint_Click");
+                var ws = (Microsoft.Office.Interop.Excel.Worksheet)Microsoft.Office.Interop.Excel.Application.Last.Workbooks[1].Worksheets.get_Item(1);
+                Assert.Equal("2.1", ws.GetCell(5, 2).ToString());
+                Assert.Equal("Item 2.1", ws.GetCell(5, 3));
+                Assert.Equal(new object[] { 3.0, 4.0, 7.0 }, new[] { ws.GetCell(6, 10), ws.GetCell(7, 10), ws.GetCell(8, 10) });
+                Assert.Equal("Total", ws.GetCell(9, 3));
+                Assert.Equal(7.0, ws.GetCell(9, 10));
+                Assert.Empty(box.Texts);
                 foreach (var a in Microsoft.Office.Interop.Excel.Application.Instances) a.Quit();
             }
         }
