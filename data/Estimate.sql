@@ -706,7 +706,7 @@ CREATE TABLE EstMaterials (
   NUnit FLOAT,
   OriginalPrice FLOAT,
   Qty FLOAT,
-  Special INT,
+  Special INT NOT NULL ON CONFLICT REPLACE DEFAULT 0,
   SubID INT,
   Type INT,
   Unit NVARCHAR(150) COLLATE NOCASE,

@@ -52,7 +52,15 @@ namespace Esta14
         {
             Cursor.Current = Cursors.WaitCursor;
             clsToExcelAnal clsXl = new clsToExcelAnal();
-            clsXl.xlAnalysis();
+            // A branch with b21btnITBP set gets the layout with quantity and unit in one cell.
+            if (GlobalClass.b21btnITBP)
+            {
+                clsXl.xlAnalysisITBP();
+            }
+            else
+            {
+                clsXl.xlAnalysis();
+            }
             Cursor.Current = Cursors.Default;
         }
 

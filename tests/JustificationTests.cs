@@ -178,5 +178,55 @@ namespace Esta14.Tests
                 Assert.True(box.Texts.Count == 0, box.All);
             }
         }
+            [Fact]
+        public void MahaMarketRatesGoIntoTheAnalysisAndTheEstimate()
+        {
+            using (var box = new TestKit.MsgBoxes())
+            {
+                var cp = OpenEstimate();
+                // A MAHA rate book: analysed items carry no price of their own, B and AgreedPrice are set.
+                Val("UPDATE EstItems SET B = 0, AgreedPrice = Price");
+                Val("UPDATE EstItems SET Analysis = 1, Price = 0 WHERE ItemId='2.1'");
+                GlobalClass.authr = "MAHA";
+                try
+                {
+                    TestKit.Click(cp, "bJustBlue_Click");
+                    var fj = TestKit.OpenForm<frmJustMaha>();
+                    var mat = (DataTable)TestKit.Get<DataGridView>(fj, "dgvMat").DataSource;
+                    mat.Rows.Cast<DataRow>().Single(r => r["MatID"].ToString() == "M1")["VAT"] = 120;
+                    TestKit.Click(fj, "tSaveRates_Click");
+                    // Only the changed material: 2 x 120 + 50 = 290, CP 15 % = 333.50.
+                    Assert.Equal(120.0, Num("SELECT JustPrice FROM EstMaterials WHERE MatID='M1'"));
+                    Assert.Equal(50.0, Num("SELECT JustPrice FROM EstMaterials WHERE MatID='L1'"));
+                    Assert.Equal(120.0, Num("SELECT Price FROM EstAnalysis WHERE MatId='M1'"));
+                    var row = TestKit.Get<DataGridView>(fj, "dgvJust").Rows.Cast<DataGridViewRow>().Single(r => r.Cells["ItemId"].Value.ToString() == "2.1");
+                    Assert.Equal(333.5, Convert.ToDouble(row.Cells["OriginalPrice"].Value));
+                    Assert.Equal(3335.0, Convert.ToDouble(row.Cells["OriginalAmount"].Value));
+                    Assert.True(box.Texts.Count == 0, box.All);
+                }
+                finally { GlobalClass.authr = ""; }
+            }
+        }
+
+        [Fact]
+        public void AnalysisInExcelForAnITBPBranchPutsQuantityAndUnitInOneCell()
+        {
+            using (var box = new TestKit.MsgBoxes())
+            {
+                var cp = OpenEstimate();
+                TestKit.Click(cp, "bJustBlue_Click");
+                TestKit.Click(cp, "bAnal_Click");
+                var fv = TestKit.OpenForm<frmViewAnalysis>();
+                Val("UPDATE EstAnalysis SET PUnit = 'cum' WHERE MatId = 'M1'");
+                GlobalClass.b21btnITBP = true;
+                try { TestKit.Click(fv, "tExcel_Click"); }
+                finally { GlobalClass.b21btnITBP = false; }
+                var ws = (Microsoft.Office.Interop.Excel.Worksheet)Microsoft.Office.Interop.Excel.Application.Last.ActiveWorkbook.ActiveSheet;
+                int r = Enumerable.Range(1, ws.MaxRow).First(i => Convert.ToString(ws.GetCell(i, 2)) == "M1");
+                Assert.Equal("2 cum", Convert.ToString(ws.GetCell(r, 7)));
+                Assert.Equal("200", Convert.ToString(ws.GetCell(r, 8)));
+                Assert.True(box.Texts.Count == 0, box.All);
+            }
+        }
     }
 }
