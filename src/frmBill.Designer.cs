@@ -27,6 +27,7 @@ namespace Esta14
             this.tDelete = new System.Windows.Forms.ToolStripButton();
             this.tClose = new System.Windows.Forms.ToolStripButton();
             this.dgBills = new System.Windows.Forms.DataGridView();
+            this.lblBillHead = new System.Windows.Forms.Label();
             this.dgItems = new System.Windows.Forms.DataGridView();
             this.dgConst = new System.Windows.Forms.DataGridView();
             this.dgDedns = new System.Windows.Forms.DataGridView();
@@ -137,6 +138,14 @@ namespace Esta14
             this.dgBills.TabIndex = 1;
             this.dgBills.SelectionChanged += new System.EventHandler(this.dgBills_SelectionChanged);
             // 
+            // lblBillHead
+            // 
+            this.lblBillHead.Dock = System.Windows.Forms.DockStyle.Top;
+            this.lblBillHead.Name = "lblBillHead";
+            this.lblBillHead.Size = new System.Drawing.Size(900, 20);
+            this.lblBillHead.TabIndex = 5;
+            this.lblBillHead.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
             // dgItems
             // 
             this.dgItems.AllowUserToAddRows = false;
@@ -177,6 +186,7 @@ namespace Esta14
             this.Controls.Add(this.dgItems);
             this.Controls.Add(this.dgDedns);
             this.Controls.Add(this.dgConst);
+            this.Controls.Add(this.lblBillHead);
             this.Controls.Add(this.dgBills);
             this.Controls.Add(this.toolStrip1);
             this.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -205,6 +215,7 @@ namespace Esta14
         private System.Windows.Forms.ToolStripButton tDelete;
         private System.Windows.Forms.ToolStripButton tClose;
         private System.Windows.Forms.DataGridView dgBills;
+        private System.Windows.Forms.Label lblBillHead;
         private System.Windows.Forms.DataGridView dgItems;
         private System.Windows.Forms.DataGridView dgConst;
         private System.Windows.Forms.DataGridView dgDedns;

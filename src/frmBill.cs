@@ -60,10 +60,15 @@ namespace Esta14
             cBill cb = new cBill();
             if (dgBills.Rows.Count == 0)
             {
+                lblBillHead.Text = "";
                 dgItems.DataSource = null;
                 dgDedns.DataSource = null;
                 return;
             }
+            // Heading of the selected bill ("2nd R/A Bill", or "2nd and Final Bill" for the final
+            // bill) and its up-to-date amount
+            GlobalClass.FinalBill = cb.finalBillNo() == GlobalClass.subID;
+            lblBillHead.Text = cb.doBillNoHead(GlobalClass.subID) + "    Up-to-date amount: " + cb.getUptoDateAmt().ToString("0.00");
             dgItems.DataSource = cb.getBillItems();
             foreach (DataGridViewColumn c in dgItems.Columns)
             {

@@ -97,6 +97,7 @@ namespace Esta14.Tests
                 Assert.Equal(225.0, Convert.ToDouble(items.Rows[0]["Excess"]));
                 Assert.Equal("25", items.Rows[0]["MeasQ"].ToString());
                 Assert.Equal(1125.0 + 1000.0, Convert.ToDouble(BillHead(1)["UptoDateAmt"]));
+                Assert.Equal("1st R/A Bill    Up-to-date amount: 2125.00", TestKit.Get<Label>(f, "lblBillHead").Text);
                 Assert.Equal(1, dg.Rows.Cast<DataGridViewRow>().Count(r => r.Cells["ItemId"].Value.ToString() == "2.1"));
                 Assert.Empty(box.Texts);
             }
@@ -170,6 +171,8 @@ namespace Esta14.Tests
                 Assert.Empty(box.Texts);
 
                 TestKit.Click(f, "tFinal_Click");
+                // The final bill's heading, from its number and the Final flag
+                Assert.StartsWith("2nd and Final Bill", TestKit.Get<Label>(f, "lblBillHead").Text);
                 TestKit.Click(f, "tNew_Click");
                 Assert.Contains("final bill is already made", box.All);
                 Assert.Equal(2, TestKit.Get<DataGridView>(f, "dgBills").Rows.Count);
