@@ -88,6 +88,25 @@ namespace Esta14
         }
 
         /// <summary>
+        /// The row's original, just and agreed rates all take the new rate; the amounts follow it.
+        /// </summary>
+        private void tRate_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                DataRowView r = curRow();
+                if (r == null) return;
+                cdEstItems c = new cdEstItems();
+                c.updateOrigPrice(Convert.ToInt64(r["ID"]), Convert.ToDouble(tValue.Text));
+                loadItems();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "tRate_Click");
+            }
+        }
+
+        /// <summary>
         /// Special rows (totals and the like) are named by their GorI, items by their ItemID.
         /// </summary>
         private void tDescr_Click(object sender, EventArgs e)

@@ -19,6 +19,7 @@ namespace Esta14
             this.tAdd = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.tQty = new System.Windows.Forms.ToolStripButton();
+            this.tRate = new System.Windows.Forms.ToolStripButton();
             this.tDescr = new System.Windows.Forms.ToolStripButton();
             this.tRem = new System.Windows.Forms.ToolStripButton();
             this.tLead = new System.Windows.Forms.ToolStripButton();
@@ -40,6 +41,7 @@ namespace Esta14
             this.tAdd,
             this.toolStripSeparator1,
             this.tQty,
+            this.tRate,
             this.tDescr,
             this.tRem,
             this.tLead,
@@ -63,6 +65,12 @@ namespace Esta14
             this.tQty.Name = "tQty";
             this.tQty.Text = "Quantity";
             this.tQty.Click += new System.EventHandler(this.tQty_Click);
+            // 
+            // tRate
+            // 
+            this.tRate.Name = "tRate";
+            this.tRate.Text = "Rate";
+            this.tRate.Click += new System.EventHandler(this.tRate_Click);
             // 
             // tDescr
             // 
@@ -159,6 +167,7 @@ namespace Esta14
         private System.Windows.Forms.ToolStripButton tAdd;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private System.Windows.Forms.ToolStripButton tQty;
+        private System.Windows.Forms.ToolStripButton tRate;
         private System.Windows.Forms.ToolStripButton tDescr;
         private System.Windows.Forms.ToolStripButton tRem;
         private System.Windows.Forms.ToolStripButton tLead;

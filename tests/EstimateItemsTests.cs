@@ -203,6 +203,33 @@ namespace Esta14.Tests
         }
 
         [Fact]
+        public void RateSetsAllThreePricesMarksADeductionAndRecomputesTheAmounts()
+        {
+            using (var box = new TestKit.MsgBoxes())
+            {
+                var cp = Open("I");
+                TestKit.Click(cp, "bEstBlue_Click");
+                TestKit.Click(TestKit.OpenForm<frmEstItems>(), "tAdd_Click");
+                var picker = TestKit.OpenForm<frmAddDBItems>();
+                Tick(picker, "2.1.1");
+                TestKit.Click(picker, "bSave_Click");
+                TestKit.Click(picker, "bBack_Click");
+                var items = TestKit.OpenForm<frmEstItems>();
+                Select(items, "2.1.1");
+                TestKit.Get<TextBox>(items, "tValue").Text = "37";
+                TestKit.Click(items, "tQty_Click");
+                // A deduction at -300 per 10 cum for 37 cum.
+                Select(items, "2.1.1");
+                TestKit.Get<TextBox>(items, "tValue").Text = "-300";
+                TestKit.Click(items, "tRate_Click");
+                DataRow r = TestKit.Query(est, "SELECT * FROM EstItems WHERE ItemId = '2.1.1'").Rows[0];
+                Assert.Equal("-300 -300 -300 - -1110 -1110", string.Join(" ", new[] { "OriginalPrice", "JustPrice", "AgreedPrice", "PlusMinus", "OriginalAmount", "AgreedAmount" }.Select(c => r[c].ToString())));
+                Assert.Equal("-1110", TestKit.Get<DataGridView>(items, "dgItems").CurrentRow.Cells["OriginalAmount"].Value.ToString());
+                Assert.Empty(box.Texts);
+            }
+        }
+
+        [Fact]
         public void OrderPKeepsThePickOrderInsertsAtTheSelectedRowAndNumbersEachItem()
         {
             using (var box = new TestKit.MsgBoxes(DialogResult.No))
