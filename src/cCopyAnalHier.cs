@@ -50,7 +50,7 @@ namespace Esta14
             }
         }
 
-        private bool HierExists(string ItemId, int Occurs)
+        internal bool HierExists(string ItemId, int Occurs)
         {
             string strCmd = "Select Count(*) From " + GlobalClass.tableAnalHier;
             strCmd += " WHERE SubID = @SubID And ItemId = @ItemId And (Occurs = @Occurs Or Occurs Is Null)";
@@ -67,7 +67,7 @@ namespace Esta14
         /// Inserts the rate book's ItemHier rows of the item; an item the rate book has no
         /// hierarchy for gets one row per dotted prefix, as cMissingHier.doMakeHier makes them.
         /// </summary>
-        private void addHierOfItem(string ItemId, int Occurs, string SortID, int AnalysisLevel, SqlCeConnection connMaster)
+        internal void addHierOfItem(string ItemId, int Occurs, string SortID, int AnalysisLevel, SqlCeConnection connMaster)
         {
             DataTable dtHier = new DataTable();
             string strCmd = "Select HierID, SortID From ItemHier" + GlobalClass.DSR + " Where ItemID = @ItemID Order By HierID";

@@ -14,6 +14,9 @@ namespace Esta14
     /// </summary>
     class cCopyAnalHierSub
     {
+        // The existence check and the insert of an item's hierarchy are cCopyAnalHier's.
+        private readonly cCopyAnalHier hier = new cCopyAnalHier();
+
         public void doCopyHierSub()
         {
             try
@@ -37,11 +40,11 @@ namespace Esta14
                     {
                         int Occurs = dr["Occurs"].Equals(DBNull.Value) ? 1 : Convert.ToInt16(dr["Occurs"]);
                         // Estimate items and lead group rows are already in the hierarchy.
-                        if (!HierExists(dr["ItemId"].ToString(), Occurs))
+                        if (!hier.HierExists(dr["ItemId"].ToString(), Occurs))
                         {
                             // A sub-analysis sits at least one level below the items that use it.
                             int AnalysisLevel = dr["AnalysisLevel"].Equals(DBNull.Value) ? 2 : Math.Max(2, Convert.ToInt32(dr["AnalysisLevel"]));
-                            addHierOfItem(dr["ItemId"].ToString(), Occurs, dr["SortID"].ToString(), AnalysisLevel, connMaster);
+                            hier.addHierOfItem(dr["ItemId"].ToString(), Occurs, dr["SortID"].ToString(), AnalysisLevel, connMaster);
                         }
                     }
                 }
@@ -49,67 +52,6 @@ namespace Esta14
             catch (Exception er)
             {
                 throw er;
-            }
-        }
-
-        private bool HierExists(string ItemId, int Occurs)
-        {
-            string strCmd = "Select Count(*) From " + GlobalClass.tableAnalHier;
-            strCmd += " WHERE SubID = @SubID And ItemId = @ItemId And (Occurs = @Occurs Or Occurs Is Null)";
-            using (SqlCeCommand cmd = new SqlCeCommand(strCmd, GlobalClass.cnEstCurrent))
-            {
-                cmd.Parameters.AddWithValue("SubID", GlobalClass.subID);
-                cmd.Parameters.AddWithValue("ItemId", ItemId);
-                cmd.Parameters.AddWithValue("Occurs", Occurs);
-                return Convert.ToInt32(cmd.ExecuteScalar()) > 0;
-            }
-        }
-
-        /// <summary>
-        /// Inserts the rate book's ItemHier rows of the item; an item the rate book has no
-        /// hierarchy for gets one row per dotted prefix, as cMissingHier.doMakeHier makes them.
-        /// </summary>
-        private void addHierOfItem(string ItemId, int Occurs, string SortID, int AnalysisLevel, SqlCeConnection connMaster)
-        {
-            DataTable dtHier = new DataTable();
-            string strCmd = "Select HierID, SortID From ItemHier" + GlobalClass.DSR + " Where ItemID = @ItemID Order By HierID";
-            using (SqlCeCommand cmd = new SqlCeCommand(strCmd, connMaster))
-            {
-                cmd.Parameters.AddWithValue("ItemID", ItemId);
-                using (SqlCeDataReader dr = cmd.ExecuteReader())
-                {
-                    dtHier.Load(dr);
-                }
-            }
-            if (dtHier.Rows.Count == 0)
-            {
-                string[] ids = ItemId.Split('.');
-                string tmpID = ids[0];
-                for (int i = 1; i < ids.Length; i++)
-                {
-                    tmpID = tmpID + "." + ids[i];
-                    dtHier.Rows.Add(tmpID, SortID);
-                }
-                if (ids.Length == 1)
-                {
-                    dtHier.Rows.Add(ItemId, SortID);
-                }
-            }
-
-            strCmd = "Insert Into " + GlobalClass.tableAnalHier + " (SubID, ItemId, HierId, SortId, AnalysisLevel, Occurs) ";
-            strCmd += "Values (@SubID, @ItemId, @HierId, @SortId, @AnalysisLevel, @Occurs)";
-            foreach (DataRow dr in dtHier.Rows)
-            {
-                using (SqlCeCommand cmd = new SqlCeCommand(strCmd, GlobalClass.cnEstCurrent))
-                {
-                    cmd.Parameters.AddWithValue("SubID", GlobalClass.subID);
-                    cmd.Parameters.AddWithValue("ItemId", ItemId);
-                    cmd.Parameters.AddWithValue("HierId", dr["HierID"].ToString());
-                    cmd.Parameters.AddWithValue("SortId", dr["SortID"].ToString());
-                    cmd.Parameters.AddWithValue("AnalysisLevel", AnalysisLevel);
-                    cmd.Parameters.AddWithValue("Occurs", Occurs);
-                    cmd.ExecuteNonQuery();
-                }
             }
         }
     }
