@@ -30,8 +30,14 @@ namespace Esta14
             this.txtAmount = new System.Windows.Forms.ToolStripTextBox();
             this.dgvJust = new System.Windows.Forms.DataGridView();
             this.dgvExtras = new System.Windows.Forms.DataGridView();
+            this.tSaveRates = new System.Windows.Forms.ToolStripButton();
+            this.ltxtPerc = new System.Windows.Forms.ToolStripLabel();
+            this.txtPerc = new System.Windows.Forms.ToolStripTextBox();
+            this.tPerc = new System.Windows.Forms.ToolStripButton();
+            this.dgvMat = new System.Windows.Forms.DataGridView();
             ((System.ComponentModel.ISupportInitialize)(this.dgvJust)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgvExtras)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvMat)).BeginInit();
             this.toolStrip1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -49,6 +55,10 @@ namespace Esta14
             this.txtRate,
             this.ltxtAmount,
             this.txtAmount,
+            this.tSaveRates,
+            this.ltxtPerc,
+            this.txtPerc,
+            this.tPerc,
             this.tClose});
             this.toolStrip1.Location = new System.Drawing.Point(0, 0);
             this.toolStrip1.Name = "toolStrip1";
@@ -123,6 +133,31 @@ namespace Esta14
             this.txtAmount.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.txtAmount.Size = new System.Drawing.Size(70, 25);
             // 
+            // tSaveRates
+            // 
+            this.tSaveRates.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.tSaveRates.Name = "tSaveRates";
+            this.tSaveRates.Text = "Save Rates";
+            this.tSaveRates.Click += new System.EventHandler(this.tSaveRates_Click);
+            // 
+            // ltxtPerc
+            // 
+            this.ltxtPerc.Name = "ltxtPerc";
+            this.ltxtPerc.Text = "Market rate %";
+            // 
+            // txtPerc
+            // 
+            this.txtPerc.Name = "txtPerc";
+            this.txtPerc.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.txtPerc.Size = new System.Drawing.Size(50, 25);
+            // 
+            // tPerc
+            // 
+            this.tPerc.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.tPerc.Name = "tPerc";
+            this.tPerc.Text = "Apply %";
+            this.tPerc.Click += new System.EventHandler(this.tPerc_Click);
+            // 
             // tClose
             // 
             this.tClose.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
@@ -148,12 +183,22 @@ namespace Esta14
             this.dgvExtras.ReadOnly = false;
             this.dgvExtras.Size = new System.Drawing.Size(1000, 160);
             // 
+            // dgvMat
+            // 
+            this.dgvMat.AllowUserToAddRows = false;
+            this.dgvMat.AllowUserToDeleteRows = false;
+            this.dgvMat.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dgvMat.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.dgvMat.Name = "dgvMat";
+            this.dgvMat.Size = new System.Drawing.Size(1000, 160);
+            // 
             // frmJust
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(1000, 520);
+            this.ClientSize = new System.Drawing.Size(1200, 680);
             this.Controls.Add(this.dgvJust);
+            this.Controls.Add(this.dgvMat);
             this.Controls.Add(this.dgvExtras);
             this.Controls.Add(this.toolStrip1);
             this.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -162,6 +207,7 @@ namespace Esta14
             this.Load += new System.EventHandler(this.frmJust_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dgvJust)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgvExtras)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvMat)).EndInit();
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             this.ResumeLayout(false);
@@ -183,5 +229,10 @@ namespace Esta14
         private System.Windows.Forms.ToolStripTextBox txtAmount;
         private System.Windows.Forms.DataGridView dgvJust;
         private System.Windows.Forms.DataGridView dgvExtras;
+        private System.Windows.Forms.ToolStripButton tSaveRates;
+        private System.Windows.Forms.ToolStripLabel ltxtPerc;
+        private System.Windows.Forms.ToolStripTextBox txtPerc;
+        private System.Windows.Forms.ToolStripButton tPerc;
+        private System.Windows.Forms.DataGridView dgvMat;
     }
 }

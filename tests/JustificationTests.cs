@@ -209,6 +209,31 @@ namespace Esta14.Tests
         }
 
         [Fact]
+        public void MarketRatesOnTheStatementGiveTheJustifiedPrice()
+        {
+            using (var box = new TestKit.MsgBoxes())
+            {
+                var cp = OpenEstimate();
+                TestKit.Click(cp, "bJustBlue_Click");
+                var fj = TestKit.OpenForm<frmJust>();
+                var mat = (DataTable)TestKit.Get<DataGridView>(fj, "dgvMat").DataSource;
+                mat.Rows.Cast<DataRow>().Single(r => r["MatID"].ToString() == "M1")["JustPrice"] = 120;
+                TestKit.Click(fj, "tSaveRates_Click");
+                // 2 x 120 + 50 = 290, CP 15 % = 333.50.
+                Assert.Equal(120.0, Num("SELECT Price FROM EstAnalysis WHERE MatId='M1'"));
+                Assert.Equal(333.5, Num("SELECT JustPrice FROM EstItems WHERE ItemId='2.1'"));
+                Assert.Equal(3335.0, Num("SELECT JustAmount FROM EstItems WHERE ItemId='2.1'"));
+                // 10 % over the estimate rates: 2 x 110 + 55 = 275, CP 15 % = 316.25, say 316.50.
+                TestKit.Get<ToolStripTextBox>(fj, "txtPerc").Text = "10";
+                TestKit.Click(fj, "tPerc_Click");
+                Assert.Equal(316.5, Num("SELECT JustPrice FROM EstItems WHERE ItemId='2.1'"));
+                var row = TestKit.Get<DataGridView>(fj, "dgvJust").Rows.Cast<DataGridViewRow>().Single(r => r.Cells["ItemId"].Value.ToString() == "2.1");
+                Assert.Equal(3165.0, Convert.ToDouble(row.Cells["JustAmount"].Value));
+                Assert.True(box.Texts.Count == 0, box.All);
+            }
+        }
+
+        [Fact]
         public void AnalysisInExcelForAnITBPBranchPutsQuantityAndUnitInOneCell()
         {
             using (var box = new TestKit.MsgBoxes())
