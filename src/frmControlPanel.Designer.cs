@@ -299,6 +299,7 @@ namespace Esta14
             // txtFindEst
             // 
             this.txtFindEst.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.txtFindEst.AutoSize = false;
             this.txtFindEst.Name = "txtFindEst";
             this.txtFindEst.Size = new System.Drawing.Size(100, 23);
             this.txtFindEst.TextChanged += new System.EventHandler(this.txtFind_TextChanged);

@@ -106,6 +106,7 @@ namespace Esta14
             // 
             // txtMult
             // 
+            this.txtMult.AutoSize = false;
             this.txtMult.Name = "txtMult";
             this.txtMult.Size = new System.Drawing.Size(50, 25);
             this.txtMult.Text = "1";

@@ -60,6 +60,7 @@ namespace Esta14
             // 
             // txtPerc
             // 
+            this.txtPerc.AutoSize = false;
             this.txtPerc.Name = "txtPerc";
             this.txtPerc.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.txtPerc.Size = new System.Drawing.Size(50, 25);

@@ -107,6 +107,7 @@ namespace Esta14
             // 
             // txtDescr
             // 
+            this.txtDescr.AutoSize = false;
             this.txtDescr.Name = "txtDescr";
             this.txtDescr.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.txtDescr.Size = new System.Drawing.Size(160, 25);
@@ -118,6 +119,7 @@ namespace Esta14
             // 
             // txtRate
             // 
+            this.txtRate.AutoSize = false;
             this.txtRate.Name = "txtRate";
             this.txtRate.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.txtRate.Size = new System.Drawing.Size(50, 25);
@@ -129,6 +131,7 @@ namespace Esta14
             // 
             // txtAmount
             // 
+            this.txtAmount.AutoSize = false;
             this.txtAmount.Name = "txtAmount";
             this.txtAmount.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.txtAmount.Size = new System.Drawing.Size(70, 25);
@@ -147,6 +150,7 @@ namespace Esta14
             // 
             // txtPerc
             // 
+            this.txtPerc.AutoSize = false;
             this.txtPerc.Name = "txtPerc";
             this.txtPerc.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.txtPerc.Size = new System.Drawing.Size(50, 25);

@@ -56,6 +56,7 @@ namespace Esta14
             // 
             // txtItemID
             // 
+            this.txtItemID.AutoSize = false;
             this.txtItemID.Name = "txtItemID";
             this.txtItemID.Size = new System.Drawing.Size(100, 25);
             this.txtItemID.ToolTipText = "Substitute item number";
