@@ -175,7 +175,7 @@ namespace Esta14
         private System.Windows.Forms.ToolStripButton tDel;
         private System.Windows.Forms.ToolStripButton tDelStmt;
         private System.Windows.Forms.ToolStripButton tClose;
-        private System.Windows.Forms.DataGridView dgItems;
+        protected System.Windows.Forms.DataGridView dgItems;
         private System.Windows.Forms.Panel pValue;
         private System.Windows.Forms.Label lblValue;
         private System.Windows.Forms.TextBox tValue;

@@ -64,11 +64,28 @@ namespace Esta14
 
         private void tAdd_Click(object sender, EventArgs e)
         {
+            showPicker();
+            this.Close();
+        }
+
+        /// <summary>
+        /// Opens the DSR item picker, which opens this screen again when it closes.
+        /// </summary>
+        protected virtual void showPicker()
+        {
             frmAddDBItems f = new frmAddDBItems();
             f.blnShowEstItems = true;
             f.MdiParent = this.MdiParent;
             f.Show();
-            this.Close();
+        }
+
+        /// <summary>
+        /// Numbers the items again after a delete.
+        /// </summary>
+        protected virtual void makeSlNo()
+        {
+            cdSLNo ds = new cdSLNo();
+            ds.EstSLNo();
         }
 
         private void tQty_Click(object sender, EventArgs e)
@@ -204,8 +221,7 @@ namespace Esta14
                         c.delMainEstItem();
                     }
                 }
-                cdSLNo ds = new cdSLNo();
-                ds.EstSLNo();
+                makeSlNo();
                 loadItems();
             }
             catch (Exception ex)

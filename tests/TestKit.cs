@@ -108,7 +108,9 @@ namespace Esta14.Tests
         /// <summary>Calls a private or public instance method (a form's event handler, say).</summary>
         public static object Call(object target, string method, params object[] args)
         {
-            MethodInfo m = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            MethodInfo m = null;
+            for (Type t = target.GetType(); m == null && t != null; t = t.BaseType)
+                m = t.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
             try { return m.Invoke(target, args); }
             catch (TargetInvocationException ex) { throw ex.InnerException; }
         }
@@ -121,7 +123,10 @@ namespace Esta14.Tests
         /// <summary>A control or component field of a form, by its name.</summary>
         public static T Get<T>(object form, string field)
         {
-            return (T)form.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
+            FieldInfo f = null;
+            for (Type t = form.GetType(); f == null && t != null; t = t.BaseType)
+                f = t.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+            return (T)f.GetValue(form);
         }
 
         public static void Pump()
