@@ -35,6 +35,23 @@ namespace Esta14
             this.Close();
         }
 
+        /// <summary>
+        /// The tenderer's column saved as the agreement's enhancement.
+        /// </summary>
+        protected virtual string enhanceColumn
+        {
+            get { return "Enhance"; }
+        }
+
+        /// <summary>
+        /// The chosen tenderer's rates become the agreed rates.
+        /// </summary>
+        protected virtual void makeAgreedRates()
+        {
+            cLowestQuoted lq = new cLowestQuoted();
+            lq.copyContrRates(GlobalClass.ContractorID);
+        }
+
         private void btnSave_Click(object sender, EventArgs e)
         {
             try
@@ -43,14 +60,13 @@ namespace Esta14
                 DataGridViewRow r = dgvTenderers.CurrentRow;
                 GlobalClass.ContractorID = Convert.ToInt64(r.Cells["ID"].Value);
                 double enhance = 0;
-                if (r.Cells["Enhance"].Value != DBNull.Value)
+                if (r.Cells[enhanceColumn].Value != DBNull.Value)
                 {
-                    enhance = Convert.ToDouble(r.Cells["Enhance"].Value);
+                    enhance = Convert.ToDouble(r.Cells[enhanceColumn].Value);
                 }
                 cTenderers ct = new cTenderers();
                 ct.saveAgreement(enhance, r.Cells["Name"].Value.ToString());
-                cLowestQuoted lq = new cLowestQuoted();
-                lq.copyContrRates(GlobalClass.ContractorID);
+                makeAgreedRates();
                 // Reads TenderNo back, so the Agreement button now opens the agreed rates.
                 ct.getEstParams();
                 this.Close();
