@@ -504,7 +504,7 @@ namespace Esta14
         /// Uses the same depth rules as makeSlNoWo, but across all ItemIn sections, ordered by
         /// ItemNo then ID, and always starting from 1.
         /// </summary>
-        void makeSlNoWoEO(string tableName, long SubID)
+        internal void makeSlNoWoEO(string tableName, long SubID)
         {
             try
             {
