@@ -224,14 +224,17 @@ namespace System.Data.SqlServerCe
         public override object ExecuteScalar()
         {
             object v;
-            using (SqlCeDataReader rd = ExecuteReader())
+            using (SqlCeDataReader rd = ExecuteReader(CommandBehavior.Default, false))
                 v = rd.FieldCount > 0 && rd.Read() ? rd.GetValue(0) : null;
             if (v is long && Regex.IsMatch(commandText, @"^\s*select\s+count\s*\(", RegexOptions.IgnoreCase)) v = Convert.ToInt32(v);
             return v;
         }
 
         public new SqlCeDataReader ExecuteReader() { return ExecuteReader(CommandBehavior.Default); }
-        public new SqlCeDataReader ExecuteReader(CommandBehavior behavior)
+        public new SqlCeDataReader ExecuteReader(CommandBehavior behavior) { return ExecuteReader(behavior, true); }
+
+        // withSchema: keep the reader's schema table (DataTable.Load reads it; a scalar needs none).
+        SqlCeDataReader ExecuteReader(CommandBehavior behavior, bool withSchema)
         {
             SqliteConnection c = OpenInner();
             SqliteCommand cmd = null;
@@ -242,7 +245,7 @@ namespace System.Data.SqlServerCe
                 RunAll(c, stmts, true);
                 cmd = Build(c, stmts[stmts.Count - 1]);
                 SqliteDataReader rd = cmd.ExecuteReader(behavior & ~CommandBehavior.CloseConnection);
-                return new SqlCeDataReader(rd, cmd, connection, (behavior & CommandBehavior.CloseConnection) != 0);
+                return new SqlCeDataReader(rd, cmd, connection, (behavior & CommandBehavior.CloseConnection) != 0, withSchema);
             }
             catch (Exception ex)
             {
@@ -343,7 +346,7 @@ namespace System.Data.SqlServerCe
         int pos = -1;
         bool closed;
 
-        internal SqlCeDataReader(SqliteDataReader rd, SqliteCommand cmd, SqlCeConnection conn, bool closeConnection)
+        internal SqlCeDataReader(SqliteDataReader rd, SqliteCommand cmd, SqlCeConnection conn, bool closeConnection, bool withSchema)
         {
             this.conn = conn; this.closeConnection = closeConnection;
             try
@@ -351,7 +354,7 @@ namespace System.Data.SqlServerCe
                 int n = rd.FieldCount;
                 names = new string[n]; types = new Type[n]; typeNames = new string[n];
                 for (int i = 0; i < n; i++) { names[i] = rd.GetName(i); typeNames[i] = rd.GetDataTypeName(i); }
-                schema = n > 0 ? rd.GetSchemaTable() : null;
+                schema = n > 0 && withSchema ? rd.GetSchemaTable() : null;
                 while (rd.Read())
                 {
                     object[] v = new object[n];
