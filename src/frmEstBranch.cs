@@ -120,13 +120,18 @@ namespace Esta14
 
         /// <summary>
         /// Saves the signs grid: a designation already in Signs gets its stamp updated, a new one
-        /// is added.
+        /// is added. The row being typed is ended first; Mono's grid then stays in its new-row
+        /// edit, which would leave the list empty when loadSigns binds it again, so that edit is
+        /// cancelled on the new row.
         /// </summary>
         private void tSaveSign_Click(object sender, EventArgs e)
         {
             try
             {
                 dgSigns.EndEdit();
+                BindingContext[dtSigns].EndCurrentEdit();
+                dgSigns.CurrentCell = dgSigns.Rows[dgSigns.NewRowIndex].Cells[0];
+                dgSigns.CancelEdit();
                 foreach (DataRow dr in dtSigns.Rows)
                 {
                     if (dr.RowState == DataRowState.Deleted || dr["Desig"].ToString().Equals("")) continue;

@@ -260,11 +260,13 @@ namespace Esta14
         }
 
         /// <summary>
-        /// Writes back the add-ins changed in the grid.
+        /// Writes back the add-ins changed in the grid; the edit of the current row is ended first,
+        /// so a row still being edited counts as changed.
         /// </summary>
         private void updAddIns()
         {
             dgAddIns.EndEdit();
+            BindingContext[dtAddIns].EndCurrentEdit();
             foreach (DataRow dr in dtAddIns.Rows)
             {
                 if (dr.RowState != DataRowState.Modified) continue;

@@ -22,7 +22,20 @@ namespace Esta14
             dgv.doDGWFormat(dgItems);
             // Only a sub-estimate (EstItems1) is a statement that can be deleted as a whole.
             tDelStmt.Enabled = GlobalClass.tableEstItems.Equals("EstItems1");
+            // The picker opens this screen again when it closes, so the items it added are totalled here.
+            doTotals();
             loadItems();
+        }
+
+        /// <summary>
+        /// The estimate's totals follow its items: sub-head totals and their numbers, the group
+        /// totals (L1Amount), the add-in sums, the agreed totals and EstNames.
+        /// </summary>
+        internal static void doTotals()
+        {
+            cEstSubTotals t = new cEstSubTotals();
+            t.EstSubTotals();
+            t.EstTotals();
         }
 
         private void loadItems()
@@ -96,6 +109,7 @@ namespace Esta14
                 if (r == null) return;
                 cdEstItems c = new cdEstItems();
                 c.updateQty(Convert.ToInt64(r["ID"]), Convert.ToDouble(tValue.Text), Convert.ToByte(r["ItemIn"]));
+                doTotals();
                 loadItems();
             }
             catch (Exception ex)
@@ -115,6 +129,7 @@ namespace Esta14
                 if (r == null) return;
                 cdEstItems c = new cdEstItems();
                 c.updateOrigPrice(Convert.ToInt64(r["ID"]), Convert.ToDouble(tValue.Text));
+                doTotals();
                 loadItems();
             }
             catch (Exception ex)
@@ -178,6 +193,7 @@ namespace Esta14
                 cdEstItems c = new cdEstItems();
                 c.updateLeadPrice(rID, r["LeadType"].ToString(), Convert.ToDouble(tValue.Text));
                 c.updateAmount(rID);
+                doTotals();
                 loadItems();
             }
             catch (Exception ex)
@@ -222,6 +238,7 @@ namespace Esta14
                     }
                 }
                 makeSlNo();
+                doTotals();
                 loadItems();
             }
             catch (Exception ex)
@@ -238,6 +255,7 @@ namespace Esta14
                 cdEstItems c = new cdEstItems();
                 c.delEstStmt(GlobalClass.subID);
                 c.delMainEstItem();
+                doTotals();
                 loadItems();
             }
             catch (Exception ex)

@@ -20,7 +20,9 @@ namespace Esta14
         {
             frmAddDBItemsEO f = new frmAddDBItemsEO();
             f.blnShowEstItems = true;
-            if (dgItems.CurrentRow != null && !((DataRowView)dgItems.CurrentRow.DataBoundItem)["ItemNo"].Equals(DBNull.Value))
+            // Only an item row gives the insertion point; a footer row (Special) leaves the default.
+            if (dgItems.CurrentRow != null && !((DataRowView)dgItems.CurrentRow.DataBoundItem)["ItemNo"].Equals(DBNull.Value)
+                && Convert.ToInt32(((DataRowView)dgItems.CurrentRow.DataBoundItem)["Special"]) == 0)
             {
                 f.SNOtoInsertAt = ((DataRowView)dgItems.CurrentRow.DataBoundItem)["ItemNo"].ToString();
             }

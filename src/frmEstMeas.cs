@@ -109,7 +109,7 @@ namespace Esta14
 
         /// <summary>
         /// The item's quantity becomes the rounded sum of its measurement rows; an item without
-        /// rows is marked unmeasured and keeps its quantity.
+        /// rows is marked unmeasured and keeps its quantity. The estimate's totals follow it.
         /// </summary>
         private void updItemQty(DataRow item)
         {
@@ -133,6 +133,7 @@ namespace Esta14
             cdM.updateMeasinEst(rID, 1);
             cdEstItems cdInt = new cdEstItems();
             cdInt.updateQty(rID, totqty, (byte)ItemIN);
+            frmEstItems.doTotals();
         }
 
         private void doSave()
@@ -225,6 +226,7 @@ namespace Esta14
                 DataRow from = dtItems.Rows[cbFrom.SelectedIndex];
                 cdM.doCopyMeasOfAnother(from["ItemId"].ToString(), item["ItemId"].ToString(), from["Occurs"].ToString(), item["Occurs"].ToString(),
                     (byte)ItemIN, GlobalClass.cnEstCurrent, Convert.ToInt64(item["ID"]));
+                frmEstItems.doTotals();
                 loadMeas();
             }
             catch (Exception ex)
@@ -241,6 +243,7 @@ namespace Esta14
                 if (!double.TryParse(txtMult.Text, out multBy)) return;
                 doSave();
                 cdM.doMultQtyInMeas((byte)ItemIN, multBy);
+                frmEstItems.doTotals();
                 loadMeas();
             }
             catch (Exception ex)

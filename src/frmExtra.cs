@@ -16,7 +16,7 @@ namespace Esta14
             loadExtra();
         }
 
-        private void loadExtra()
+        internal void loadExtra()
         {
             cExtra ce = new cExtra();
             dgExtra.DataSource = ce.getExtraList();

@@ -98,6 +98,11 @@ namespace Esta14
                 cExtra ce = new cExtra();
                 ce.updateExtra(total.Equals(DBNull.Value) ? 0 : Convert.ToDouble(total), GlobalClass.subID);
                 loadItems();
+                // The statements list shows the new total.
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f is frmExtra) ((frmExtra)f).loadExtra();
+                }
             }
             catch (Exception ex)
             {

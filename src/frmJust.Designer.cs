@@ -43,6 +43,7 @@ namespace Esta14
             // 
             // toolStrip1
             // 
+            this.toolStrip1.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
             this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tJustify,
             this.tFormat,

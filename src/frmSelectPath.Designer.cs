@@ -119,6 +119,7 @@ namespace Esta14
             this.Name = "frmSelectPath";
             this.Text = "Copy Estimate";
             this.Load += new System.EventHandler(this.frmSelectPath_Load);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmSelectPath_FormClosed);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgFiles)).EndInit();

@@ -126,6 +126,20 @@ namespace Esta14
             }
         }
 
+        /// <summary>
+        /// The control panel closes the current estimate's connection for Copy From; once this
+        /// screen is done, the current estimate is open again.
+        /// </summary>
+        private void frmSelectPath_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            if (!GlobalClass.estName.Equals("") && GlobalClass.cnEstCurrent.State == ConnectionState.Closed
+                && File.Exists(GlobalClass.cnEstCurrent.DataSource))
+            {
+                cdOpenConn cdOP = new cdOpenConn();
+                cdOP.openCurrentEstConnection();
+            }
+        }
+
         private void tClose_Click(object sender, EventArgs e)
         {
             this.Close();

@@ -126,6 +126,15 @@ namespace Esta14
                 cdCopyItem c = new cdCopyItem();
                 c.srcTable = "EstItems";
                 c.addItem("EstItems2", GlobalClass.subID, estItemID, 0, GlobalClass.cnEstCurrent, "1");
+                // addItem prices the copy at the estimate rate; the estimate item keeps its agreed rate.
+                using (SqlCeCommand cmd = new SqlCeCommand("Select AgreedPrice From EstItems Where ItemId = @ItemId", GlobalClass.cnEstCurrent))
+                {
+                    cmd.Parameters.AddWithValue("ItemId", estItemID);
+                    cmd.Parameters.AddWithValue("AgreedPrice", cmd.ExecuteScalar());
+                    cmd.Parameters.AddWithValue("SubID", GlobalClass.subID);
+                    cmd.CommandText = "Update EstItems2 Set AgreedPrice = @AgreedPrice Where SubID = @SubID And ItemId = @ItemId";
+                    cmd.ExecuteNonQuery();
+                }
                 using (SqlCeConnection cnMaster = new SqlCeConnection(GlobalClass.cnsMaster))
                 {
                     cnMaster.Open();

@@ -197,7 +197,8 @@ namespace Esta14.Tests
 
                 Assert.Equal(1200.0, Convert.ToDouble(Q("Select AgreedAmount From ExtraItems Where ItemId = '5.1'").Rows[0][0]));
                 Assert.Equal(1200.0, Convert.ToDouble(Q("Select AgreedAmount From ExtraItems Where SortID = '99999950'").Rows[0][0]));
-                DataTable ex = new cExtra().getExtraList();
+                // The statements list shows the new total.
+                DataTable ex = (DataTable)TestKit.Get<DataGridView>(f, "dgExtra").DataSource;
                 Assert.Equal(1, Convert.ToInt32(ex.Rows[0]["SubID"]));
                 Assert.Equal(1200.0, Convert.ToDouble(ex.Rows[0]["Amount"]));
                 // Mono's grid refuses the picker's hidden column of width 0 (frmAddDBItems.makeSubHeads)
@@ -211,6 +212,8 @@ namespace Esta14.Tests
             var cp = OpenEstimate();
             using (var box = new TestKit.MsgBoxes(DialogResult.Yes))
             {
+                // Earth work was agreed at 400 per 10 cum (estimate rate 450).
+                using (var cmd = new System.Data.SqlServerCe.SqlCeCommand("Update EstItems Set AgreedPrice = 400 Where ItemId = '2.1'", GlobalClass.cnEstCurrent)) cmd.ExecuteNonQuery();
                 var f = Open<frmSubs>(cp, "bSubsBlue_Click");
                 TestKit.Click(f, "tNew_Click");
                 var de = TestKit.Get<DataGridView>(f, "dgEst");
@@ -225,7 +228,7 @@ namespace Esta14.Tests
                 TestKit.Click(f, "tTotal_Click");
 
                 DataRow s = new cSubs().getSubsItems(1).Rows[0];
-                Assert.Equal(450.0, Convert.ToDouble(s["AgreedAmount"]));
+                Assert.Equal(400.0, Convert.ToDouble(s["AgreedAmount"]));
                 Assert.Equal(1200.0, Convert.ToDouble(s["SAgreedAmount"]));
                 Assert.Equal(1200.0, Convert.ToDouble(Q("Select Amount From Subs Where SubID = 1").Rows[0][0]));
                 Assert.Equal(1200.0, Convert.ToDouble(Q("Select AgreedAmount From SubsItems Where SortID = '99999950'").Rows[0][0]));

@@ -43,9 +43,10 @@ namespace Esta14.Tests
             return cp;
         }
 
+        // The estimate's items and headings, without the sub-total rows that the items screen adds.
         static DataTable Rows()
         {
-            return TestKit.Query(est, "SELECT ItemId, SLNo, ItemNo, OriginalPrice, Qty, OriginalAmount, Lead, HBDescr, EFDescr FROM EstItems ORDER BY ItemNo, SortID, Occurs");
+            return TestKit.Query(est, "SELECT ItemId, SLNo, ItemNo, OriginalPrice, Qty, OriginalAmount, Lead, HBDescr, EFDescr FROM EstItems WHERE Special = 0 ORDER BY ItemNo, SortID, Occurs");
         }
 
         static string Col(DataTable t, string col)
@@ -61,10 +62,85 @@ namespace Esta14.Tests
             TestKit.Click(picker, "btnAdd2List_Click");
         }
 
+        // The items screen's rows other than the sub-totals and totals
+        static string GridItems(Form f)
+        {
+            return string.Join(" ", TestKit.Get<DataGridView>(f, "dgItems").Rows.Cast<DataGridViewRow>().Where(r => r.Cells["Special"].Value.ToString() == "0").Select(r => r.Cells["ItemId"].Value));
+        }
+
         static void Select(Form f, string itemID)
         {
             var dg = TestKit.Get<DataGridView>(f, "dgItems");
             dg.CurrentCell = dg.Rows.Cast<DataGridViewRow>().First(r => r.Cells["ItemId"].Value.ToString() == itemID).Cells["ItemId"];
+        }
+
+        /// <summary>A new estimate made with the control panel's New: the template with its Total and Say rows.</summary>
+        static void NewEstimate(frmControlPanel cp, string name)
+        {
+            TestKit.Click(cp, "bNew_Click");
+            TestKit.Get<ToolStripTextBox>(cp, "txtName").Text = name;
+            TestKit.Click(cp, "bSave_Click");
+            TestKit.OpenForm<frmEstFormat>().Close();
+        }
+
+        static object Est(string sql)
+        {
+            using (var cmd = new System.Data.SqlServerCe.SqlCeCommand(sql, GlobalClass.cnEstCurrent)) return cmd.ExecuteScalar();
+        }
+
+        [Fact]
+        public void TotalsFollowTheItemsOnTheItemsScreen()
+        {
+            using (var box = new TestKit.MsgBoxes())
+            {
+                var cp = Open("I");
+                NewEstimate(cp, "Road");
+                TestKit.Click(cp, "bEstBlue_Click");
+                TestKit.Click(TestKit.OpenForm<frmEstItems>(), "tAdd_Click");
+                var picker = TestKit.OpenForm<frmAddDBItems>();
+                Tick(picker, "2.1.1");
+                Tick(picker, "2.2");
+                TestKit.Click(picker, "bSave_Click");
+                TestKit.Click(picker, "bBack_Click");
+                var items = TestKit.OpenForm<frmEstItems>();
+                // 250 per 10 cum for 40 cum, 120 per sqm for 10 sqm
+                Select(items, "2.1.1");
+                TestKit.Get<TextBox>(items, "tValue").Text = "40";
+                TestKit.Click(items, "tQty_Click");
+                Select(items, "2.2");
+                TestKit.Get<TextBox>(items, "tValue").Text = "10";
+                TestKit.Click(items, "tQty_Click");
+
+                Assert.Equal(2200.0, Convert.ToDouble(Est("Select OriginalAmount From EstItems Where SortID = '99999970'")));
+                Assert.Equal(2200.0, Convert.ToDouble(Est("Select OriginalAmount From EstItems Where SortID = '99999995'")));
+                Assert.Equal(2200.0, Convert.ToDouble(Est("Select L1Amount From EstItems Where GorI = 1 And GroupID = '2'")));
+                // The group's one sub-total row, updated in place
+                Assert.Equal(2200.0, Convert.ToDouble(Est("Select Sum(OriginalAmount) From EstItems Where GorI = 0")));
+                Assert.Equal(2200.0, Convert.ToDouble(Est("Select TotAftCI From EstNames")));
+                Assert.Equal("2200", TestKit.Get<DataGridView>(items, "dgItems").Rows.Cast<DataGridViewRow>().Single(r => r.Cells["EFDescr"].Value.ToString() == "Total").Cells["OriginalAmount"].Value.ToString());
+                Assert.Empty(box.Texts);
+            }
+        }
+
+        [Fact]
+        public void OrderPInsertFromTheTotalRowKeepsThePickersDefault()
+        {
+            using (var box = new TestKit.MsgBoxes())
+            {
+                var cp = Open("P");
+                TestKit.Exec("Estimate", "UPDATE EstNames SET ItemOrder = 'P'");
+                NewEstimate(cp, "Road");
+                TestKit.Click(cp, "bEstBlue_Click");
+                var items = TestKit.OpenForm<frmEstItemsEO>();
+                Assert.Equal("Total", TestKit.Get<DataGridView>(items, "dgItems").CurrentRow.Cells["EFDescr"].Value);
+                TestKit.Click(items, "tAdd_Click");
+                var picker = TestKit.OpenForm<frmAddDBItemsEO>();
+                Assert.Equal("0", picker.SNOtoInsertAt);
+                Tick(picker, "2.2");
+                TestKit.Click(picker, "btnInsert_Click");
+                Assert.Equal("2.2", Est("Select ItemId From EstItems Where GorI = 5"));
+                Assert.Empty(box.Texts);
+            }
         }
 
         [Fact]
@@ -109,7 +185,7 @@ namespace Esta14.Tests
 
                 TestKit.Click(picker, "bBack_Click");
                 items = TestKit.OpenForm<frmEstItems>();
-                Assert.Equal("2 2.1 2.1.1 2.2", string.Join(" ", TestKit.Get<DataGridView>(items, "dgItems").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ItemId"].Value)));
+                Assert.Equal("2 2.1 2.1.1 2.2", GridItems(items));
                 Assert.Empty(box.Texts);
             }
         }
@@ -197,7 +273,7 @@ namespace Esta14.Tests
                 t = Rows();
                 Assert.Equal("2 3 3.1", Col(t, "ItemId"));
                 Assert.Equal("1 2 2.1", Col(t, "SLNo"));
-                Assert.Equal(3, TestKit.Get<DataGridView>(items, "dgItems").Rows.Count);
+                Assert.Equal("2 3 3.1", GridItems(items));
                 Assert.Equal(new[] { "Save", "Delete", "Delete" }, box.Texts.Select(x => x.Split(' ')[0]));
             }
         }
@@ -250,7 +326,7 @@ namespace Esta14.Tests
 
                 TestKit.Click(picker, "bBack_Click");
                 var items = TestKit.OpenForm<frmEstItemsEO>();
-                Assert.Equal(3, TestKit.Get<DataGridView>(items, "dgItems").Rows.Count);
+                Assert.Equal("2.2 2.1 2.1.2", GridItems(items));
                 Select(items, "2.1");
                 TestKit.Click(items, "tAdd_Click");
                 picker = TestKit.OpenForm<frmAddDBItemsEO>();

@@ -81,8 +81,10 @@ namespace Esta14.Tests
                 Est("Insert Into EstItems (EstID, SubID, ItemIN, GorI, SLNo, ItemNo, SortID, Occurs, ItemId, OriginalAmount) Values (1, 1, 1, 5, '1', 1, '1', 1, '2.1', 1000)");
                 var f = Open<frmEstFormat>(cp, "tFormat_Click");
                 TestKit.Click(f, "tAddInAdd_Click");
-                DataRow r = AddIns(f).Rows.Cast<DataRow>().Single();
-                r["Descr"] = "Cost Index"; r["Rate"] = 10;
+                // Typed into the only add-in row and saved without leaving the row
+                var dg = TestKit.Get<DataGridView>(f, "dgAddIns");
+                TestKit.Type(dg, 0, "Descr", "Cost Index");
+                TestKit.Type(dg, 0, "Rate", "10");
                 TestKit.Click(f, "tAddInUpd_Click");
                 Assert.Equal("Add Cost Index @10% on 1,000.00", Est("Select EFDescr From EstItems Where SortID = '99999971'"));
                 Assert.Equal(100.0, Convert.ToDouble(Est("Select OriginalAmount From EstItems Where SortID = '99999971'")));
@@ -92,7 +94,7 @@ namespace Esta14.Tests
                 // With Master Format checked an add-in goes to the template, not to the estimate.
                 TestKit.Get<ToolStrip>(f, "toolStrip1").Items.Cast<ToolStripItem>().OfType<ToolStripButton>().Single(b => b.Name == "tMaster").Checked = true;
                 TestKit.Click(f, "tAddInAdd_Click");
-                r = AddIns(f).Rows.Cast<DataRow>().Single();
+                DataRow r = AddIns(f).Rows.Cast<DataRow>().Single();
                 r["Descr"] = "Contingencies"; r["Rate"] = 3; r["cType"] = 1;
                 TestKit.Click(f, "tAddInUpd_Click");
                 Assert.Equal("Contingencies", TestKit.Scalar(Path.Combine(GlobalClass.DBPath, "Estimate"), "Select Descr From EstAddIns"));
@@ -111,6 +113,14 @@ namespace Esta14.Tests
                 TestKit.Get<TextBox>(f, "txtDivision").Text = "Central Division";
                 TestKit.Click(f, "tSave_Click");
                 Assert.Equal("Central Division", Est("Select Division From Branch"));
+
+                // A sign typed into the signs grid's new row is saved and listed.
+                var dg = TestKit.Get<DataGridView>(f, "dgSigns");
+                TestKit.Type(dg, dg.NewRowIndex, "Desig", "Executive Engineer");
+                TestKit.Type(dg, dg.CurrentCell.RowIndex, "Stamp", "EE, Central Division");
+                TestKit.Click(f, "tSaveSign_Click");
+                Assert.Equal("EE, Central Division", Est("Select Stamp From Signs Where Desig = 'Executive Engineer'"));
+                Assert.Equal("Executive Engineer|EE, Central Division", dg.Rows[0].Cells["Desig"].Value + "|" + dg.Rows[0].Cells["Stamp"].Value);
             }
         }
 
@@ -330,6 +340,11 @@ namespace Esta14.Tests
                 dg.CurrentCell = dg.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "E2").Cells[0];
                 TestKit.Click(f, "tCopy_Click");
                 Assert.Equal("TS-E2", TestKit.Scalar(Path.Combine(GlobalClass.EstPath.Replace('\\', '/'), "E2"), "Select TSNo From EstNames"));
+                // Once the copy screen is closed, the current estimate is open again for its screens.
+                f.Close();
+                Open<frmEstFormat>(cp, "tFormat_Click");
+                Assert.Equal(ConnectionState.Open, GlobalClass.cnEstCurrent.State);
+                Assert.DoesNotContain("ExecuteReader", box.All);
             }
         }
     }

@@ -15,11 +15,11 @@ namespace Esta14.Tests
     {
         // A sub-head (GorI 1), two items (GorI 5), the total row (GorI 70), a measurement, two materials.
         const string Items =
-            "Insert Into EstItems (EstID, SubID, ItemIn, ItemNo, SortID, Occurs, SLNo, GorI, inEst, Special, SRItem, ItemId, EFDescr, HFDescr, NUnit, EUnit, Qty, OriginalPrice, OriginalAmount, L1Amount, JustPrice, JustAmount, Cement, CementItem, MeasurYN) Values " +
-            "(1, 1, 1, 1, '10', 1, '', 1, 1, 0, 1, '', 'Earth work', '', 1, '', 0, 0, 0, 12000, 0, 0, null, 0, 0)," +
-            "(1, 1, 1, 2, '11', 1, '1', 5, 1, 0, 1, '2.8', 'Excavation', 'Excavation', 1, 'cum', 40, 150, 6000, 0, 160, 6400, null, 0, 1)," +
-            "(1, 1, 1, 3, '12', 1, '2', 5, 1, 0, 1, '4.1', 'Concrete 1:2:4', 'Concrete', 1, 'cum', 10, 600, 6000, 0, 650, 6500, 3.2, 1, 0)," +
-            "(1, 1, 1, 4, '99999970', 1, '', 70, 1, 0, 1, '99', 'Total', '', 1, '', 0, 0, 12000, 12000, 0, 0, null, 0, 0);" +
+            "Insert Into EstItems (EstID, SubID, ItemIn, ItemNo, SortID, GroupID, Occurs, SLNo, GorI, inEst, Special, SRItem, ItemId, EFDescr, HFDescr, NUnit, EUnit, Qty, OriginalPrice, OriginalAmount, JustPrice, JustAmount, Cement, CementItem, MeasurYN) Values " +
+            "(1, 1, 1, 1, '10', '1', 1, '', 1, 1, 0, 1, '', 'Earth work', '', 1, '', 0, 0, 0, 0, 0, null, 0, 0)," +
+            "(1, 1, 1, 2, '11', '1', 1, '1', 5, 1, 0, 1, '2.8', 'Excavation', 'Excavation', 1, 'cum', 40, 150, 6000, 160, 6400, null, 0, 1)," +
+            "(1, 1, 1, 3, '12', '1', 1, '2', 5, 1, 0, 1, '4.1', 'Concrete 1:2:4', 'Concrete', 1, 'cum', 10, 600, 6000, 650, 6500, 3.2, 1, 0)," +
+            "(1, 1, 1, 4, '99999970', '99', 1, '', 70, 1, 0, 1, '99', 'Total', '', 1, '', 0, 0, 12000, 0, 0, null, 0, 0);" +
             "Insert Into EstItemsQM (SubID, ItemIN, ItemID, Descr, Num, L, B, H, Qty, SNo, Occurs) Values (1, 1, '2.8', 'Trench', 2, 10, 1, 2, 40, 1, 1);" +
             "Insert Into EstMaterials (EstID, SubID, MatID, MatName, NUnit, Unit, OriginalPrice, JustPrice, Type, Special, Cat1) Values " +
             "(1, 1, '1', 'Cement', 1, 'bag', 400, 420, 1, 0, 'A'), (1, 1, '2', 'Special lime', 1, 'kg', 9, 10, 1, 1, 'A');";
@@ -106,6 +106,10 @@ namespace Esta14.Tests
             using (var box = new TestKit.MsgBoxes())
             {
                 var cp = OpenEstimate(Items);
+                // The sub-head and total amounts (L1Amount) are the items screen's totals.
+                GlobalClass.k2p = GlobalClass.o1s = GlobalClass.v3j = true;
+                TestKit.Click(cp, "bEstBlue_Click");
+                TestKit.OpenForm<frmEstItems>().Close();
                 var orig = Report(cp, "tGenAbs1_Click");
                 Assert.Equal(new object[] { "Earth work", "Total" }, Col(orig, "EFDescr"));
                 Assert.Equal(new object[] { 12000.0, 12000.0 }, Col(orig, "L1Amount"));

@@ -208,6 +208,87 @@ namespace Esta14.Tests
             }
         }
 
+        // Estimate "T2" whose items 1.1 (100 per cum) and 1.2 (1000 per 10 sqm) are picked from the
+        // rate book on the items screen and given quantities 10 and 20, opened from the control panel.
+        static frmControlPanel PickedEstimate(bool itemRate)
+        {
+            TestKit.NewDataFolder();
+            TestKit.Exec("master21", "Insert Into ItemsC2021 (ItemID, SortID, GroupId, GorI, EFDescr, EUnit, NUnit, Price, Analysis, Special, SRItem, LeadType) Values " +
+                "('1', '01', '1', 1, 'Earth work', '', 1, 0, 0, 0, 1, 0), ('1.1', '0101', '1', 5, 'Excavation', 'cum', 1, 100, 0, 0, 1, 0), ('1.2', '0102', '1', 5, 'Filling', 'sqm', 10, 1000, 0, 0, 1, 0)");
+            string f = TestKit.NewEstimateFile("T2");
+            TestKit.Exec(f, "Update EstNames Set TSNo = 'TS/7', TenderType = " + (itemRate ? 1 : 0));
+            GlobalClass.k2p = GlobalClass.o1s = GlobalClass.v3j = true;
+            var main = new frmMain();
+            main.Show();
+            TestKit.Pump();
+            var cp = main.MdiChildren.OfType<frmControlPanel>().Single();
+            TestKit.Get<ListView>(cp, "listView1").Items.Cast<ListViewItem>().Single(i => i.Text == "T2").Selected = true;
+            TestKit.Pump();
+            TestKit.Click(cp, "bEstBlue_Click");
+            TestKit.Click(TestKit.OpenForm<frmEstItems>(), "tAdd_Click");
+            var picker = TestKit.OpenForm<frmAddDBItems>();
+            var dg = TestKit.Get<DataGridView>(picker, "dgItems");
+            foreach (string id in new[] { "1.1", "1.2" })
+            {
+                dg.CurrentCell = dg.Rows.Cast<DataGridViewRow>().First(r => r.Cells[2].Value.ToString() == id).Cells[2];
+                TestKit.Click(picker, "btnAdd2List_Click");
+            }
+            TestKit.Click(picker, "bSave_Click");
+            TestKit.Click(picker, "bBack_Click");
+            var items = TestKit.OpenForm<frmEstItems>();
+            var grid = TestKit.Get<DataGridView>(items, "dgItems");
+            foreach (var q in new[] { Tuple.Create("1.1", "10"), Tuple.Create("1.2", "20") })
+            {
+                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["ItemId"].Value.ToString() == q.Item1).Cells["ItemId"];
+                TestKit.Get<TextBox>(items, "tValue").Text = q.Item2;
+                TestKit.Click(items, "tQty_Click");
+            }
+            items.Close();
+            // The first click offers the lock (answered Yes), the second opens the tenderers.
+            TestKit.Click(cp, "bTendBlue_Click");
+            TestKit.Click(cp, "bTendBlue_Click");
+            return cp;
+        }
+
+        [Fact]
+        public void ComparativeStatementListsThePickedItemsWithTheTenderersRates()
+        {
+            using (var box = new TestKit.MsgBoxes(DialogResult.Yes))
+            {
+                var cp = PickedEstimate(true);
+                var f = TestKit.OpenForm<frmTenderers>();
+                AddItemRateTenderer(f, "Alpha", 0, 120, 950);
+                TestKit.Click(f, "btnCompare_Click");
+                DataTable c = (DataTable)TestKit.Get<DataGridView>(f, "dgvComp").DataSource;
+                Assert.Equal(new object[] { 120.0, 1200.0, 950.0, 1900.0 }, new[] { c.Select("SLNo = '1.1'")[0]["R1"], c.Select("SLNo = '1.1'")[0]["A1"], c.Select("SLNo = '1.2'")[0]["R1"], c.Select("SLNo = '1.2'")[0]["A1"] });
+            }
+        }
+
+        [Fact]
+        public void PercentageAgreementScheduleListsThePickedItems()
+        {
+            using (var box = new TestKit.MsgBoxes(DialogResult.Yes))
+            {
+                var cp = PickedEstimate(false);
+                var f = TestKit.OpenForm<frmTenderersP>();
+                Fill(f, "Beta", "", "");
+                TestKit.Get<TextBox>(f, "txtPerc").Text = "-4";
+                TestKit.Click(f, "btnAdd_Click");
+                // -4 % on the items' total 3000
+                Assert.Equal(2880.0, V("Select Total From Tenderer"));
+                f.Close();
+                TestKit.Click(cp, "bAgreeBlue_Click");
+                var s = TestKit.OpenForm<frmSelectAgencyP>();
+                var g = TestKit.Get<DataGridView>(s, "dgvTenderers");
+                g.CurrentCell = g.Rows[0].Cells["Name"];
+                TestKit.Click(s, "btnSave_Click");
+                TestKit.Click(cp, "bAgreeBlue_Click");
+                TestKit.Click(TestKit.OpenForm<frmAgreedRatesP>(), "btnRep_Click");
+                DataTable sc = (DataTable)TestKit.Get<DataGridView>(TestKit.OpenForm<frmAgreedSchd>(), "dgvSchd").DataSource;
+                Assert.Equal(new[] { "1.1", "1.2" }, sc.Rows.Cast<DataRow>().Where(r => r["GorI"].ToString() == "5").Select(r => r["ItemId"].ToString()));
+            }
+        }
+
         [Fact]
         public void AnUnlockedEstimateIsOfferedTheLockAndAMissingTSNumberIsAskedFor()
         {

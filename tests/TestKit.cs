@@ -129,6 +129,14 @@ namespace Esta14.Tests
             return (T)f.GetValue(form);
         }
 
+        /// <summary>Types into a grid cell as a user does: the cell's edit begins and its edit box takes the text.</summary>
+        public static void Type(DataGridView dg, int row, string col, string text)
+        {
+            dg.CurrentCell = dg.Rows[row].Cells[col];
+            dg.BeginEdit(true);
+            dg.EditingControl.Text = text;
+        }
+
         public static void Pump()
         {
             for (int i = 0; i < 5; i++) Application.DoEvents();
