@@ -103,12 +103,12 @@ namespace Esta14
                 // statement fails and none are added.
                 q += " Add BP float not null default 0, Discount float not null default 0, ";
                 q += " ED float not null default 0, VAT float not null default 0 ";
-                try { cmd.CommandText = q; cmd.ExecuteNonQuery(); } catch (Exception) { };
+                bool added = false;
+                try { cmd.CommandText = q; cmd.ExecuteNonQuery(); added = true; } catch (Exception) { };
 
-                // Seeds BP from MktPrice; this runs on every call, overwriting any BP edited
-                // since.
+                // Seeds BP from MktPrice only when the columns were just added.
                 cmd.CommandText = "Update MarketRates" + DSR + " Set BP = MktPrice";
-                try { cmd.ExecuteNonQuery(); } catch (Exception) { }
+                if (added) { try { cmd.ExecuteNonQuery(); } catch (Exception) { } }
 
                 cmd.Dispose();
             }
@@ -125,11 +125,12 @@ namespace Esta14
                 q += "Alter Table MarketRates" + DSR;
                 q += " Add BP float not null default 0, Discount float not null default 0, ";
                 q += " ED float not null default 0, VAT float not null default 0 ";
-                try { cmd.CommandText = q; cmd.ExecuteNonQuery(); } catch (Exception) { };
+                bool added = false;
+                try { cmd.CommandText = q; cmd.ExecuteNonQuery(); added = true; } catch (Exception) { };
 
-                // Same seeding as addColFnd, repeated on every upgrade run.
+                // Same seeding as addColFnd, only when the columns were just added.
                 cmd.CommandText = "Update MarketRates" + DSR + " Set BP = MktPrice"; ;
-                try { cmd.ExecuteNonQuery(); } catch (Exception) { }
+                if (added) { try { cmd.ExecuteNonQuery(); } catch (Exception) { } }
                 cmd.Dispose();
             }
             catch (Exception ex) { MessageBox.Show(ex.Message, "addColFnd() " + DSR); }
