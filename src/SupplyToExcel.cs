@@ -15,13 +15,13 @@ namespace Esta14
     {
         public void xlEst()
         {
-            _Excel.Application oXL;
+            _Excel.Application oXL = null;
             _Excel._Workbook oWB;
             _Excel._Worksheet oSheet;
             object missing = Missing.Value;
 
-            // Any failure, including Excel not being installed, is swallowed, so the user may see
-            // nothing at all.
+            // Any failure, including Excel not being installed, is reported to the user in a
+            // message box, and an Excel not yet shown is closed.
             try
             {
 
@@ -159,8 +159,14 @@ namespace Esta14
 
 
             }
-            catch
+            catch (System.Exception ex)
             {
+                if (oXL != null)
+                {
+                    oXL.DisplayAlerts = false;
+                    oXL.Quit();
+                }
+                System.Windows.Forms.MessageBox.Show(ex.Message, "xlEst");
             }
         }
     }
