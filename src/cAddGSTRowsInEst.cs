@@ -38,6 +38,7 @@ namespace Esta14
         }
         private void addGSTRows()
         {
+            SqlCeTransaction tx = null;
             try
             {
                 DataTable dt0 = new DataTable();
@@ -54,7 +55,8 @@ namespace Esta14
                 // The table is emptied here, so dt0 is the only source for the rows written back
                 // at the end.
                 strsql = "Delete " + GlobalClass.tableAnalysis;
-                SqlCeCommand cmd = new SqlCeCommand(strsql, GlobalClass.cnEstCurrent);
+                tx = GlobalClass.cnEstCurrent.BeginTransaction();
+                SqlCeCommand cmd = new SqlCeCommand(strsql, GlobalClass.cnEstCurrent, tx);
                 cmd.ExecuteNonQuery();
                 cmd.Dispose();
 
@@ -63,8 +65,11 @@ namespace Esta14
                 SqlCeDataAdapter da = new SqlCeDataAdapter();
                 SqlCeCommandBuilder cb = new SqlCeCommandBuilder();
 
-                da = new SqlCeDataAdapter(strsql, GlobalClass.cnsEstCurrent);
+                da = new SqlCeDataAdapter(strsql, GlobalClass.cnEstCurrent);
+                da.SelectCommand.Transaction = tx;
                 cb = new SqlCeCommandBuilder(da);
+                da.InsertCommand = cb.GetInsertCommand();
+                da.InsertCommand.Transaction = tx;
 
                 da.Fill(dsLoc, GlobalClass.tableAnalysis);
 
@@ -167,9 +172,12 @@ namespace Esta14
 
                 // Nothing is written back until this single update.
                 da.Update(dsLoc, GlobalClass.tableAnalysis);
+                tx.Commit();
+                tx = null;
             }
             catch (Exception ex)
             {
+                if (tx != null) tx.Rollback();
                 throw ex;
             }
         }

@@ -124,10 +124,28 @@ namespace System.Data.SqlServerCe
 
         public new SqlCeCommand CreateCommand() { return new SqlCeCommand("", this); }
         protected override DbCommand CreateDbCommand() { return CreateCommand(); }
+        public new SqlCeTransaction BeginTransaction() { return (SqlCeTransaction)BeginDbTransaction(IsolationLevel.Unspecified); }
+        // SQLite's transaction is the connection's, so every command on it takes part.
         protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel)
-        { throw new NotSupportedException("Transactions are not part of the SQL CE stand-in."); }
+        {
+            if (inner == null) throw new InvalidOperationException("BeginTransaction requires an open connection.");
+            return new SqlCeTransaction(this, inner.BeginTransaction());
+        }
         public override void ChangeDatabase(string databaseName) { throw new NotSupportedException(); }
         protected override void Dispose(bool disposing) { if (disposing) Close(); base.Dispose(disposing); }
+    }
+
+    public sealed class SqlCeTransaction : DbTransaction
+    {
+        readonly SqlCeConnection connection;
+        readonly SqliteTransaction inner;
+
+        internal SqlCeTransaction(SqlCeConnection connection, SqliteTransaction inner) { this.connection = connection; this.inner = inner; }
+
+        public override IsolationLevel IsolationLevel { get { return IsolationLevel.ReadCommitted; } }
+        protected override DbConnection DbConnection { get { return connection; } }
+        public override void Commit() { inner.Commit(); }
+        public override void Rollback() { inner.Rollback(); }
     }
 
     public sealed class SqlCeCommand : DbCommand
@@ -139,6 +157,7 @@ namespace System.Data.SqlServerCe
         public SqlCeCommand() { }
         public SqlCeCommand(string commandText) { CommandText = commandText; }
         public SqlCeCommand(string commandText, SqlCeConnection connection) { CommandText = commandText; this.connection = connection; }
+        public SqlCeCommand(string commandText, SqlCeConnection connection, SqlCeTransaction transaction) : this(commandText, connection) { Transaction = transaction; }
 
         public override string CommandText { get { return commandText; } set { commandText = value ?? ""; } }
         public override int CommandTimeout { get; set; }
