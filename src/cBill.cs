@@ -1140,6 +1140,7 @@ namespace Esta14
                 SqlCeCommandBuilder sqlBuild = new SqlCeCommandBuilder(SQLAdap);
 
                 // Loads only measured rows (GorI 5) of the current bill for recalculation.
+                dsDest.Clear();
                 SQLAdap.Fill(dsDest, "BillsItems");
                 updateBillAmount1();
                 // Needs a primary key on BillsItems so the command builder can generate the
@@ -1168,8 +1169,9 @@ namespace Esta14
                 SqlCeDataAdapter SQLAdap = new SqlCeDataAdapter(cmd);
                 SqlCeCommandBuilder sqlBuild = new SqlCeCommandBuilder(SQLAdap);
 
-                // dsDest is a field shared with updateBillAmountAll. Fill adds this item's row to
-                // the BillsItems table held there before the amounts are recalculated.
+                // dsDest is a field shared with updateBillAmountAll. It is cleared first, so only
+                // this item's row is recalculated.
+                dsDest.Clear();
                 SQLAdap.Fill(dsDest, "BillsItems");
                 updateBillAmount1();
                 SQLAdap.Update(dsDest, "BillsItems");
