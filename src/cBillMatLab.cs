@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using System.Collections.Generic;
 using System.Data.SqlServerCe;
 
 namespace Esta14
@@ -10,6 +11,8 @@ namespace Esta14
     /// </summary>
     class cBillMatLab
     {
+        // Items on the current sub-analysis chain in MatLab1.
+        private HashSet<string> chainItems = new HashSet<string>();
 
         /// <summary>
         /// Reset must come before accumulation, because UpdateQty adds to the existing Qty.
@@ -108,6 +111,10 @@ namespace Esta14
         /// </summary>
         private void MatLab1(string itemid, double qty, int fromSubID)
         {
+            if (!chainItems.Add(itemid))
+            {
+                return;
+            }
             try
             {
                 cViewAnalysis cobja = new cViewAnalysis();
@@ -142,8 +149,8 @@ namespace Esta14
                             lexp = ((CQty / NUnit) * (qty / anAUnit));
                             lexp = Math.Round(lexp, 4);
                             // These offsets refer to sub-analyses, so their MatID is expanded
-                            // again with the scaled quantity. The recursion has no depth limit, so
-                            // an analysis that refers back to itself never ends. Each level rounds
+                            // again with the scaled quantity. An item already on the current chain
+                            // is not expanded again. Each level rounds
                             // to 4 decimal places.
                             if ((offsetNo.Equals(4) || offsetNo.Equals(22) || offsetNo.Equals(255) ||
                                 offsetNo.Equals(20) || offsetNo.Equals(21) || offsetNo.Equals(27) || offsetNo.Equals(28) ||
@@ -164,6 +171,10 @@ namespace Esta14
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "MatLab1");
+            }
+            finally
+            {
+                chainItems.Remove(itemid);
             }
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlServerCe;
 using System.Windows.Forms;
@@ -14,6 +15,9 @@ namespace Esta14
     /// </summary>
     class cMatLabItem
     {
+        // Items on the current sub-analysis chain in MatLab1_Item, MatLabWaterContr and MatLabOthers.
+        private HashSet<string> chainItems = new HashSet<string>();
+
         /// <summary>
         /// Set by CalcMatLab and CalcMatLabSumm for the top-level item being processed. UpdateQty,
         /// MatFound and AddMat key every EstMatItems row on it, so recursion into child items still
@@ -158,6 +162,10 @@ namespace Esta14
         /// </summary>
         private void MatLab1_Item(string itemid, double qty)
         {
+            if (!chainItems.Add(itemid))
+            {
+                return;
+            }
             string sqlS = "";
 
             try
@@ -216,9 +224,9 @@ namespace Esta14
 
                             if (OffsetNoListSA.Contains(offsetNo.ToString()))
                             {
-                                // The recursion stops only where rows reach offsets outside
-                                // OffsetNoListSA. The call passes the child's scaled quantity as
-                                // its qty.
+                                // The recursion stops where rows reach offsets outside
+                                // OffsetNoListSA, or an item already on the current chain. The
+                                // call passes the child's scaled quantity as its qty.
                                 MatLab1_Item(matid, calcqty);
                             }
                             else
@@ -238,6 +246,10 @@ namespace Esta14
             catch (Exception e)
             {
                 MessageBox.Show(e.Message, "MatLab1_Item");
+            }
+            finally
+            {
+                chainItems.Remove(itemid);
             }
 
         }
@@ -381,6 +393,10 @@ namespace Esta14
         /// </summary>
         private void MatLabWaterContr(string itemid, double qty)
         {
+            if (!chainItems.Add(itemid))
+            {
+                return;
+            }
             try
             {
                 int offsetNo = 0;
@@ -462,6 +478,10 @@ namespace Esta14
             {
                 MessageBox.Show(e.Message, "MatLabWaterContr");
             }
+            finally
+            {
+                chainItems.Remove(itemid);
+            }
         }
 
         /// <summary>
@@ -509,6 +529,10 @@ namespace Esta14
         /// </summary>
         private void MatLabOthers(string itemid, double qty)
         {
+            if (!chainItems.Add(itemid))
+            {
+                return;
+            }
             try
             {
                 int offsetNo = 0;
@@ -592,6 +616,10 @@ namespace Esta14
             catch (Exception e)
             {
                 MessageBox.Show(e.Message, "MatLabOthers");
+            }
+            finally
+            {
+                chainItems.Remove(itemid);
             }
         }
 
