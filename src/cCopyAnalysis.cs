@@ -268,16 +268,20 @@ namespace Esta14
                             {
                                 if(MatID.Equals("1.1.2"))
                                 {
-                                    // leadType is a shared field, and setting it here also changes
-                                    // which table later addAnalysis calls copy from. It keeps this
-                                    // value until the next estimate item is read in CopyAnalysis.
+                                    // leadType is a shared field. It is set here only while the
+                                    // lead item is copied and counted, then restored, so later
+                                    // addAnalysis calls keep the current item's source tables.
+                                    int prevLeadType = leadType;
                                     leadType = 1;
                                     addAnalysis99(MatID, 99, ItemIn, connMaster, false);
+                                    leadType = prevLeadType;
                                 }
                                 else if(MatID.Equals("1.2.2"))
                                 {
+                                    int prevLeadType = leadType;
                                     leadType = 2;
                                     addAnalysis99(MatID, 99, ItemIn, connMaster, false);
+                                    leadType = prevLeadType;
                                 }
                                 else
                                 {
