@@ -658,7 +658,9 @@ namespace Esta14
                     foreach (DataRow dr in dt.Rows)
                     {
                         itemId = dr["ItemId"].ToString();
-                        // A null Price throws here, and the items after it are left unchanged.
+                        // An item with a null Price is skipped, and the items after it are still copied.
+                        if (dr.IsNull("Price"))
+                            continue;
                         price = Convert.ToDecimal(dr["Price"]);
 
                         strSQL = "Update ItemsC2018 Set Price = @Price, OrigPrice = @Price Where ItemID = @ItemID ";
@@ -753,8 +755,10 @@ namespace Esta14
                 foreach (DataRow dr in dt.Rows)
                 {
                     itemId = dr["ItemId"].ToString();
-                    // A null Price makes Convert.ToDecimal throw. The catch sits outside the loop,
-                    // so the remaining items of this estimate are skipped.
+                    // An item with a null Price is skipped, so the remaining items of this
+                    // estimate are still updated.
+                    if (dr.IsNull("Price"))
+                        continue;
                     price = Convert.ToDecimal(dr["Price"]);
 
                     strSQL = "Update EstItems Set OriginalPrice = @Price, Price = @Price Where ItemID = @ItemID ";

@@ -647,9 +647,10 @@ namespace Esta14
                         foreach (System.Data.DataRow dr in dt.Rows)
                         {
                             itemId = dr["ItemId"].ToString();
-                            // A null Price in the file makes Convert.ToDecimal throw. The catch
-                            // below then stops the import at that row, and rows already written
-                            // stay written.
+                            // An item with a null Price is skipped, and the items after it are
+                            // still repriced.
+                            if (dr.IsNull("Price"))
+                                continue;
                             Price = System.Convert.ToDecimal(dr["Price"]);
 
                             // Only rows with CSNo = 0 are repriced; rows with any other CSNo keep
