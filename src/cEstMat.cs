@@ -184,10 +184,12 @@ namespace Esta14
                 byte type = 0;
 
                 string Sql;
-                // No SubID filter is applied here. The update it calls still restricts writes to
-                // the current SubID.
-                Sql = "Select * From " + GlobalClass.tableMaterials + " Where Special=0";
+                // Only the current SubID is read, and the update it calls also restricts writes
+                // to the current SubID.
+                Sql = "Select * From " + GlobalClass.tableMaterials + " Where SubID = @SubID And Special=0";
                 using (SqlCeCommand cmd = new SqlCeCommand(Sql, GlobalClass.cnEstCurrent))
+                {
+                cmd.Parameters.AddWithValue("SubID", GlobalClass.subID);
                 using (var mySQLReader = cmd.ExecuteReader())
                 {
                     while (mySQLReader.Read())
@@ -202,6 +204,7 @@ namespace Esta14
                         deptSupply = (!mySQLReader["deptSupply"].Equals(DBNull.Value)) && Convert.ToBoolean(mySQLReader["deptSupply"]);
                         UpdateMarketRateinAnal1(MatId, MktPrice, exl, HL, Wastage, lead, deptSupply, type);
                     }
+                }
                 }
             }
             catch (Exception ex) { MessageBox.Show(ex.Message, "UpdateMarketRate"); }
@@ -416,10 +419,8 @@ namespace Esta14
                                 {
                                     OffSetNo = Convert.ToInt16(dr["OffSetNo"]);
                                     Qty = 0;
-                                    // PQty is read as text and then converted, so a null PQty
-                                    // makes the conversion fail. The catch below then stops the
-                                    // whole distribution.
-                                    PQty = Convert.ToDouble(dr["PQty"].ToString());
+                                    // A null PQty is taken as 0.
+                                    PQty = (dr["PQty"].Equals(DBNull.Value) ? 0 : Convert.ToDouble(dr["PQty"]));
                                     if (OffSetNo == 27 && PQty > 0)
                                     {
                                         Qty = 1;
@@ -431,7 +432,7 @@ namespace Esta14
                                     if (OffSetNo == 28 && PQty > 50)
                                     {
                                         ratio = ((PQty + 49) / 50);
-                                        string ratioText = ratio.ToString();
+                                        string ratioText = ratio.ToString(System.Globalization.CultureInfo.InvariantCulture);
                                         string[] parts = ratioText.Split('.');
                                         Qty = Convert.ToInt64(parts[0]) - 1;
                                     }
