@@ -488,14 +488,14 @@ namespace Esta14
 
                             cdCopyItem objItem = new cdCopyItem();
 
-                            // The lookup is on SortID "99999970" but a new row is inserted as
-                            // "99999950" with GorI 50, so a total created here is not found by
-                            // this check on the next run.
+                            // The lookup and the inserted row both use SortID "99999970" with
+                            // GorI 70, so a total created here is found and updated by this
+                            // check on the next run.
                             bool Found = objItem.ItemFound("99999970", tabName, "1");
                             if (Found)
                             { updateSHeadTotal(tabName, subid, "99999970", nTotAmt, nTotJAmt, nTotAhrAlrJAmt, nTotAAmt, nTotQuotAmt, 70); }
                             else
-                            { insertSHeadTotal(tabName, subid, "99", "99999950", nTotAmt, nTotJAmt, nTotAhrAlrJAmt, nTotAAmt, nTotQuotAmt, 50, "Total"); }
+                            { insertSHeadTotal(tabName, subid, "99", "99999970", nTotAmt, nTotJAmt, nTotAhrAlrJAmt, nTotAAmt, nTotQuotAmt, 70, "Total"); }
                         }
                     }
 
