@@ -124,14 +124,15 @@ namespace Esta14
                             strSql = strSql + " Where ItemId = @ItemId";
                             strSql = strSql + " And MatId = @MatId";
 
-                            // The same command object that feeds the open reader is reused for the
-                            // updates, so statements run while the reader is still open.
-                            cmdBaseCur.CommandText = strSql;
-                            cmdBaseCur.Parameters.Clear();
-                            cmdBaseCur.Parameters.AddWithValue("@Qty", qty);
-                            cmdBaseCur.Parameters.AddWithValue("@ItemId", itemId);
-                            cmdBaseCur.Parameters.AddWithValue("@MatId", matId);
-                            cmdBaseCur.ExecuteNonQuery();
+                            // A separate command on the same connection runs each update while the
+                            // reader is still open.
+                            using (SqlCeCommand cmdUpdate = new SqlCeCommand(strSql, cnBaseCur))
+                            {
+                                cmdUpdate.Parameters.AddWithValue("@Qty", qty);
+                                cmdUpdate.Parameters.AddWithValue("@ItemId", itemId);
+                                cmdUpdate.Parameters.AddWithValue("@MatId", matId);
+                                cmdUpdate.ExecuteNonQuery();
+                            }
                         }
                     }
                 }
