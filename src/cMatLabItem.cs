@@ -871,7 +871,7 @@ namespace Esta14
                     // applies to the update's WHERE clause.
                     qS.CommandText = strSql;
                     qS.Parameters.AddWithValue("Material", dMat);
-                    qS.Parameters.AddWithValue("Labour", dMat);
+                    qS.Parameters.AddWithValue("Labour", dLab);
                     qS.Parameters.AddWithValue("Carriage", dCarr);
                     qS.Parameters.AddWithValue("Machinery", dMach);
                     qS.Parameters.AddWithValue("Others", dOthers);
