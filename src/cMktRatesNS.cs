@@ -8,8 +8,8 @@ namespace Esta14
     class cMktRatesNS
     {
         /// <summary>
-        /// Returns the LocID for a name in Locations of the current DSR. If the name is missing,
-        /// result is null and the call throws.
+        /// Returns the newest (highest) LocID for a name in Locations of the current DSR. If the
+        /// name is missing, result is null and the call throws.
         /// </summary>
         public long getLocationID(SqlCeConnection conn, String locName)
         {
@@ -19,7 +19,7 @@ namespace Esta14
                 object result;
                 // The table name is built from GlobalClass.DSR, so each rate book has its own
                 // Locations table.
-                String sql = "SELECT LocID FROM Locations" + GlobalClass.DSR +
+                String sql = "SELECT MAX(LocID) FROM Locations" + GlobalClass.DSR +
                     " Where LocName = @locName";
                 using (SqlCeCommand cmd = new SqlCeCommand(sql, conn))
                 {
@@ -47,9 +47,8 @@ namespace Esta14
                 {
                     cmd.Parameters.AddWithValue("LocName", locName);
                     cmd.ExecuteNonQuery();
-                    // Reads LocID back by name, so if the name appears more than once
-                    // ExecuteScalar returns only the first match.
-                    sql = "Select LocID From Locations" + GlobalClass.DSR + " Where LocName = @LocName";
+                    // Reads LocID back by name; the newest row for the name has the highest LocID.
+                    sql = "Select MAX(LocID) From Locations" + GlobalClass.DSR + " Where LocName = @LocName";
                     cmd.CommandText = sql;
                     object obj = cmd.ExecuteScalar();
                     // get the locID
