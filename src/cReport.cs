@@ -961,9 +961,9 @@ namespace Esta14
                     }
                 }
                 // The summed total of the GorI = 5 rows is written into the row whose SortId is
-                // '99999970'. Amount goes in as text built from a double, so it takes the current
+                // '99999970'. Amount goes in as text built from a double, written in the invariant
                 // culture's number format.
-                sqlSelect = "Update EstItems Set JustAmount = " + Amount + " Where SortId = '99999970'";
+                sqlSelect = "Update EstItems Set JustAmount = " + Amount.ToString(System.Globalization.CultureInfo.InvariantCulture) + " Where SortId = '99999970'";
                 using (SqlCeCommand cmdSelect = new SqlCeCommand(sqlSelect, GlobalClass.cnEstCurrent))
                 {
                     cmdSelect.ExecuteNonQuery();
@@ -1067,7 +1067,7 @@ namespace Esta14
                 }
                 // This refreshes the '99999970' total row before HBDescr is copied and the add-ins
                 // are recalculated. Those later steps read from EstItems, so the order matters.
-                sqlSelect = "Update EstItems Set JustAmount = " + Amount + " Where SortId = '99999970'";
+                sqlSelect = "Update EstItems Set JustAmount = " + Amount.ToString(System.Globalization.CultureInfo.InvariantCulture) + " Where SortId = '99999970'";
                 using (SqlCeCommand cmdSelect = new SqlCeCommand(sqlSelect, GlobalClass.cnEstCurrent))
                 {
                     cmdSelect.ExecuteNonQuery();
@@ -1328,7 +1328,7 @@ namespace Esta14
             try
             {
                 string sqlReports = "";
-                sqlReports += "SELECT  I.EstID, I.ItemIn, I.SortID, I.ItemID, I.EFDescr, I.EUnit, M.MatID, M.Qty, cast(mm.qty as nvarchar(25)) cQty, MM.MatName, MM.Unit, MM.NUnit, MM.OriginalPrice, MM.Estimated, MM.JustPrice, MM.Type, MM.Justified, E.EstName, E.EstDesc ";
+                sqlReports += "SELECT  I.EstID, I.ItemIn, I.SortID, I.ItemID, I.EFDescr, I.EUnit, M.MatID, M.Qty, cast(m.qty as nvarchar(25)) cQty, MM.MatName, MM.Unit, MM.NUnit, MM.OriginalPrice, MM.Estimated, MM.JustPrice, MM.Type, MM.Justified, E.EstName, E.EstDesc ";
                 sqlReports += "From " + GlobalClass.tableEstItems + " I ";
                 sqlReports += "Left Join " + GlobalClass.tableMatItems + " M On I.ItemId = M.ItemID ";
                 sqlReports += "Left Join " + GlobalClass.tableMaterials + "  MM On M.MatID = MM.MatID ";
