@@ -239,8 +239,8 @@ namespace Esta14
                                 d2 = Convert.ToDouble(dr["R10"]);
                                 x1 = Convert.ToDouble(dr["R20"]);
                                 x2 = Convert.ToDouble(dr["R21"]);
-                                // Leads that match no branch, such as exactly 10, exactly 20 or
-                                // fractional values up to 5, leave the price at 0.
+                                // Leads that match no branch, such as fractional values below 5,
+                                // leave the price at 0.
                                 c1 = 0;
                                 if (lead == 1)
                                 {
@@ -262,12 +262,12 @@ namespace Esta14
                                 {
                                     c1 = Convert.ToDouble(dr["R5"]);
                                 }
-                                else if (lead > 5 && lead < 10)
+                                else if (lead > 5 && lead <= 10)
                                 {
                                     x3 = lead - 5;
                                     c1 = d1 + (x3 * d2);
                                 }
-                                else if (lead > 10 && lead < 20)
+                                else if (lead > 10 && lead <= 20)
                                 {
                                     x5 = lead - 10;
                                     c1 = d1 + (5 * d2) + (x5 * x1);
@@ -275,7 +275,7 @@ namespace Esta14
                                 else if (lead > 20)
                                 {
                                     x6 = lead - 20;
-                                    c1 = (d1 * 5) + (d2 * 5) + (x1 * 10) + (x2 * x6);
+                                    c1 = d1 + (d2 * 5) + (x1 * 10) + (x2 * x6);
                                 }
                             }
                             else
@@ -308,7 +308,8 @@ namespace Esta14
         }
 
         /// <summary>
-        /// Both updates run without a WHERE clause, so they touch every row of each table.
+        /// Both updates touch only the rows of the current substitute set, GlobalClass.subID, that
+        /// are not yet paired.
         /// </summary>
         public void updateEstItemIDSubs(string EstItemId, string SubsItemID)
         {
@@ -322,12 +323,12 @@ namespace Esta14
 
 
 
-                stmt = "UPDATE SubsItems SET EstItemID = @EstItemId ";
+                stmt = "UPDATE SubsItems SET EstItemID = @EstItemId WHERE SubID = @SubID And EstItemID Is Null ";
                 cmd.CommandText = stmt;
                 cmd.ExecuteNonQuery(); // execute query
 
 
-                stmt = "UPDATE EstItems2 SET EstItemID = @SubsItemID ";
+                stmt = "UPDATE EstItems2 SET EstItemID = @SubsItemID WHERE SubID = @SubID And EstItemID Is Null ";
                 cmd.CommandText = stmt;
                 cmd.ExecuteNonQuery(); // execute query
             }
