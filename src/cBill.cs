@@ -26,7 +26,7 @@ namespace Esta14
             {
                 MessageBox.Show(er.Message, "getBillIDList");
             }
-            return ds.Tables[0];
+            return ds.Tables.Count > 0 ? ds.Tables[0] : new DataTable();
         }
 
         //  Lists all bills with their dates and final flag
@@ -45,7 +45,7 @@ namespace Esta14
             {
                 MessageBox.Show(er.Message, "getBillList");
             }
-            return ds.Tables[0];
+            return ds.Tables.Count > 0 ? ds.Tables[0] : new DataTable();
         }
 
         // Check for final bill

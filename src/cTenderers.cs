@@ -64,7 +64,7 @@ namespace Esta14
                 MessageBox.Show(ex.Message, "getTenderers");
             }
 
-            return dt.Tables[0];
+            return dt.Tables.Count > 0 ? dt.Tables[0] : new DataTable();
         }
 
         public void deleteTenderer(long ID)
@@ -320,9 +320,9 @@ namespace Esta14
                 MessageBox.Show(ex.Message, "getTendererRates");
             }
 
-            // If the fill failed, the set has no tables and this line throws after the message
-            // box.
-            return dt.Tables[0];
+            // If the fill failed, the set has no tables and an empty table is returned after the
+            // message box.
+            return dt.Tables.Count > 0 ? dt.Tables[0] : new DataTable();
         }
 
         public void updateTendererRate(long RowID, double tRate)
@@ -835,8 +835,8 @@ namespace Esta14
                 MessageBox.Show(ex.Message, "getAgreedRates");
             }
 
-            // If the fill failed the set has no tables and this throws.
-            return dt.Tables[0];
+            // If the fill failed the set has no tables and an empty table is returned.
+            return dt.Tables.Count > 0 ? dt.Tables[0] : new DataTable();
         }
 
         /// <summary>
