@@ -42,7 +42,7 @@ namespace Esta14
             recID = 1;
             // Max over no rows yields DBNull, which is why 1 is the default.
             if (!objVal.Equals(System.DBNull.Value))
-                recID = Convert.ToInt16(objVal) + 1;
+                recID = Convert.ToInt32(objVal) + 1;
 
             return recID;
         }

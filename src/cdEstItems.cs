@@ -60,7 +60,7 @@ namespace Esta14
 
                 if (!maxSubID.Equals(DBNull.Value))
                 {
-                    lastSubID = Convert.ToInt16(maxSubID) + 1;
+                    lastSubID = Convert.ToInt32(maxSubID) + 1;
                 }
             }
             catch (Exception e1)
