@@ -15,6 +15,8 @@ namespace Esta14
             // consecutive numbers from it; if the destination already holds SNo 1 to 4, copies get
             // 5, 6, 7 and so on.
             int sno = getEstMeasSNO(destItemIN, toItemID, toOccurs); // Gets sno;
+            foreach (DataRow drOld in getEstMeas(destItemIN, toItemID, GlobalClass.cnEstCurrent, toOccurs).Rows)
+                totqty += (drOld["Qty"].Equals(DBNull.Value)) ? 0 : Convert.ToDouble(drOld["Qty"]);
 
             // Rows are read through cnAnother, which may point at another estimate file, but they
             // are written through GlobalClass.cnEstCurrent; the lookup still uses the current
@@ -74,8 +76,8 @@ namespace Esta14
                     totqty = util.doMinusRnd(totqty, GlobalClass.roundMeas);
                 else
                     totqty = Math.Round(totqty, GlobalClass.roundMeas);
-                // The item quantity is set to the rounded sum of the copied rows only;
-                // measurements the destination already had are not added in.
+                // The item quantity is set to the rounded sum of the copied rows and the
+                // measurements the destination already had.
                 cdInt.updateQty(estRID, totqty, destItemIN);
             }
         }
@@ -88,6 +90,8 @@ namespace Esta14
         {
             double qty, totqty = 0;
             int sno = getEstMeasSNO(destItemIN, toItemID, toOccurs); // Gets sno;
+            foreach (DataRow drOld in getEstMeas(destItemIN, toItemID, GlobalClass.cnEstCurrent, toOccurs).Rows)
+                totqty += (drOld["Qty"].Equals(DBNull.Value)) ? 0 : Convert.ToDouble(drOld["Qty"]);
 
             // The filter includes ID, so at most one row comes back; an ID that does not match the
             // item, occurrence or subID yields an empty table and no change.
@@ -135,8 +139,8 @@ namespace Esta14
                     totqty = util.doMinusRnd(totqty, GlobalClass.roundMeas);
                 else
                     totqty = Math.Round(totqty, GlobalClass.roundMeas);
-                // The item quantity becomes the quantity of this one copied row, not the sum of
-                // all rows on the destination.
+                // The item quantity becomes the sum of all rows on the destination, this copied
+                // row included.
                 cdInt.updateQty(estRID, totqty, destItemIN);
             }
         }
@@ -199,7 +203,7 @@ namespace Esta14
                 sql += "I.Special, I.GorI, M.Descr, Cast(M.Num As nVarChar) Num, Cast(M.L As nVarChar) L, Cast(M.B As nVarChar) B, Cast(M.H As nVarChar) H, Cast(M.W As nVarChar) W, Cast(M.Qty As nVarChar) Qty1, I.ItemIN, M.DT, M.SNO, M.NumDet ";
                 // The left join on QM is in effect inner, because the WHERE clause filters on
                 // M.ItemIN; items with no measurement rows are dropped.
-                sql += "FROM " + GlobalClass.tableEstItems + " AS I INNER JOIN EstNames AS N ON I.EstID = N.EstID left JOIN EstItemsQM As M On I.ItemID = M.ItemID And I.Occurs = M.Occurs ";
+                sql += "FROM " + GlobalClass.tableEstItems + " AS I INNER JOIN EstNames AS N ON I.EstID = N.EstID left JOIN EstItemsQM As M On I.ItemID = M.ItemID And I.Occurs = M.Occurs And I.SubID = M.SubID ";
                 sql += "WHERE I.SubID = @SubID And M.ItemIN = @ItemIN And ";
                 sql += " I.MeasurYN = 1 And Special = 0 ";
                 // Ordering by DT first groups rows by their date, and undated rows sort together.
