@@ -233,7 +233,7 @@ namespace Esta14
                             // base exceeds 10000000, e.g. 2% of 30000000 is 600000 and stays, but
                             // 1% of 20000000 is 200000 and becomes 500000. The floor is applied
                             // before rounding to the row's own decimal places.
-                            if (leCType.Equals(1) && leOnAmount > 10000000 && dbAmount < 500000)
+                            if (leCType.Equals(1) && !dbRate.Equals(0) && leOnAmount > 10000000 && dbAmount < 500000)
                             {
                                 dbAmount = 500000;
                             }
