@@ -142,13 +142,13 @@ namespace Esta14
                                     if (OnMR)
                                     {
                                         amt = MRTotal * rate * 0.01;
-                                        OnAmt = SRTotal;
+                                        OnAmt = MRTotal;
                                     }
                                 }
                             }
                             // A cType 1 row on a base above 10,000,000 gets at least 500,000. With
                             // a base of 20,000,000 at 2%, 400,000 is raised to 500,000.
-                            if (cType.Equals(1) && OnAmt > 10000000 && amt < 500000)
+                            if (cType.Equals(1) && !rate.Equals(0) && OnAmt > 10000000 && amt < 500000)
                             {
                                 amt = 500000;
                             }
@@ -354,10 +354,12 @@ namespace Esta14
                 String strSql = "Select GroupID, Sum(JustAmount) TotAmt From EstItems Where GorI = 5 Group By GroupID";
                 using (SqlCeCommand cmdGrpTotOAmt = new SqlCeCommand(strSql, GlobalClass.cnEstCurrent))
                 {
-                    // The parameters are made here so the same command can be reused for the
+                using (SqlCeCommand cmdUpdGrp = new SqlCeCommand("", GlobalClass.cnEstCurrent))
+                {
+                    // The parameters are made here so a separate command can be reused for the
                     // update inside the read loop.
-                    cmdGrpTotOAmt.Parameters.AddWithValue("grpID", 1);
-                    cmdGrpTotOAmt.Parameters.AddWithValue("Amt", 0d);
+                    cmdUpdGrp.Parameters.AddWithValue("grpID", 1);
+                    cmdUpdGrp.Parameters.AddWithValue("Amt", 0d);
                     using (SqlCeDataReader drr = cmdGrpTotOAmt.ExecuteReader())
                     {
                         while (drr.Read())
@@ -366,12 +368,13 @@ namespace Esta14
                             double tAmt = drr["TotAmt"].Equals(DBNull.Value) ? 0 : Convert.ToDouble(drr["TotAmt"]);
 
                             // set sumOAmount into SHead 
-                            cmdGrpTotOAmt.CommandText = "Update EstItems Set A = @Amt Where GroupID = @grpID And GorI = 1";
-                            cmdGrpTotOAmt.Parameters["grpID"].Value = strGID;
-                            cmdGrpTotOAmt.Parameters["Amt"].Value = tAmt;
-                            cmdGrpTotOAmt.ExecuteNonQuery();
+                            cmdUpdGrp.CommandText = "Update EstItems Set A = @Amt Where GroupID = @grpID And GorI = 1";
+                            cmdUpdGrp.Parameters["grpID"].Value = strGID;
+                            cmdUpdGrp.Parameters["Amt"].Value = tAmt;
+                            cmdUpdGrp.ExecuteNonQuery();
                         }
                     }
+                }
                 }
             }
             catch (Exception exp)
