@@ -56,6 +56,7 @@ namespace Esta14
         private void getSR_G_Round() {
             try
             {
+                MRTotal = 0; SRTotal = 0; AllTotal = 0;
                 //SR Calculation
                 strCmd = "Select Sum(OriginalAmount) From EstItems Where GorI=5 and SrItem = 0 ";
                 Object objValue;

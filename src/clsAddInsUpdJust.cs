@@ -42,13 +42,13 @@ namespace Esta14
 
         /// <summary>
         /// Loads the base sums from the GorI 5 item rows. With bJust set, only CementItem rows are
-        /// counted. A null sum, from no matching rows, leaves the field at its earlier value rather
-        /// than setting it to zero.
+        /// counted. A null sum, from no matching rows, leaves the field at zero.
         /// </summary>
         void getSR_G_Round(bool bJust)
         {
             try
             {
+                JustTotal = 0; SRTotal = 0; AllTotal = 0;
                 strCmd = "Select Sum(JustAmount) From EstItems Where GorI=5 And CementItem = 1 ";
                 using (SqlCeCommand Cmd = new SqlCeCommand(strCmd, GlobalClass.cnEstCurrent))
                 {
