@@ -34,6 +34,10 @@ namespace Esta14
                 {
                     a = Amt + (r - s);
                 }
+                else if (s <= -(r / 2))
+                {
+                    a = Amt - (r + s);
+                }
                 else
                 {
                     a = Amt - s;
@@ -196,7 +200,7 @@ namespace Esta14
             }
             else if (P >= 8 & P <= 9)
             {
-                roundedTo5ps = System.Convert.ToDouble(Rupees + "." + Paisa1Digit) + 0.1;
+                roundedTo5ps = System.Convert.ToDouble(Rupees + "." + Paisa1Digit) + (Rupees.Contains("-") == true ? -0.1 : 0.1);
             }
 
             return roundedTo5ps;
