@@ -17,11 +17,11 @@ namespace Esta14
             string strMItem = "";
             string strMHier = "";
             int intMOccurs = 1;
+            Microsoft.Office.Interop.Excel.Application oApp = null;
 
             try
             {
 
-                Microsoft.Office.Interop.Excel.Application oApp;
                 Microsoft.Office.Interop.Excel.Workbook oBook; ;
                 Microsoft.Office.Interop.Excel.Worksheet oSheet;
                 Microsoft.Office.Interop.Excel.Range c1;
@@ -197,7 +197,12 @@ namespace Esta14
             catch (Exception e)
             {
                 // strMHier holds the last entry reached, which points to the row that failed.
-                // Excel is left hidden when an error happens before it is shown.
+                // Excel is closed when an error happens before it is shown.
+                if (oApp != null)
+                {
+                    oApp.DisplayAlerts = false;
+                    oApp.Quit();
+                }
                 System.Windows.Forms.MessageBox.Show(e.Message + " :  " + strMHier, "xlAnalysis");
             }
         }
@@ -210,11 +215,11 @@ namespace Esta14
             string strMItem = "";
             string strMHier = "";
             int intMOccurs = 1;
+            Microsoft.Office.Interop.Excel.Application oApp = null;
 
             try
             {
 
-                Microsoft.Office.Interop.Excel.Application oApp;
                 Microsoft.Office.Interop.Excel.Workbook oBook; ;
                 Microsoft.Office.Interop.Excel.Worksheet oSheet;
                 Microsoft.Office.Interop.Excel.Range c1;
@@ -365,6 +370,11 @@ namespace Esta14
             }
             catch (Exception e)
             {
+                if (oApp != null)
+                {
+                    oApp.DisplayAlerts = false;
+                    oApp.Quit();
+                }
                 System.Windows.Forms.MessageBox.Show(e.Message + " :  " + strMHier, "xlAnalysis");
             }
         }
