@@ -750,10 +750,11 @@ namespace Esta14
                         xlWorkSheet.Cells[Rno, 11] = eunit;
                         Rno += 1;
                         g2 = 0;
+                        myCount = 0;
                     }
                     // DT is taken as yyyyMMdd and printed as dd-MM-yyyy. The apostrophe keeps
                     // Excel from reading it as a date.
-                    string dtstring = "'" + currDateNew.Substring(6, 2) + "-" + currDateNew.Substring(4, 2) + "-" + currDateNew.Substring(0, 4);
+                    string dtstring = currDateNew.Length >= 8 ? "'" + currDateNew.Substring(6, 2) + "-" + currDateNew.Substring(4, 2) + "-" + currDateNew.Substring(0, 4) : "'" + currDateNew;
                     xlWorkSheet.Cells[Rno, 1] = dtstring;
                     currDateOld = currDateNew;
                     Rno += 1;
