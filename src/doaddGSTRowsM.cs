@@ -30,8 +30,7 @@ namespace Esta14
             try
             {
                 // With blnMROnly true the subquery keeps only items whose SRItem is 0, so other
-                // items keep their existing credit rows and gain another set when the table is
-                // rebuilt.
+                // items keep their existing credit rows, which the rebuild leaves as they are.
                 string strsql = "Delete Analysis" + DSR + " Where OffsetNo In (118, 119, 293, 294) And ItemId In (Select ItemID From Items"+DSR;
 
                 if(blnMROnly)
@@ -61,6 +60,7 @@ namespace Esta14
 
         void addGSTRows(string DSR)
         {
+            SqlCeConnection connTx = null;
             try
             {
                 DataTable dt = new DataTable();
@@ -80,23 +80,27 @@ namespace Esta14
                 }
 
                 // Every row is cached in dt first, because the table is emptied here and rebuilt
-                // only when Update runs; a failure after this point leaves it empty.
+                // only when Update runs; the transaction is committed after Update, so a failure
+                // after this point rolls the delete back.
                 strsql = "Delete Analysis" + DSR;
-                using (SqlCeConnection conn = new SqlCeConnection(GlobalClass.cnsMaster))
-                using (SqlCeCommand cmd = new SqlCeCommand(strsql, conn))
+                connTx = new SqlCeConnection(GlobalClass.cnsMaster);
+                connTx.Open();
+                SqlCeTransaction tran = connTx.BeginTransaction();
+                using (SqlCeCommand cmd = new SqlCeCommand(strsql, connTx, tran))
                 {
-                    conn.Open();
                     cmd.ExecuteNonQuery();
-                    conn.Close();
                 }
 
                 strsql = "SELECT * FROM Analysis" + DSR ;
                 SqlCeDataAdapter daLocal = new SqlCeDataAdapter();
                 SqlCeCommandBuilder cbLoc = new SqlCeCommandBuilder();
-                daLocal = new SqlCeDataAdapter(strsql, GlobalClass.cnsMaster);
+                daLocal = new SqlCeDataAdapter(strsql, connTx);
+                daLocal.SelectCommand.Transaction = tran;
                 cbLoc = new SqlCeCommandBuilder(daLocal);
-                // dsLoc is a field and is never cleared, so calling this again on the same
-                // instance adds to rows already held, and Tables[0] stays the first table filled.
+                cbLoc.GetInsertCommand().Transaction = tran;
+                // dsLoc is a field, so its tables are cleared before each fill and Tables[0] is
+                // always the table filled here.
+                dsLoc.Tables.Clear();
                 daLocal.Fill(dsLoc, "Analysis" + DSR);
 
                 int offsetno = 0;
@@ -111,11 +115,12 @@ namespace Esta14
                 {
                     curItemId = drSrc["ItemID"].ToString();
                     // A new item resets the flags and SrNo, so each item is renumbered from 1 and
-                    // gets at most one set of inserted rows.
+                    // gets at most one set of credit rows; an item still holding its credit rows
+                    // gets none inserted.
                     if (!curItemId.Equals(prevItem))
                     {
-                        blnPrePayCreditAdded = false;
-                        blnPostPayCreditAdded = false;
+                        blnPrePayCreditAdded = hasCreditRows(dt, curItemId);
+                        blnPostPayCreditAdded = blnPrePayCreditAdded;
                         blnInputCredited = false;
                         blnOutputCredited = false;
                         prevItem = curItemId;
@@ -197,13 +202,31 @@ namespace Esta14
                 }
 
                 daLocal.Update(dsLoc, "Analysis" + DSR);
+                tran.Commit();
 
             }
             catch (Exception ex1)
             {
                 throw ex1;
             }
+            finally
+            {
+                if (connTx != null) connTx.Close();
+            }
 
+        }
+
+        private bool hasCreditRows(DataTable dt, string itemId)
+        {
+            foreach (DataRow dr in dt.Rows)
+            {
+                if (dr["ItemID"].ToString().Equals(itemId) && dr["OffsetNo"] != System.DBNull.Value)
+                {
+                    int off = Convert.ToInt16(dr["OffsetNo"]);
+                    if (off == 118 || off == 119 || off == 293 || off == 294) return true;
+                }
+            }
+            return false;
         }
 
         private void copyRow(DataRow drSrc)
