@@ -320,8 +320,14 @@ namespace Esta14
         private void txtDisc_TextChanged(object sender, EventArgs e)
         {
             double dValue;
-            // An empty box, or a lone "-" or ".", fails to parse. So clearing the box or starting
-            // a negative number also lands here.
+            // An empty box, or a lone "-" or ".", is input still being typed, so Save stays off
+            // without a message.
+            string sText = txtDisc.Text;
+            if (sText == "" || sText == "-" || sText == "." || sText == "-.")
+            {
+                btnSave.Enabled = false;
+                return;
+            }
             if (!double.TryParse(txtDisc.Text, out dValue))
             {
                 MessageBox.Show(this, "Please enter a valid number", "Invalid", MessageBoxButtons.OK, MessageBoxIcon.Hand);
