@@ -1070,8 +1070,11 @@ namespace Esta14
                         migr.doMigrateEst(sDest, sSour, isEsta18);
 
                         // The shared connection is pointed at the upgraded file so that the add-in
-                        // classes below work on it. It is closed again afterwards; openSelectedEst
-                        // reopens it.
+                        // classes below work on it. Afterwards the previous connection is restored;
+                        // openSelectedEst then opens the upgraded file.
+                        string prevCns = GlobalClass.cnsEstCurrent;
+                        string prevConStr = GlobalClass.cnEstCurrent.ConnectionString;
+                        bool prevOpen = GlobalClass.cnEstCurrent.State == ConnectionState.Open;
                         if (GlobalClass.cnEstCurrent.State == ConnectionState.Open) { GlobalClass.cnEstCurrent.Close(); }
 
                         GlobalClass.cnsEstCurrent = sDest;
@@ -1090,6 +1093,10 @@ namespace Esta14
                         addIn1.updAddIns2Estimate();
                         
                         GlobalClass.cnEstCurrent.Close();
+
+                        GlobalClass.cnsEstCurrent = prevCns;
+                        GlobalClass.cnEstCurrent.ConnectionString = prevConStr;
+                        if (prevOpen) { GlobalClass.cnEstCurrent.Open(); }
                     }
                     else 
                     {
