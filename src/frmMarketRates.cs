@@ -430,9 +430,7 @@ namespace Esta14
             {
                 // The IDs are read from the combo text, and a reversed range is refused before any
                 // report is opened.
-                idFrom = Convert.ToInt32(cbIDFrom.Text);
-                idTo = Convert.ToInt32(cbIDTo.Text);
-                if (idTo < idFrom)
+                if (!int.TryParse(cbIDFrom.Text, out idFrom) || !int.TryParse(cbIDTo.Text, out idTo) || idTo < idFrom)
                 {
                     MessageBox.Show(this, "Please enter a valid range of material IDs", "Invalid",
                     MessageBoxButtons.OK, MessageBoxIcon.Hand);
