@@ -117,6 +117,28 @@ namespace Esta14.Tests
         }
 
         [Fact]
+        public void BillMaterialsEndOnAnAnalysisThatRefersBackToItself()
+        {
+            var cp = OpenEstimate();
+            using (var box = new TestKit.MsgBoxes(DialogResult.Yes))
+            {
+                var f = FirstBill(cp);
+                // Earth work (26) takes 3 of M1 and 2 of plaster; plaster (5) takes 4 of M2 and 1 of
+                // earth work. Each chain stops where it comes back to an item already on it:
+                // M1 = 3 x (26 + 5) = 93, M2 = 4 x (2 x 26 + 5) = 228.
+                Action<string> run = sql => { using (var cmd = new System.Data.SqlServerCe.SqlCeCommand(sql, GlobalClass.cnEstCurrent)) cmd.ExecuteNonQuery(); };
+                run("Update EstItems Set NAUnit = 1");
+                run("Insert Into EstAnalysis (SubID, ItemId, SrNo, MatId, Qty, NUnit, OffsetNo) Values (1, '2.1', 1, '2.2', 2, 1, 20), (1, '2.1', 2, 'M1', 3, 1, 5), " +
+                    "(1, '2.2', 1, '2.1', 1, 1, 20), (1, '2.2', 2, 'M2', 4, 1, 5)");
+                run("Insert Into EstMaterials (SubID, MatID, Qty) Values (1, 'M1', 0), (1, 'M2', 0)");
+                TestKit.Click(f, "tMatLab_Click");
+                DataTable m = Q("Select MatID, Qty From EstMaterials Order By MatID");
+                Assert.Equal(new[] { "M1:93", "M2:228" }, m.Rows.Cast<DataRow>().Select(r => r[0] + ":" + r[1]).ToArray());
+                Assert.Empty(box.Texts);
+            }
+        }
+
+        [Fact]
         public void DeductionRatesSavedOnTheBillScreenGiveTheBillsDeductions()
         {
             var cp = OpenEstimate();
@@ -232,6 +254,25 @@ namespace Esta14.Tests
                 Assert.Equal(1200.0, Convert.ToDouble(s["SAgreedAmount"]));
                 Assert.Equal(1200.0, Convert.ToDouble(Q("Select Amount From Subs Where SubID = 1").Rows[0][0]));
                 Assert.Equal(1200.0, Convert.ToDouble(Q("Select AgreedAmount From SubsItems Where SortID = '99999950'").Rows[0][0]));
+
+                // As a lead item, 10 km is 5 km at R5 and 5 at R10: 50 + 5 x 6 = 80; 25 km adds 10 at
+                // R20 and 5 at R21: 80 + 40 + 15 = 135.
+                using (var cmd = new System.Data.SqlServerCe.SqlCeCommand("Update SubsItems Set LeadType = 1, R5 = 50, R10 = 6, R20 = 4, R21 = 3 Where ItemId = '5.1'", GlobalClass.cnEstCurrent)) cmd.ExecuteNonQuery();
+                foreach (var lead in new[] { 10.0, 25.0 })
+                {
+                    SetCell(dg, 0, "SLead", lead);
+                    TestKit.Click(f, "tTotal_Click");
+                    Assert.Equal(lead == 10 ? 80.0 : 135.0, Convert.ToDouble(Q("Select AgreedPrice From SubsItems Where ItemId = '5.1'").Rows[0][0]));
+                }
+
+                // A second substitution pairs only its own items; the first pair stays.
+                TestKit.Exec("master21", "Insert Into ItemsC2021 (ItemID, SortID, GroupId, GorI, EFDescr, EUnit, NUnit, NAUnit, Price, Analysis, Special, SRItem, LeadType) Values " +
+                    "('5.2', '5.2', '5', 5, 'Stone work', 'cum', 1, 1, 500, 0, 0, 1, 0)");
+                de.CurrentCell = de.Rows.Cast<DataGridViewRow>().First(r => r.Cells["ItemId"].Value.ToString() == "2.2").Cells["ItemId"];
+                TestKit.Get<ToolStripTextBox>(f, "txtItemID").Text = "5.2";
+                TestKit.Click(f, "tSubst_Click");
+                Assert.Equal(new[] { "2.1-5.1", "2.2-5.2" }, new cSubs().getSubsItems(1).Rows.Cast<DataRow>()
+                    .Where(r => r["ItemId"].ToString().StartsWith("2.")).Select(r => r["ItemId"] + "-" + r["SItemId"]).OrderBy(p => p).ToArray());
                 Assert.Empty(box.Texts);
             }
         }

@@ -83,6 +83,59 @@ namespace Esta14.Tests
         }
 
         [Fact]
+        public void AFixedContingencyAmountIsNotRaisedToTheFloor()
+        {
+            TestKit.NewDataFolder();
+            string f = TestKit.NewEstimateFile("Fixed");
+            TestKit.Exec(f, "Insert Into EstItems (SubID, GorI, SrItem, OriginalAmount) Values (1, 5, 1, 20000000);"
+                + "Insert Into EstAddIns (SNo, Descr, Rate, Amount, Round, cType, OnSR, OnMR) Values (1, 'Contingencies', 1, 0, 0, 1, 0, 0), (2, 'Work charged', 0, 100000, 0, 1, 0, 0);");
+            GlobalClass.cnsEstCurrent = "Data Source=" + f;
+            using (var box = new TestKit.MsgBoxes())
+            {
+                Assert.True(new cdOpenConn().openCurrentEstConnection());
+                var ai = new clsAddInsUpdEst();
+                ai.insAddIns2Estimate();
+                ai.doCalcSumInAddIns();
+                ai.updAddIns2Estimate();
+                new cdOpenConn().closCurrentEstConnection();
+                Assert.Empty(box.Texts);
+            }
+            // 1 % of 20000000 is held at 500000; the keyed-in 100000 stays as it is.
+            Assert.Equal(500000, Amt(f, "99999971"), 2);
+            Assert.Equal(100000, Amt(f, "99999973"), 2);
+        }
+
+        [Fact]
+        public void WithoutScheduleItemsNoGstOnScheduleItemsIsAdded()
+        {
+            TestKit.NewDataFolder();
+            string f = TestKit.NewEstimateFile("NoSR");
+            TestKit.Exec(f, "Insert Into EstItems (SubID, GorI, SrItem, CementItem, OriginalAmount, JustAmount) Values (1, 5, 0, 1, 100000, 100000);"
+                + "Insert Into EstAddIns (SNo, Descr, Rate, Round, cType, OnSR, OnMR) Values (1, 'Cost Index', 10, 2, 0, 0, 0);");
+            GlobalClass.cnsEstCurrent = "Data Source=" + f;
+            GlobalClass.GST18 = GlobalClass.GST18onSR = true;
+            using (var box = new TestKit.MsgBoxes())
+            {
+                Assert.True(new cdOpenConn().openCurrentEstConnection());
+                var ai = new clsAddInsUpdEst();
+                ai.insAddIns2Estimate();
+                ai.doCalcSumInAddIns();
+                ai.updAddIns2Estimate();
+                var aj = new clsAddInsUpdJust();
+                aj.insAddIns2Just();
+                aj.doCalcSumInAddIns();
+                aj.updAddIns2Just();
+                new cdOpenConn().closCurrentEstConnection();
+                Assert.Empty(box.Texts);
+            }
+            // The estimate's total and cost index, and the justification's GST line and total.
+            Assert.Equal(100000, Amt(f, "99999970"), 2);
+            Assert.Equal(10000, Amt(f, "99999971"), 2);
+            Assert.Equal(0, Amt(f, "99999919"), 2);
+            Assert.Equal(100000, Amt(f, "99999920"), 2);
+        }
+
+        [Fact]
         public void AmountInWordsCountsInLakhsAndCroresWithPaise()
         {
             var w = new cNum2Words();

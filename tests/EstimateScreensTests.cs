@@ -201,11 +201,22 @@ namespace Esta14.Tests
             {
                 var cp = OpenEstimate(box);
                 AddItem(1, "2.1");
+                AddItem(2, "2.2");
                 var f = OpenMeas(cp);
                 AddRow(f, 2, 3, 0.5, DBNull.Value);
                 Assert.Equal(3.0, ItemQty(1));
                 Assert.Equal(1L, Convert.ToInt64(Est("Select MeasurYN From EstItems Where ID = 1")));
                 Assert.Equal(30.0, Convert.ToDouble(Est("Select OriginalAmount From EstItems Where ID = 1")));
+
+                // Rows copied from item 1 come after item 2's own, and its quantity is the sum of both.
+                var dg = TestKit.Get<DataGridView>(f, "dgItems");
+                dg.CurrentCell = dg.Rows[1].Cells["ItemId"];
+                TestKit.Pump();
+                AddRow(f, 4, DBNull.Value, DBNull.Value, DBNull.Value);
+                TestKit.Get<ToolStripComboBox>(f, "cbFrom").SelectedIndex = 0;
+                TestKit.Click(f, "tCopy_Click");
+                Assert.Equal(2, Rows(f).Rows.Count);
+                Assert.Equal(7.0, ItemQty(2));
                 Assert.Empty(box.Texts);
             }
         }

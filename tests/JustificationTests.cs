@@ -87,6 +87,32 @@ namespace Esta14.Tests
         }
 
         [Fact]
+        public void ASubItemAfterALeadRowIsCopiedFromTheRateBook()
+        {
+            using (var box = new TestKit.MsgBoxes())
+            {
+                var cp = OpenEstimate();
+                // Item 4.1 takes a lead (1.1.2, from the lead tables) and then item 4.2 of the rate book.
+                TestKit.Exec("master21",
+                    "INSERT INTO ItemsC2021 (ItemID, SortID, GroupId, GorI, EFDescr, EUnit, NUnit, NAUnit, Price) VALUES ('4.1','0401','4',5,'Fill','cum',1,1,130),('4.2','0402','4',5,'Sub work','cum',1,1,80);" +
+                    "INSERT INTO AnalysisC2021 (ItemID, SrNo, MatDesc, MatID, Qty, cQty, Price, NUnit, OffSetNo, Equation, AnalysisLevel, NAUnit) VALUES " +
+                    "('4.1',1,'Details',NULL,NULL,NULL,NULL,1,0,NULL,1,1),('4.1',2,'Lead','1.1.2',1,1,10,1,20,NULL,1,1)," +
+                    "('4.1',3,'Rate as per 4.2','4.2',1,1,80,1,21,NULL,1,1),('4.1',4,'TOTAL',NULL,NULL,NULL,NULL,1,100,NULL,1,1)," +
+                    "('4.2',1,'Details',NULL,NULL,NULL,NULL,1,0,NULL,2,1),('4.2',2,'Mazdoor','L1',1,1,50,1,2,NULL,2,1),('4.2',3,'TOTAL',NULL,NULL,NULL,NULL,1,100,NULL,2,1);" +
+                    "INSERT INTO ItemsO (ItemId, EFDescr, GorI, SortID, Type) VALUES ('1.1','Lead',1,'0101',1),('1.1.2','Lead km',5,'010102',1);" +
+                    "INSERT INTO AnalysisO (ItemId, LeadType, SrNo, MatDesc, MatId, Price, NUnit, OffSetNo, AnalysisLevel, NAUnit) VALUES " +
+                    "('1.1.2',1,1,'first 5 km','C1',10,1,35,1,1),('1.1.2',1,2,'TOTAL',NULL,NULL,1,100,1,1);");
+                Val("INSERT INTO EstItems (SubID, ItemId, GorI, Just, Analysis, Qty, NUnit, NAUnit, Price, OriginalPrice, OriginalAmount, Occurs, SortID, GroupID, ItemNo, Special, SRItem, EFDescr, LeadType) " +
+                    "VALUES (1,'4.1',5,1,0,10,1,1,130,130,1300,1,'0401','4',1,0,1,'Fill',0)");
+                TestKit.Click(cp, "bJustBlue_Click");
+                TestKit.Pump();
+                Assert.Equal(1.0, Num("SELECT COUNT(*) FROM EstAnalysis WHERE ItemId='4.2' AND MatId='L1'"));
+                Assert.Equal("Sub work", Val("SELECT EFDescr FROM EstAnalItems WHERE ItemId='4.2'"));
+                Assert.Empty(box.Texts);
+            }
+        }
+
+        [Fact]
         public void LeadIsDistributedOverTheBandsAndPriced()
         {
             using (var box = new TestKit.MsgBoxes())
@@ -178,7 +204,24 @@ namespace Esta14.Tests
                 Assert.True(box.Texts.Count == 0, box.All);
             }
         }
-            [Fact]
+        [Fact]
+        public void MaterialAndLabourEndOnAnAnalysisThatRefersBackToItself()
+        {
+            using (var box = new TestKit.MsgBoxes())
+            {
+                var cp = OpenEstimate();
+                TestKit.Click(cp, "bJustBlue_Click");
+                TestKit.Pump();
+                // Item 2.1 takes 1 of itself.
+                Val("INSERT INTO EstAnalysis (SubID, ItemId, SrNo, MatId, Qty, NUnit, NAUnit, Total, OffsetNo) VALUES (1,'2.1',8,'2.1',1,1,1,0,20)");
+                TestKit.Click(cp, "bML_Click");
+                TestKit.Click(TestKit.OpenForm<frmML>(), "tCalc_Click");
+                Assert.Equal(20.0, Num("SELECT Qty FROM EstMatItems WHERE ItemID='2.1' AND MatID='M1'"));
+                Assert.True(box.Texts.Count == 0, box.All);
+            }
+        }
+
+        [Fact]
         public void MahaMarketRatesGoIntoTheAnalysisAndTheEstimate()
         {
             using (var box = new TestKit.MsgBoxes())
