@@ -421,16 +421,16 @@ namespace Esta14
             }
             if (blnShowEstItems)
             {
-                frmEstItemsEO frmItemsNew = new frmEstItemsEO();
+                frmEstItemsEO f = new frmEstItemsEO();
                 // The new form is parented to whichever form is active at this moment.
-                frmItemsNew.MdiParent = Form.ActiveForm;
-                frmItemsNew.Show();
+                f.MdiParent = Form.ActiveForm;
+                f.Show();
             }
             if (blnShowExtItems)
             {
-                frmExtraItems frmItemsNew = new frmExtraItems();
-                frmItemsNew.MdiParent = Form.ActiveForm;
-                frmItemsNew.Show();
+                frmExtraItems f = new frmExtraItems();
+                f.MdiParent = Form.ActiveForm;
+                f.Show();
             }
         }
         /// <summary>

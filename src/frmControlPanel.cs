@@ -94,15 +94,15 @@ namespace Esta14
                     // The screen to open is chosen by the authority code.
                     if (GlobalClass.authr.Equals("MAHA"))
                     {
-                        frmJustMaha v9_4 = new frmJustMaha();
-                        v9_4.MdiParent = Form.ActiveForm;
-                        v9_4.Show();
+                        frmJustMaha f = new frmJustMaha();
+                        f.MdiParent = Form.ActiveForm;
+                        f.Show();
                     }
                     else
                     {
-                        frmJust v9_4 = new frmJust();
-                        v9_4.MdiParent = Form.ActiveForm;
-                        v9_4.Show();
+                        frmJust f = new frmJust();
+                        f.MdiParent = Form.ActiveForm;
+                        f.Show();
                     }
                 }
             }
@@ -161,15 +161,15 @@ namespace Esta14
                             // follows GlobalClass.itemRate.
                             if (GlobalClass.itemRate)
                             {
-                                frmTenderers v9_4 = new frmTenderers();
-                                v9_4.MdiParent = Form.ActiveForm;
-                                v9_4.Show();
+                                frmTenderers f = new frmTenderers();
+                                f.MdiParent = Form.ActiveForm;
+                                f.Show();
                             }
                             else
                             {
-                                frmTenderersP v9_4 = new frmTenderersP();
-                                v9_4.MdiParent = Form.ActiveForm;
-                                v9_4.Show();
+                                frmTenderersP f = new frmTenderersP();
+                                f.MdiParent = Form.ActiveForm;
+                                f.Show();
                             }
                         }
                     }
@@ -219,30 +219,30 @@ namespace Esta14
                             {
                                 if (GlobalClass.itemRate)
                                 {
-                                    frmSelectAgency v9_4 = new frmSelectAgency();
-                                    v9_4.MdiParent = Form.ActiveForm;
-                                    v9_4.Show();
+                                    frmSelectAgency f = new frmSelectAgency();
+                                    f.MdiParent = Form.ActiveForm;
+                                    f.Show();
                                 }
                                 else
                                 {
-                                    frmSelectAgencyP v9_4 = new frmSelectAgencyP();
-                                    v9_4.MdiParent = Form.ActiveForm;
-                                    v9_4.Show();
+                                    frmSelectAgencyP f = new frmSelectAgencyP();
+                                    f.MdiParent = Form.ActiveForm;
+                                    f.Show();
                                 }
                             }
                             else
                             {
                                 if (GlobalClass.itemRate)
                                 {
-                                    frmAgreedRates v9_4 = new frmAgreedRates();
-                                    v9_4.MdiParent = Form.ActiveForm;
-                                    v9_4.Show();
+                                    frmAgreedRates f = new frmAgreedRates();
+                                    f.MdiParent = Form.ActiveForm;
+                                    f.Show();
                                 }
                                 else
                                 {
-                                    frmAgreedRatesP v9_4 = new frmAgreedRatesP();
-                                    v9_4.MdiParent = Form.ActiveForm;
-                                    v9_4.Show();
+                                    frmAgreedRatesP f = new frmAgreedRatesP();
+                                    f.MdiParent = Form.ActiveForm;
+                                    f.Show();
                                 }
                             }
                         }
@@ -300,9 +300,9 @@ namespace Esta14
                             // BillsItems.
                             GlobalClass.tableEstItems = "BillsItems";
 
-                            frmBill v9_4 = new frmBill();
-                            v9_4.MdiParent = Form.ActiveForm;
-                            v9_4.Show();
+                            frmBill f = new frmBill();
+                            f.MdiParent = Form.ActiveForm;
+                            f.Show();
                         }
                     }
                 }
@@ -350,9 +350,9 @@ namespace Esta14
                             GlobalClass.tableAnalHier = "ExtAnalHier";
                             GlobalClass.tableAnalItems = "ExtAnalItems";
                             GlobalClass.tableMatItems = "ExtMatItems";
-                            frmExtra v9_4 = new frmExtra();
-                            v9_4.MdiParent = Form.ActiveForm;
-                            v9_4.Show();
+                            frmExtra f = new frmExtra();
+                            f.MdiParent = Form.ActiveForm;
+                            f.Show();
                         }
                     }
                 }
@@ -395,9 +395,9 @@ namespace Esta14
                             // Substituted items change only the item and extra tables. The
                             // analysis table names remain whatever was last set.
                             GlobalClass.tableExtraSubs = "Subs";
-                            frmSubs v9_4 = new frmSubs();
-                            v9_4.MdiParent = Form.ActiveForm;
-                            v9_4.Show();
+                            frmSubs f = new frmSubs();
+                            f.MdiParent = Form.ActiveForm;
+                            f.Show();
                         }
                     }
                 }
@@ -566,10 +566,10 @@ namespace Esta14
                     AI.updAddIns2Estimate();
 
 
-                    frmEstFormat v9_4 = new frmEstFormat();
-                    v9_4.MdiParent = Form.ActiveForm;
-                    v9_4.blnShow4AddItems = true;
-                    v9_4.Show();
+                    frmEstFormat f = new frmEstFormat();
+                    f.MdiParent = Form.ActiveForm;
+                    f.blnShow4AddItems = true;
+                    f.Show();
                 }
                 else 
                 {
@@ -837,10 +837,10 @@ namespace Esta14
 
                     // Controls["txtTS"] finds only a direct child of the form. A moved field would
                     // give null and be caught below.
-                    frmEstFormat v9_4 = new frmEstFormat();
-                    v9_4.MdiParent = Form.ActiveForm;
-                    v9_4.Show();
-                    v9_4.Controls["txtTS"].Focus();
+                    frmEstFormat f = new frmEstFormat();
+                    f.MdiParent = Form.ActiveForm;
+                    f.Show();
+                    f.Controls["txtTS"].Focus();
                 }
             }
             catch (Exception err)
@@ -866,10 +866,10 @@ namespace Esta14
                     GlobalClass.tableAnalItems = "EstAnalItems";
                     GlobalClass.tableMatItems = "EstMatItems";
 
-                    frmEstFormat v9_4 = new frmEstFormat();
-                    v9_4.MdiParent = Form.ActiveForm;
-                    v9_4.Show();
-                    v9_4.Controls["txtAgree"].Focus();
+                    frmEstFormat f = new frmEstFormat();
+                    f.MdiParent = Form.ActiveForm;
+                    f.Show();
+                    f.Controls["txtAgree"].Focus();
                 }
             }
             catch (Exception err)
@@ -906,15 +906,15 @@ namespace Esta14
                     // Order "P" opens the EO variant of the items screen.
                     if (GlobalClass.Order.Equals("P"))
                     {
-                        frmEstItemsEO v9_4 = new frmEstItemsEO();
-                        v9_4.MdiParent = Form.ActiveForm;
-                        v9_4.Show();
+                        frmEstItemsEO f = new frmEstItemsEO();
+                        f.MdiParent = Form.ActiveForm;
+                        f.Show();
                     }
                     else
                     {                        
-                        frmEstItems v9_4 = new frmEstItems();
-                        v9_4.MdiParent = Form.ActiveForm;
-                        v9_4.Show();
+                        frmEstItems f = new frmEstItems();
+                        f.MdiParent = Form.ActiveForm;
+                        f.Show();
                     }
                 }
             }
@@ -1372,31 +1372,31 @@ namespace Esta14
 
         private void tStamp_Click(object sender, EventArgs e)
         {
-            frmEstBranch v9_4 = new frmEstBranch();
-            v9_4.MdiParent = Form.ActiveForm;
-            v9_4.Show();
+            frmEstBranch f = new frmEstBranch();
+            f.MdiParent = Form.ActiveForm;
+            f.Show();
         }
 
         private void tFormat_Click(object sender, EventArgs e)
         {
-            frmEstFormat v9_4 = new frmEstFormat();
-            v9_4.MdiParent = Form.ActiveForm;
-            v9_4.Show();
+            frmEstFormat f = new frmEstFormat();
+            f.MdiParent = Form.ActiveForm;
+            f.Show();
         }
 
         private void tHist_Click(object sender, EventArgs e)
         {
-            frmHist v9_4 = new frmHist();
-            v9_4.MdiParent = Form.ActiveForm;
-            v9_4.Show();
+            frmHist f = new frmHist();
+            f.MdiParent = Form.ActiveForm;
+            f.Show();
         }
 
         private void tMeasEdit_Click(object sender, EventArgs e)
         {
-            frmEstMeas v9_4 = new frmEstMeas();
-            v9_4.ItemIN = 1;
-            v9_4.MdiParent = Form.ActiveForm;
-            v9_4.Show();
+            frmEstMeas f = new frmEstMeas();
+            f.ItemIN = 1;
+            f.MdiParent = Form.ActiveForm;
+            f.Show();
         }
 
         private void tInExl_Click(object sender, EventArgs e)
@@ -1415,8 +1415,8 @@ namespace Esta14
         {
             Cursor.Current = Cursors.WaitCursor;
             GlobalClass.ReportNo = reportNo;
-            frmShowReport v9_4 = new frmShowReport();
-            v9_4.ItemIN = 1; v9_4.ShowDialog();
+            frmShowReport f = new frmShowReport();
+            f.ItemIN = 1; f.ShowDialog();
             Cursor.Current = Cursors.Default;
         }
 
@@ -1447,9 +1447,9 @@ namespace Esta14
 
         private void tQuot_Click(object sender, EventArgs e)
         {
-            frmEstQuot v9_4 = new frmEstQuot();
-            v9_4.MdiParent = Form.ActiveForm;
-            v9_4.Show();
+            frmEstQuot f = new frmEstQuot();
+            f.MdiParent = Form.ActiveForm;
+            f.Show();
         }
 
         private void tGenAbs1_Click(object sender, EventArgs e)
@@ -1469,9 +1469,9 @@ namespace Esta14
 
         private void tTSMemo_Click(object sender, EventArgs e)
         {
-            frmTSMemo v9_4 = new frmTSMemo();
-            v9_4.MdiParent = Form.ActiveForm;
-            v9_4.Show();
+            frmTSMemo f = new frmTSMemo();
+            f.MdiParent = Form.ActiveForm;
+            f.Show();
         }
 
         /// <summary>
@@ -1498,30 +1498,30 @@ namespace Esta14
 
         private void bAnalConst_Click(object sender, EventArgs e)
         {
-            frmAnalConstEstCP v9_4 = new frmAnalConstEstCP();
-            v9_4.MdiParent = Form.ActiveForm;
-            v9_4.Show();
+            frmAnalConstEstCP f = new frmAnalConstEstCP();
+            f.MdiParent = Form.ActiveForm;
+            f.Show();
         }
 
         private void bJustSel_Click(object sender, EventArgs e)
         {
-            frmItems4Just v9_4 = new frmItems4Just();
-            v9_4.MdiParent = Form.ActiveForm;
-            v9_4.Show();
+            frmItems4Just f = new frmItems4Just();
+            f.MdiParent = Form.ActiveForm;
+            f.Show();
         }
 
         private void bAnal_Click(object sender, EventArgs e)
         {
-            frmViewAnalysis v9_4 = new frmViewAnalysis();
-            v9_4.MdiParent = Form.ActiveForm;
-            v9_4.Show();
+            frmViewAnalysis f = new frmViewAnalysis();
+            f.MdiParent = Form.ActiveForm;
+            f.Show();
         }
 
         private void bML_Click(object sender, EventArgs e)
         {
-            frmML v9_4 = new frmML();
-            v9_4.MdiParent = Form.ActiveForm;
-            v9_4.Show();
+            frmML f = new frmML();
+            f.MdiParent = Form.ActiveForm;
+            f.Show();
         }
 
         private void bSRMR_Click(object sender, EventArgs e)

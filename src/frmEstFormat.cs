@@ -206,17 +206,17 @@ namespace Esta14
                 {
                     if (GlobalClass.Order.Equals("P"))
                     {
-                        frmAddDBItemsEO v9_4 = new frmAddDBItemsEO();
-                        v9_4.MdiParent = this.MdiParent;
-                        v9_4.blnShowEstItems = true;
-                        v9_4.Show();
+                        frmAddDBItemsEO f = new frmAddDBItemsEO();
+                        f.MdiParent = this.MdiParent;
+                        f.blnShowEstItems = true;
+                        f.Show();
                     }
                     else
                     {
-                        frmAddDBItems v9_4 = new frmAddDBItems();
-                        v9_4.MdiParent = this.MdiParent;
-                        v9_4.blnShowEstItems = true;
-                        v9_4.Show();
+                        frmAddDBItems f = new frmAddDBItems();
+                        f.MdiParent = this.MdiParent;
+                        f.blnShowEstItems = true;
+                        f.Show();
                     }
                     this.Close();
                 }

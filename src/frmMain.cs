@@ -12,10 +12,10 @@ namespace Esta14
 
         private void frmMain_Load(object sender, EventArgs e)
         {
-            frmControlPanel v9_4 = new frmControlPanel();
-            v9_4.MdiParent = this;
-            v9_4.WindowState = FormWindowState.Maximized;
-            v9_4.Show();
+            frmControlPanel f = new frmControlPanel();
+            f.MdiParent = this;
+            f.WindowState = FormWindowState.Maximized;
+            f.Show();
         }
     }
 }
