@@ -15,11 +15,11 @@ namespace Esta14
         {
             try
             {
-                string swrk, swrk2, swrk3, swrk4;
-                swrk = "";
-                swrk2 = "";
-                swrk3 = "";
-                swrk4 = "";
+                string oth1Text, oth2Text, oth1Perc, oth2Perc;
+                oth1Text = "";
+                oth2Text = "";
+                oth1Perc = "";
+                oth2Perc = "";
                 string sSql;
 
                 sSql = "SELECT * FROM Forms";
@@ -32,10 +32,10 @@ namespace Esta14
                         // with no rows, all four strings stay empty and nothing is added.
                         while (rdrDB.Read())
                         {
-                            swrk = rdrDB["JustOth1Text"].ToString();
-                            swrk2 = rdrDB["JustOth2Text"].ToString();
-                            swrk3 = rdrDB["JustOth1Perc"].ToString();
-                            swrk4 = rdrDB["JustOth2Perc"].ToString();
+                            oth1Text = rdrDB["JustOth1Text"].ToString();
+                            oth2Text = rdrDB["JustOth2Text"].ToString();
+                            oth1Perc = rdrDB["JustOth1Perc"].ToString();
+                            oth2Perc = rdrDB["JustOth2Perc"].ToString();
                         }
                     }
                 }
@@ -47,20 +47,20 @@ namespace Esta14
                 double dRate2 = 0;
                 // A blank or non-numeric percentage parses as 0, which makes that line a
                 // fixed-amount line with amount 0.
-                double.TryParse(swrk3, out dRate1);
-                double.TryParse(swrk4, out dRate2);
+                double.TryParse(oth1Perc, out dRate1);
+                double.TryParse(oth2Perc, out dRate2);
                 // An extra line is created only when its caption text is non-empty, whatever its
                 // percentage is.
-                if (swrk.Length > 0)
+                if (oth1Text.Length > 0)
                 {
                     // getFormat inserts with no check for existing rows, so each call adds the two
                     // lines again with new SNo values.
-                    addAddInRateAmt(swrk, dRate1, dAmount);
+                    addAddInRateAmt(oth1Text, dRate1, dAmount);
                 }
 
-                if (swrk2.Length > 0)
+                if (oth2Text.Length > 0)
                 {
-                    addAddInRateAmt(swrk2, dRate2, dAmount);
+                    addAddInRateAmt(oth2Text, dRate2, dAmount);
                 }
             }
             catch (Exception ex)
@@ -220,17 +220,17 @@ namespace Esta14
             double resSum = 0;
             try
             {
-                object resSNOMax;
+                object objSum;
                 // colName is concatenated into the SQL, so it must be a real BillsItems column
                 // name; only SubID is parameterised.
                 string sSql = "Select Sum(" + colName + ") From BillsItems Where SubID = @SubID And  GorI=5 ";
                 using (SqlCeCommand sqlCmd = new SqlCeCommand(sSql, GlobalClass.cnEstCurrent))
                 {
                     sqlCmd.Parameters.AddWithValue("@SubID", GlobalClass.subID);
-                    resSNOMax = sqlCmd.ExecuteScalar();
-                    if (!resSNOMax.Equals(System.DBNull.Value))
+                    objSum = sqlCmd.ExecuteScalar();
+                    if (!objSum.Equals(System.DBNull.Value))
                     {
-                        resSum = Convert.ToDouble(resSNOMax);
+                        resSum = Convert.ToDouble(objSum);
                     }
                 }
             }
@@ -251,15 +251,15 @@ namespace Esta14
             double resSum = 0;
             try
             {
-                object resSNOMax;
+                object objSum;
                 string sSql = "Select Sum(" + colName + ") From BillsItems Where SubID = @SubID And  GorI=5 And ItemIn = 1";
                 using (SqlCeCommand sqlCmd = new SqlCeCommand(sSql, GlobalClass.cnEstCurrent))
                 {
                     sqlCmd.Parameters.AddWithValue("@SubID", GlobalClass.subID);
-                    resSNOMax = sqlCmd.ExecuteScalar();
-                    if (!resSNOMax.Equals(System.DBNull.Value))
+                    objSum = sqlCmd.ExecuteScalar();
+                    if (!objSum.Equals(System.DBNull.Value))
                     {
-                        resSum = Convert.ToDouble(resSNOMax);
+                        resSum = Convert.ToDouble(objSum);
                     }
                 }
             }
