@@ -9,35 +9,35 @@ namespace Esta14
     {
         private double getJustPerc()
         {
-            double junk = 0;
+            double perc = 0;
             try
             {
                 string parmstr;
-                Object estCount = 0, boqCount = 0;
-                double estAmt = 0, boqAmt = 0;
+                Object estSum = 0, justSum = 0;
+                double estAmt = 0, justAmt = 0;
 
                 parmstr = "Select Sum(OriginalAmount) Amt FROM EstItems WHERE GorI = 5 ";
-                using (System.Data.SqlServerCe.SqlCeCommand cn = new System.Data.SqlServerCe.SqlCeCommand(parmstr, GlobalClass.cnEstCurrent))
+                using (System.Data.SqlServerCe.SqlCeCommand cmd = new System.Data.SqlServerCe.SqlCeCommand(parmstr, GlobalClass.cnEstCurrent))
                 {
-                    estCount = cn.ExecuteScalar();
-                    if (!estCount.Equals(DBNull.Value)) estAmt = Convert.ToDouble(estCount);
+                    estSum = cmd.ExecuteScalar();
+                    if (!estSum.Equals(DBNull.Value)) estAmt = Convert.ToDouble(estSum);
 
                     parmstr = "Select Sum(OriginalAmount) Amt FROM EstItems WHERE GorI = 5 " + " And Just = 1";
-                    cn.CommandText = parmstr;
-                    boqCount = cn.ExecuteScalar();
-                    if (!boqCount.Equals(DBNull.Value)) boqAmt = Convert.ToDouble(boqCount);
+                    cmd.CommandText = parmstr;
+                    justSum = cmd.ExecuteScalar();
+                    if (!justSum.Equals(DBNull.Value)) justAmt = Convert.ToDouble(justSum);
                 }
                 if (estAmt != 0)
                 {
-                    junk = (boqAmt / estAmt) * 100;
-                    junk = Math.Round(junk, 2);
+                    perc = (justAmt / estAmt) * 100;
+                    perc = Math.Round(perc, 2);
                 }
             }
             catch (Exception exc)
             {
                 MessageBox.Show(exc.Message, "getJustPerc");
             }
-            return junk;
+            return perc;
         }
 
         public double[] getJustTotal()
@@ -47,18 +47,18 @@ namespace Esta14
             {
                 double estAmt = 0, est2Amt = 0, prc = 0; ;
                 string parmstr;
-                Object estCount, bothCount;
+                Object estSum, justSum;
                 
                 parmstr = "Select Sum(OriginalAmount) Amt FROM EstItems WHERE GorI = 5 ";
-                using (System.Data.SqlServerCe.SqlCeCommand cn = new System.Data.SqlServerCe.SqlCeCommand(parmstr, GlobalClass.cnEstCurrent))
+                using (System.Data.SqlServerCe.SqlCeCommand cmd = new System.Data.SqlServerCe.SqlCeCommand(parmstr, GlobalClass.cnEstCurrent))
                 {
-                    estCount = cn.ExecuteScalar();
-                    if (!estCount.Equals(DBNull.Value)) estAmt = Convert.ToDouble(estCount.ToString());
+                    estSum = cmd.ExecuteScalar();
+                    if (!estSum.Equals(DBNull.Value)) estAmt = Convert.ToDouble(estSum.ToString());
 
                     parmstr = "Select Sum(JustAmount) Amt FROM EstItems WHERE GorI = 5 " + " And Just = 1";
-                    cn.CommandText = parmstr;
-                    bothCount = cn.ExecuteScalar();
-                    if (!bothCount.Equals(DBNull.Value)) est2Amt = Convert.ToDouble(bothCount);
+                    cmd.CommandText = parmstr;
+                    justSum = cmd.ExecuteScalar();
+                    if (!justSum.Equals(DBNull.Value)) est2Amt = Convert.ToDouble(justSum);
                 }
                 if (estAmt != 0)
                 {
@@ -83,18 +83,18 @@ namespace Esta14
             {
                 double estAmt = 0, est2Amt = 0, prc = 0; ;
                 string parmstr;
-                Object estCount, bothCount;
+                Object estSum, justSum;
 
                 parmstr = "Select Sum(OriginalAmount) Amt FROM EstItems WHERE GorI = 5 ";
-                using (System.Data.SqlServerCe.SqlCeCommand cn = new System.Data.SqlServerCe.SqlCeCommand(parmstr, GlobalClass.cnEstCurrent))
+                using (System.Data.SqlServerCe.SqlCeCommand cmd = new System.Data.SqlServerCe.SqlCeCommand(parmstr, GlobalClass.cnEstCurrent))
                 {
-                    estCount = cn.ExecuteScalar();
-                    if (!estCount.Equals(DBNull.Value)) estAmt = Convert.ToDouble(estCount.ToString());
+                    estSum = cmd.ExecuteScalar();
+                    if (!estSum.Equals(DBNull.Value)) estAmt = Convert.ToDouble(estSum.ToString());
 
                     parmstr = "Select Sum(OriginalAmount) Amt FROM EstItems WHERE GorI = 5 " + " And Just = 1";
-                    cn.CommandText = parmstr;
-                    bothCount = cn.ExecuteScalar();
-                    if (!bothCount.Equals(DBNull.Value)) est2Amt = Convert.ToDouble(bothCount);
+                    cmd.CommandText = parmstr;
+                    justSum = cmd.ExecuteScalar();
+                    if (!justSum.Equals(DBNull.Value)) est2Amt = Convert.ToDouble(justSum);
                 }
                 if (estAmt != 0)
                 {
@@ -116,19 +116,19 @@ namespace Esta14
         {
             try
             {
-                double junk = 0;
+                double perc = 0;
                 string parmstr = "Update EstItems Set Just = 0 WHERE GorI = 5 ";
-                using (System.Data.SqlServerCe.SqlCeCommand cn = new System.Data.SqlServerCe.SqlCeCommand(parmstr, GlobalClass.cnEstCurrent))
+                using (System.Data.SqlServerCe.SqlCeCommand cmd = new System.Data.SqlServerCe.SqlCeCommand(parmstr, GlobalClass.cnEstCurrent))
                 {
-                    cn.ExecuteNonQuery();
+                    cmd.ExecuteNonQuery();
                     parmstr = "Select ItemId From EstItems WHERE GorI = 5 Order By OriginalAmount Desc";
-                    cn.CommandText = parmstr;
-                    using (System.Data.SqlServerCe.SqlCeDataReader dr = cn.ExecuteReader())
+                    cmd.CommandText = parmstr;
+                    using (System.Data.SqlServerCe.SqlCeDataReader dr = cmd.ExecuteReader())
                     {
                         while (dr.Read())
                         {
-                            junk = getJustPerc();
-                            if (junk <= maxPerc)
+                            perc = getJustPerc();
+                            if (perc <= maxPerc)
                             {
                                 string ItemId = dr["ItemId"].ToString();
                                 adThis4Just(ItemId);
@@ -148,10 +148,10 @@ namespace Esta14
             try
             {
                 string sqlext = "Update EstItems Set Just = 1 WHERE ItemID = @ItemId";
-                using (System.Data.SqlServerCe.SqlCeCommand cn = new System.Data.SqlServerCe.SqlCeCommand(sqlext, GlobalClass.cnEstCurrent))
+                using (System.Data.SqlServerCe.SqlCeCommand cmd = new System.Data.SqlServerCe.SqlCeCommand(sqlext, GlobalClass.cnEstCurrent))
                 {
-                    cn.Parameters.AddWithValue("ItemID", ItemId);
-                    cn.ExecuteNonQuery();
+                    cmd.Parameters.AddWithValue("ItemID", ItemId);
+                    cmd.ExecuteNonQuery();
                 }
             }
             catch (Exception exc)
@@ -220,11 +220,11 @@ namespace Esta14
             {
                 string qParm;
                 qParm = "UPDATE EstItems SET Just = @Anal WHERE (ID = @rID)";
-                using (System.Data.SqlServerCe.SqlCeCommand cn = new System.Data.SqlServerCe.SqlCeCommand(qParm, GlobalClass.cnEstCurrent))
+                using (System.Data.SqlServerCe.SqlCeCommand cmd = new System.Data.SqlServerCe.SqlCeCommand(qParm, GlobalClass.cnEstCurrent))
                 {
-                    cn.Parameters.AddWithValue("rID", rID);
-                    cn.Parameters.AddWithValue("Anal", bAnal);
-                    cn.ExecuteNonQuery();
+                    cmd.Parameters.AddWithValue("rID", rID);
+                    cmd.Parameters.AddWithValue("Anal", bAnal);
+                    cmd.ExecuteNonQuery();
                 }
             }
             catch (Exception exc)
