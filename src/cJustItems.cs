@@ -157,10 +157,10 @@ namespace Esta14
         {
             try
             {
-                clsAddInsUpdAgr objjust = new clsAddInsUpdAgr();
-                objjust.insAddIns2Agr();
-                objjust.doCalcSumInAddIns();
-                objjust.updAddIns2Agr();
+                clsAddInsUpdAgr objAgr = new clsAddInsUpdAgr();
+                objAgr.insAddIns2Agr();
+                objAgr.doCalcSumInAddIns();
+                objAgr.updAddIns2Agr();
 
                 string sql = "";
                 sql = sql + "Update " + GlobalClass.tableEstItems + " Set InAgree = 1, InEst = 0 ";

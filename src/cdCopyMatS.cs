@@ -58,44 +58,44 @@ namespace Esta14
                         {
                             while (reader.Read())
                             {
-                                DataRow NewROw = ds.Tables[0].NewRow();
-                                NewROw["SubID"] = SubID;
-                                NewROw["ItemId"] = reader["MatId"];
-                                NewROw["EFDescr"] = reader["MatName"];
-                                NewROw["EUnit"] = reader["Unit"];
-                                NewROw["HFDescr"] = reader["MatName"];
-                                NewROw["HUnit"] = reader["Unit"];
-                                NewROw["NUnit"] = reader["NUnit"];
-                                NewROw["NAUnit"] = 1;
-                                NewROw["Price"] = reader["Price"];
+                                DataRow newRow = ds.Tables[0].NewRow();
+                                newRow["SubID"] = SubID;
+                                newRow["ItemId"] = reader["MatId"];
+                                newRow["EFDescr"] = reader["MatName"];
+                                newRow["EUnit"] = reader["Unit"];
+                                newRow["HFDescr"] = reader["MatName"];
+                                newRow["HUnit"] = reader["Unit"];
+                                newRow["NUnit"] = reader["NUnit"];
+                                newRow["NAUnit"] = 1;
+                                newRow["Price"] = reader["Price"];
                                 // All four price columns begin at the master price; updateAmount
                                 // later derives the quoted figures from OriginalPrice and the
                                 // agreed figures from JustPrice.
-                                NewROw["OriginalPrice"] = reader["Price"];
-                                NewROw["JustPrice"] = reader["Price"];
-                                NewROw["AgreedPrice"] = reader["Price"];
-                                NewROw["Analysis"] = false;
+                                newRow["OriginalPrice"] = reader["Price"];
+                                newRow["JustPrice"] = reader["Price"];
+                                newRow["AgreedPrice"] = reader["Price"];
+                                newRow["Analysis"] = false;
                                 // GroupId and GorI 5 mark the row as a material; numbering, amount
                                 // updates and totals all select on GorI = 5.
-                                NewROw["GroupId"] = 5;
-                                NewROw["GorI"] = 5;
-                                NewROw["Special"] = 0;
+                                newRow["GroupId"] = 5;
+                                newRow["GorI"] = 5;
+                                newRow["Special"] = 0;
                                 // SortId takes the material id, so the non-"O" ordering lists
                                 // materials by id.
-                                NewROw["SortId"] = reader["MatId"];
-                                NewROw["SRItem"] = reader["SRItem"];
+                                newRow["SortId"] = reader["MatId"];
+                                newRow["SRItem"] = reader["SRItem"];
                                 if (Convert.ToBoolean(reader["SRItem"]))
                                 {
-                                    NewROw["OrgAmtText"] = "SR";
+                                    newRow["OrgAmtText"] = "SR";
                                 }
                                 else
                                 {
-                                    NewROw["OrgAmtText"] = "MR";
+                                    newRow["OrgAmtText"] = "MR";
                                 }
-                                NewROw["LeadType"] = 0;
-                                NewROw["Occurs"] = occurs;
-                                NewROw["FromSubID"] = GlobalClass.subID;
-                                ds.Tables[0].Rows.Add(NewROw);
+                                newRow["LeadType"] = 0;
+                                newRow["Occurs"] = occurs;
+                                newRow["FromSubID"] = GlobalClass.subID;
+                                ds.Tables[0].Rows.Add(newRow);
                             }
                         }
                     }
@@ -237,17 +237,17 @@ namespace Esta14
             {
                 DataSet ds = new DataSet();
 
-                string qryISTh = "SELECT * FROM EstItems";
+                string sql = "SELECT * FROM EstItems";
                 if (GlobalClass.Order.Equals("O"))
                 {
-                    qryISTh += " ORDER BY ItemNo, ID, Special ";
+                    sql += " ORDER BY ItemNo, ID, Special ";
                 }
                 else
                 {
-                    qryISTh += " ORDER BY ItemNo, SortID, Special ";
+                    sql += " ORDER BY ItemNo, SortID, Special ";
                 }
 
-                using (SqlCeCommand command = new SqlCeCommand(qryISTh, GlobalClass.cnEstCurrent))
+                using (SqlCeCommand command = new SqlCeCommand(sql, GlobalClass.cnEstCurrent))
                 {
                     using (SqlCeDataAdapter da = new SqlCeDataAdapter(command))
                     {

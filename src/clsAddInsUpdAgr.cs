@@ -212,20 +212,20 @@ namespace Esta14
                     DataTable dt = ds.Tables[0];
 
                     int groupID = 0;
-                    string neshAdd = "";
+                    string sortID = "";
                     foreach (DataRow dr in dt.Rows)
                     {
                         cnt++;
                         groupID = 9 + cnt;
                         // Keys are "999999" followed by the group number, for example group 10
                         // gives 99999910; updAddIns2Agr must build the same keys.
-                        neshAdd = "999999" + groupID.ToString();
-                        cInsUpd.insertSHeadTotal(GlobalClass.tableEstItems, GlobalClass.subID, "99", neshAdd, groupID, 0);
+                        sortID = "999999" + groupID.ToString();
+                        cInsUpd.insertSHeadTotal(GlobalClass.tableEstItems, GlobalClass.subID, "99", sortID, groupID, 0);
 
                         cnt++;
                         groupID = 9 + cnt;
-                        neshAdd = "999999" + groupID.ToString();
-                        cInsUpd.insertSHeadTotal(GlobalClass.tableEstItems, GlobalClass.subID, "99", neshAdd, groupID, 0);
+                        sortID = "999999" + groupID.ToString();
+                        cInsUpd.insertSHeadTotal(GlobalClass.tableEstItems, GlobalClass.subID, "99", sortID, groupID, 0);
 
                     }
                 }
@@ -265,7 +265,7 @@ namespace Esta14
                 strCmd = "SELECT * FROM AgrAddIns Order By SNo";
                 DataSet ds = new DataSet();
                 int groupID = 9;
-                string neshAdd = "";
+                string sortID = "";
 
                 using (SqlCeDataAdapter da = new SqlCeDataAdapter(strCmd, GlobalClass.cnsEstCurrent))
                 {
@@ -290,7 +290,7 @@ namespace Esta14
                         absRate = Math.Abs(Rate);
 
                         groupID = 9 + cnt;
-                        neshAdd = "999999" + groupID.ToString();
+                        sortID = "999999" + groupID.ToString();
 
                         // Fixed amounts keep their plain description; percentages get "Add" or
                         // "Less" and the base, e.g. "Less Rebate @2% on 10,000.00".
@@ -314,13 +314,13 @@ namespace Esta14
                             }
                         }
 
-                        cInsUpd.updateSHeadTotal(GlobalClass.tableEstItems, GlobalClass.subID, neshAdd, amt, amt, amt, amt, amt, groupID, desc);
+                        cInsUpd.updateSHeadTotal(GlobalClass.tableEstItems, GlobalClass.subID, sortID, amt, amt, amt, amt, amt, groupID, desc);
 
                         cnt = cnt + 1;
                         groupID = 9 + cnt;
-                        neshAdd = "999999" + groupID.ToString();
+                        sortID = "999999" + groupID.ToString();
 
-                        cInsUpd.updateSHeadTotal(GlobalClass.tableEstItems, GlobalClass.subID, neshAdd, AllTotal, AllTotal, AllTotal, AllTotal, AllTotal, groupID, "Total");
+                        cInsUpd.updateSHeadTotal(GlobalClass.tableEstItems, GlobalClass.subID, sortID, AllTotal, AllTotal, AllTotal, AllTotal, AllTotal, groupID, "Total");
                         GlobalClass.AgreedAfterCI = AllTotal;
                     }
                 }

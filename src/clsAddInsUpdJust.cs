@@ -224,20 +224,20 @@ namespace Esta14
                     // lcount, the number of footer rows (2n-1), is not used below.
                     lcount = lcount + (lcount - 1);
                     int inext = 20;
-                    string scont = "";
+                    string sortID = "";
 
                     foreach (DataRow dr in dt.Rows)
                     {
                         j = j + 1;
                         inext = 20 + j;
-                        scont = "999999" + inext.ToString();
-                        cInsUpd.insertSHeadTotal(GlobalClass.tableEstItems, GlobalClass.subID, "99", scont, inext, 0);
+                        sortID = "999999" + inext.ToString();
+                        cInsUpd.insertSHeadTotal(GlobalClass.tableEstItems, GlobalClass.subID, "99", sortID, inext, 0);
 
                         j = j + 1;
 
                         inext = 20 + j;
-                        scont = "999999" + inext.ToString();
-                        cInsUpd.insertSHeadTotal(GlobalClass.tableEstItems, GlobalClass.subID, "99", scont, inext, 0);
+                        sortID = "999999" + inext.ToString();
+                        cInsUpd.insertSHeadTotal(GlobalClass.tableEstItems, GlobalClass.subID, "99", sortID, inext, 0);
                     }
                 }
 

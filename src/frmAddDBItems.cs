@@ -401,20 +401,20 @@ namespace Esta14
                     // Column 11 is the hidden CSNO column; a row with a positive value is tinted
                     // light blue, matching the colour of label6. int.Parse throws on an empty
                     // value, and the catch below then stops the loop for every remaining row.
-                    string L = (r.Cells[11].FormattedValue as string);
-                    int Lint = int.Parse(L);
+                    string csNoText = (r.Cells[11].FormattedValue as string);
+                    int csNo = int.Parse(csNoText);
 
-                    if (Lint > 0)
+                    if (csNo > 0)
                     {
                         r.DefaultCellStyle.BackColor = Color.LightBlue;
                     }
                     // Column 5 is GorI. A value below 5 marks a heading row, so its number and
                     // description are bolded and its tick box is locked; only value 5 rows are
                     // checked against the estimate.
-                    string A = (r.Cells[5].FormattedValue as string);
-                    int Aint = int.Parse(A);
+                    string gorIText = (r.Cells[5].FormattedValue as string);
+                    int gorI = int.Parse(gorIText);
                     bool blnFound = false;
-                    if (Aint < 5)
+                    if (gorI < 5)
                     {
                         r.Cells[2].Style.Font = new Font(dgItems.DefaultCellStyle.Font.FontFamily, dgItems.DefaultCellStyle.Font.Size, FontStyle.Bold);
                         r.Cells[3].Style.Font = new Font(dgItems.DefaultCellStyle.Font.FontFamily, dgItems.DefaultCellStyle.Font.Size, FontStyle.Bold);

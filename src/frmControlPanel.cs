@@ -1277,11 +1277,11 @@ namespace Esta14
 
                 //repeated items change sub id
                 string s1 = "Update EstItems Set SubId = 1 ";
-                using (SqlCeCommand mySSA5 = new SqlCeCommand(s1, GlobalClass.cnEstCurrent))
-                { mySSA5.ExecuteNonQuery(); }
+                using (SqlCeCommand cmd = new SqlCeCommand(s1, GlobalClass.cnEstCurrent))
+                { cmd.ExecuteNonQuery(); }
                 s1 = "Update EstItemsQM Set SubId = 1 Where ItemIN = 1";
-                using (SqlCeCommand mySSA5 = new SqlCeCommand(s1, GlobalClass.cnEstCurrent))
-                { mySSA5.ExecuteNonQuery(); }
+                using (SqlCeCommand cmd = new SqlCeCommand(s1, GlobalClass.cnEstCurrent))
+                { cmd.ExecuteNonQuery(); }
 
                 // The folder path is remembered only after a successful open. The next load then
                 // starts in this folder.
@@ -1673,19 +1673,19 @@ namespace Esta14
 
         private void cmDel_Click(object sender, EventArgs e)
         {
-            TreeNode nds = this.treeView1.SelectedNode;
-            string fName = nds.Text;
-            string Wayspath = treeView1.SelectedNode.FullPath;
+            TreeNode node = this.treeView1.SelectedNode;
+            string fName = node.Text;
+            string nodePath = treeView1.SelectedNode.FullPath;
             // A path without a backslash is the root node, and the root is never deleted.
-            if (Wayspath.IndexOf("\\") > 0)
+            if (nodePath.IndexOf("\\") > 0)
             {
                 DialogResult dr = MessageBox.Show(this, "Do you want to delete folder " + fName, "Delete", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
                 if (dr == DialogResult.OK)
                 {
                     // sPath is the folder last loaded, not necessarily the node that was
                     // right-clicked.
-                    int FolCount = Directory.GetFiles(sPath).Length; int folcount = Directory.GetDirectories(sPath).Length;
-                    if (FolCount > 0 || folcount > 0)
+                    int fileCount = Directory.GetFiles(sPath).Length; int dirCount = Directory.GetDirectories(sPath).Length;
+                    if (fileCount > 0 || dirCount > 0)
                     {
                         MessageBox.Show(this, "Folder " + fName + " is not empty, can not be deleted ", "Delete", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
