@@ -92,7 +92,7 @@ namespace Esta14
                 {
                     // In this mode the rates are scaled by the global multiplier and not by the
                     // tenderer's own percentage.
-                    updateLowestRateByPerc((double)GlobalClass.perc);
+                    updateLowestRateByPerc(GlobalClass.perc);
                 }
                 updateLowestName(contName);
                 // The deviation step runs last. It reads QuotPrice and AhrAlrJustRate, which the
@@ -371,7 +371,7 @@ namespace Esta14
                 // and 12.5 becomes 1.125. A null Perc converts to 0, which gives a multiplier of
                 // 1.
                 perc = (100 + perc) / 100;
-                updateLowestRateByPerc((double)perc);
+                updateLowestRateByPerc(perc);
             }
             catch (Exception exc)
             {

@@ -395,18 +395,18 @@ namespace Esta14
                     //'tableName As String, subHeadID As Integer, groupID As String, sortID As String, qty As Double, k As Double, dRate As Double, price As Double, amount As Double, grpItem As Integer
                     if (!gVATPer.Equals(0))
                     {
-                        cesst.insertSHeadTotal("EstItems", (int)1, "99", "99999946", 0, gTotVAT, (double)0, (double)0, (double)0, 46, gVATText + " @" + gVAT + " %");
+                        cesst.insertSHeadTotal("EstItems", 1, "99", "99999946", 0, gTotVAT, 0, 0, 0, 46, gVATText + " @" + gVAT + " %");
                     }
 
                     if (!gSurchargePer.Equals(0))
                     {
-                        cesst.insertSHeadTotal("EstItems", (int)1, "99", "99999947", 0, gTotSurcharge, (double)0, (double)0, (double)0, 47, gSurchargeText + " @" + gSur + " %");
+                        cesst.insertSHeadTotal("EstItems", 1, "99", "99999947", 0, gTotSurcharge, 0, 0, 0, 47, gSurchargeText + " @" + gSur + " %");
                     }
 
                     // The net row is written only when both VAT and surcharge apply.
                     if ((!gVATPer.Equals(0)) && (!gSurchargePer.Equals(0)))
                     {
-                        cesst.insertSHeadTotal("EstItems", (int)1, "99", "99999948", 0, net, (double)0, (double)0, (double)0, 48, "");
+                        cesst.insertSHeadTotal("EstItems", 1, "99", "99999948", 0, net, 0, 0, 0, 48, "");
                     }
 
                     // Cost rows (GorI 20) get the pre-tax total.

@@ -53,8 +53,8 @@ namespace Esta14
                 GlobalClass.subID, //int SubId, 
                 "99", //string SerialNo
                 "99999950", //string PubID
-                (int)50, //ushort HGorI
-                (double)0.00 //double HQty
+                50, //ushort HGorI
+                0 //double HQty
                 );
                 
             }
@@ -72,14 +72,14 @@ namespace Esta14
                 // the same summed value.
                 getSR_G_Round();
                 cInsUpd.updateSHeadTotal(GlobalClass.tableEstItems, //string BoqTable
-                (int)GlobalClass.subID, //subID
+                GlobalClass.subID, //subID
                 "99999950", //string PubId
-                (double)AllTotal, //double TotalCost
-                (double)AllTotal, //double TotalCostM in cummulative terms
-                (double)AllTotal, //double ChargeAmt
-                (double)AllTotal, //double WNetCost
-                (double)AllTotal, //double TenderAmount
-                (int)50, //ushort HGorI
+                AllTotal, //double TotalCost
+                AllTotal, //double TotalCostM in cummulative terms
+                AllTotal, //double ChargeAmt
+                AllTotal, //double WNetCost
+                AllTotal, //double TenderAmount
+                50, //ushort HGorI
                 "Total" //string Steam
                 );
 

@@ -952,7 +952,7 @@ namespace Esta14
 
             foreach (ListViewItem item in listView1.SelectedItems)
             {
-                estName = item.Text.ToString();
+                estName = item.Text;
             }
 
             if (!estName.Equals(""))
@@ -1618,7 +1618,7 @@ namespace Esta14
             TreeNode newSelected = e.Node;
 
             // FullPath begins with the root folder name, which loadLvw() appends to DBPath.
-            lblPath.Text = newSelected.FullPath.ToString();
+            lblPath.Text = newSelected.FullPath;
             listView1.Items.Clear();
             loadLvw(newSelected);
             // A new folder has no estimate chosen yet, so the action buttons are disabled.
@@ -1664,7 +1664,7 @@ namespace Esta14
         private void treeView1_KeyUp(object sender, KeyEventArgs e)
         {
             TreeNode newSelected = treeView1.SelectedNode;
-            lblPath.Text = newSelected.FullPath.ToString();
+            lblPath.Text = newSelected.FullPath;
             loadLvw(newSelected);
             noCurrentEstimate = true;
             chkAnyEstimates();
