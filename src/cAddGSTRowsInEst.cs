@@ -62,12 +62,9 @@ namespace Esta14
 
                 strsql = "SELECT * FROM " + GlobalClass.tableAnalysis;
 
-                SqlCeDataAdapter da = new SqlCeDataAdapter();
-                SqlCeCommandBuilder cb = new SqlCeCommandBuilder();
-
-                da = new SqlCeDataAdapter(strsql, GlobalClass.cnEstCurrent);
+                SqlCeDataAdapter da = new SqlCeDataAdapter(strsql, GlobalClass.cnEstCurrent);
                 da.SelectCommand.Transaction = tx;
-                cb = new SqlCeCommandBuilder(da);
+                SqlCeCommandBuilder cb = new SqlCeCommandBuilder(da);
                 da.InsertCommand = cb.GetInsertCommand();
                 da.InsertCommand.Transaction = tx;
 

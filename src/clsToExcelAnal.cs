@@ -88,11 +88,10 @@ namespace Esta14
                 c1.VerticalAlignment = Microsoft.Office.Interop.Excel.XlVAlign.xlVAlignTop;
                 c1.ColumnWidth = 8;
 
-                DataSet dsAnal = new DataSet();
                 cViewAnalysis clsVA = new cViewAnalysis();
                 cReport clsReport = new cReport();
 
-                dsAnal = clsReport.GetEstAnalHier(GlobalClass.ItemID);
+                DataSet dsAnal = clsReport.GetEstAnalHier(GlobalClass.ItemID);
                 // Rows 1 and 2 hold the title and a gap, so item output starts at row 3.
                 int intMRow = 3;
                 System.Data.DataTable dtItems = new System.Data.DataTable();
@@ -276,11 +275,10 @@ namespace Esta14
                 c1.ColumnWidth = 8;
                 c1.NumberFormat = "0.00";
 
-                DataSet dsAnal = new DataSet();
                 cViewAnalysis clsVA = new cViewAnalysis();
                 cReport clsReport = new cReport();
 
-                dsAnal = clsReport.GetEstAnalHier(GlobalClass.ItemID);
+                DataSet dsAnal = clsReport.GetEstAnalHier(GlobalClass.ItemID);
                 int intMRow = 3;
                 System.Data.DataTable dtItems = new System.Data.DataTable();
                 DataTable dtAnal = new DataTable();

@@ -92,11 +92,9 @@ namespace Esta14
                 }
 
                 strsql = "SELECT * FROM Analysis" + DSR ;
-                SqlCeDataAdapter daLocal = new SqlCeDataAdapter();
-                SqlCeCommandBuilder cbLoc = new SqlCeCommandBuilder();
-                daLocal = new SqlCeDataAdapter(strsql, connTx);
+                SqlCeDataAdapter daLocal = new SqlCeDataAdapter(strsql, connTx);
                 daLocal.SelectCommand.Transaction = tran;
-                cbLoc = new SqlCeCommandBuilder(daLocal);
+                SqlCeCommandBuilder cbLoc = new SqlCeCommandBuilder(daLocal);
                 cbLoc.GetInsertCommand().Transaction = tran;
                 // dsLoc is a field, so its tables are cleared before each fill and Tables[0] is
                 // always the table filled here.

@@ -21,7 +21,7 @@ namespace Esta14
 
         /// <summary>
         /// Builds the DataSet of report GlobalClass.ReportNo with the cReport method its button
-        /// names, and shows it in the viewer. The four reports that have a typed wrapper use it as
+        /// names, and shows it in the viewer. The three reports that have a typed wrapper use it as
         /// their document.
         /// </summary>
         private void frmShowReport_Load(object sender, EventArgs e)
