@@ -82,13 +82,14 @@ namespace Esta14.Tests
             Assert.Equal("Rupees Two Crore Twelve Lakh Thirty Four Thousand Five Hundred Sixty Seven and Paise Forty Only", n["strCIndex"]);
         }
 
-        [Fact]
-        public void AFixedContingencyAmountIsNotRaisedToTheFloor()
+        /// <summary>
+        /// A new estimate (in the data folder made last) holding sql, its add-ins worked out as the control panel does (and the
+        /// justification's as cJustItems does, when just is set), with no message shown.
+        /// </summary>
+        static string RunAddIns(string name, string sql, bool just = false)
         {
-            TestKit.NewDataFolder();
-            string f = TestKit.NewEstimateFile("Fixed");
-            TestKit.Exec(f, "Insert Into EstItems (SubID, GorI, SrItem, OriginalAmount) Values (1, 5, 1, 20000000);"
-                + "Insert Into EstAddIns (SNo, Descr, Rate, Amount, Round, cType, OnSR, OnMR) Values (1, 'Contingencies', 1, 0, 0, 1, 0, 0), (2, 'Work charged', 0, 100000, 0, 1, 0, 0);");
+            string f = TestKit.NewEstimateFile(name);
+            TestKit.Exec(f, sql);
             GlobalClass.cnsEstCurrent = "Data Source=" + f;
             using (var box = new TestKit.MsgBoxes())
             {
@@ -97,9 +98,25 @@ namespace Esta14.Tests
                 ai.insAddIns2Estimate();
                 ai.doCalcSumInAddIns();
                 ai.updAddIns2Estimate();
+                if (just)
+                {
+                    var aj = new clsAddInsUpdJust();
+                    aj.insAddIns2Just();
+                    aj.doCalcSumInAddIns();
+                    aj.updAddIns2Just();
+                }
                 new cdOpenConn().closCurrentEstConnection();
                 Assert.Empty(box.Texts);
             }
+            return f;
+        }
+
+        [Fact]
+        public void AFixedContingencyAmountIsNotRaisedToTheFloor()
+        {
+            TestKit.NewDataFolder();
+            string f = RunAddIns("Fixed", "Insert Into EstItems (SubID, GorI, SrItem, OriginalAmount) Values (1, 5, 1, 20000000);"
+                + "Insert Into EstAddIns (SNo, Descr, Rate, Amount, Round, cType, OnSR, OnMR) Values (1, 'Contingencies', 1, 0, 0, 1, 0, 0), (2, 'Work charged', 0, 100000, 0, 1, 0, 0);");
             // 1 % of 20000000 is held at 500000; the keyed-in 100000 stays as it is.
             Assert.Equal(500000, Amt(f, "99999971"), 2);
             Assert.Equal(100000, Amt(f, "99999973"), 2);
@@ -109,25 +126,9 @@ namespace Esta14.Tests
         public void WithoutScheduleItemsNoGstOnScheduleItemsIsAdded()
         {
             TestKit.NewDataFolder();
-            string f = TestKit.NewEstimateFile("NoSR");
-            TestKit.Exec(f, "Insert Into EstItems (SubID, GorI, SrItem, CementItem, OriginalAmount, JustAmount) Values (1, 5, 0, 1, 100000, 100000);"
-                + "Insert Into EstAddIns (SNo, Descr, Rate, Round, cType, OnSR, OnMR) Values (1, 'Cost Index', 10, 2, 0, 0, 0);");
-            GlobalClass.cnsEstCurrent = "Data Source=" + f;
             GlobalClass.GST18 = GlobalClass.GST18onSR = true;
-            using (var box = new TestKit.MsgBoxes())
-            {
-                Assert.True(new cdOpenConn().openCurrentEstConnection());
-                var ai = new clsAddInsUpdEst();
-                ai.insAddIns2Estimate();
-                ai.doCalcSumInAddIns();
-                ai.updAddIns2Estimate();
-                var aj = new clsAddInsUpdJust();
-                aj.insAddIns2Just();
-                aj.doCalcSumInAddIns();
-                aj.updAddIns2Just();
-                new cdOpenConn().closCurrentEstConnection();
-                Assert.Empty(box.Texts);
-            }
+            string f = RunAddIns("NoSR", "Insert Into EstItems (SubID, GorI, SrItem, CementItem, OriginalAmount, JustAmount) Values (1, 5, 0, 1, 100000, 100000);"
+                + "Insert Into EstAddIns (SNo, Descr, Rate, Round, cType, OnSR, OnMR) Values (1, 'Cost Index', 10, 2, 0, 0, 0);", true);
             // The estimate's total and cost index, and the justification's GST line and total.
             Assert.Equal(100000, Amt(f, "99999970"), 2);
             Assert.Equal(10000, Amt(f, "99999971"), 2);
