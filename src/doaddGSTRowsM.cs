@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlServerCe;
@@ -108,6 +109,7 @@ namespace Esta14
                 bool blnOutputCredited = false;
                 bool blnPrePayCreditAdded = false;
                 bool blnPostPayCreditAdded = false;
+                HashSet<string> creditItems = itemsWithCreditRows(dt);
 
                 foreach (DataRow drSrc in dt.Rows)
                 {
@@ -117,7 +119,7 @@ namespace Esta14
                     // gets none inserted.
                     if (!curItemId.Equals(prevItem))
                     {
-                        blnPrePayCreditAdded = hasCreditRows(dt, curItemId);
+                        blnPrePayCreditAdded = creditItems.Contains(curItemId);
                         blnPostPayCreditAdded = blnPrePayCreditAdded;
                         blnInputCredited = false;
                         blnOutputCredited = false;
@@ -214,17 +216,19 @@ namespace Esta14
 
         }
 
-        private bool hasCreditRows(DataTable dt, string itemId)
+        // The items of dt that still hold credit rows (offsets 118, 119, 293, 294), read in one pass.
+        private HashSet<string> itemsWithCreditRows(DataTable dt)
         {
+            HashSet<string> items = new HashSet<string>();
             foreach (DataRow dr in dt.Rows)
             {
-                if (dr["ItemID"].ToString().Equals(itemId) && dr["OffsetNo"] != System.DBNull.Value)
+                if (dr["OffsetNo"] != System.DBNull.Value)
                 {
                     int off = Convert.ToInt16(dr["OffsetNo"]);
-                    if (off == 118 || off == 119 || off == 293 || off == 294) return true;
+                    if (off == 118 || off == 119 || off == 293 || off == 294) items.Add(dr["ItemID"].ToString());
                 }
             }
-            return false;
+            return items;
         }
 
         private void copyRow(DataRow drSrc)
