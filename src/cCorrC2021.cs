@@ -461,22 +461,6 @@ namespace Esta14
             {
                 if (System.IO.File.Exists(GlobalClass.DBPath + "\\" + fileName))
                 {
-                    using (System.Data.SqlServerCe.SqlCeConnection cn = new System.Data.SqlServerCe.SqlCeConnection(GlobalClass.cnsMaster))
-                    {
-                        cn.Open();
-
-                        // All three columns are cleared for every item before the import, so an
-                        // item absent from the file, or with a null value there, ends up null
-                        // rather than keeping its old figure. This clear runs and is kept even if
-                        // reading the file below then fails.
-                        string clearStr = "Update ItemsC2021 Set Cement = Null, WCement = Null, Bitumen = Null ";
-                        using (System.Data.SqlServerCe.SqlCeCommand sqlCmd = new System.Data.SqlServerCe.SqlCeCommand(clearStr, cn))
-                        {
-                            sqlCmd.ExecuteNonQuery();
-                        }
-                        cn.Close();
-                    }
-
                     string cnsFrom = "Data Source=" + GlobalClass.DBPath + "\\" + fileName +
                             ";Persist Security Info=False; Password =" + GlobalClass.dhearu;
 
@@ -489,6 +473,22 @@ namespace Esta14
                         // connection is opened only afterwards.
                         adComboNew.Fill(ds, "ItemsC2021");
                         dt = ds.Tables[0];
+                    }
+
+                    using (System.Data.SqlServerCe.SqlCeConnection cn = new System.Data.SqlServerCe.SqlCeConnection(GlobalClass.cnsMaster))
+                    {
+                        cn.Open();
+
+                        // All three columns are cleared for every item before the import, so an
+                        // item absent from the file, or with a null value there, ends up null
+                        // rather than keeping its old figure. It runs only once the file has been
+                        // read.
+                        string clearStr = "Update ItemsC2021 Set Cement = Null, WCement = Null, Bitumen = Null ";
+                        using (System.Data.SqlServerCe.SqlCeCommand sqlCmd = new System.Data.SqlServerCe.SqlCeCommand(clearStr, cn))
+                        {
+                            sqlCmd.ExecuteNonQuery();
+                        }
+                        cn.Close();
                     }
 
                     string itemId = "";
