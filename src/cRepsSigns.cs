@@ -244,24 +244,15 @@ namespace Esta14
             return isExists;
         }
         /// <summary>
-        /// Replaces both local tables with the master copy. The deletes run before the master
-        /// connection is opened, so a failure to open or read the master leaves the local tables
-        /// empty. There is no transaction.
+        /// Replaces both local tables with the master copy. The deletes run once the master
+        /// connection is open, so a master that cannot be opened leaves the local tables as they
+        /// are. There is no transaction.
         /// </summary>
         public void copyAllFromMaster()
         {
             try
             {
                 string str = "Delete From Signs";
-                using (System.Data.SqlServerCe.SqlCeCommand delCommand = new System.Data.SqlServerCe.SqlCeCommand(str, GlobalClass.cnEstCurrent))
-                {
-                    // Resets the command text explicitly, so the text passed to the constructor is
-                    // only a placeholder.
-                    delCommand.CommandText = "Delete From Signs";
-                    delCommand.ExecuteNonQuery();
-                    delCommand.CommandText = "Delete From RepsSigns";
-                    delCommand.ExecuteNonQuery();
-                }
                 using (System.Data.SqlServerCe.SqlCeConnection conEstimate = new System.Data.SqlServerCe.SqlCeConnection(GlobalClass.cnsEstimate))
                 {
                     using (System.Data.SqlServerCe.SqlCeCommand exCommand = new System.Data.SqlServerCe.SqlCeCommand(str, conEstimate))
@@ -269,6 +260,15 @@ namespace Esta14
                         // The master connection is owned and disposed here. cnEstCurrent must
                         // already be open, because it is used without opening.
                         conEstimate.Open();
+                        using (System.Data.SqlServerCe.SqlCeCommand delCommand = new System.Data.SqlServerCe.SqlCeCommand(str, GlobalClass.cnEstCurrent))
+                        {
+                            // Resets the command text explicitly, so the text passed to the
+                            // constructor is only a placeholder.
+                            delCommand.CommandText = "Delete From Signs";
+                            delCommand.ExecuteNonQuery();
+                            delCommand.CommandText = "Delete From RepsSigns";
+                            delCommand.ExecuteNonQuery();
+                        }
                         exCommand.CommandText = "Select * From Signs";
                         using (System.Data.SqlServerCe.SqlCeDataReader rs = exCommand.ExecuteReader())
                         {

@@ -121,6 +121,16 @@ namespace Esta14.Tests
                 TestKit.Click(f, "tSaveSign_Click");
                 Assert.Equal("EE, Central Division", Est("Select Stamp From Signs Where Desig = 'Executive Engineer'"));
                 Assert.Equal("Executive Engineer|EE, Central Division", dg.Rows[0].Cells["Desig"].Value + "|" + dg.Rows[0].Cells["Stamp"].Value);
+
+                // Copy from master replaces the signs; a master that cannot be opened leaves them.
+                string master = Path.Combine(GlobalClass.DBPath, "Estimate");
+                TestKit.Exec(master, "Insert Into Signs (Desig, Stamp) Values ('Assistant Engineer', 'AE, Section')");
+                File.Move(master, master + ".away");
+                TestKit.Click(f, "tCopyMaster_Click");
+                File.Move(master + ".away", master);
+                Assert.Equal("EE, Central Division", Est("Select Stamp From Signs Where Desig = 'Executive Engineer'"));
+                TestKit.Click(f, "tCopyMaster_Click");
+                Assert.Equal("AE, Section", Est("Select Group_Concat(Stamp) From Signs"));
             }
         }
 
