@@ -139,11 +139,11 @@ namespace Esta14
                     }
                 }
                 // With forMCL the total goes one row lower, leaving a blank row. rowStr then names
-                // that total row, so the sum range includes the row holding the formula itself.
+                // that blank row, so the sum range ends just above the formula.
                 if (forMCL)
                 {
                     rowCnt++;
-                    rowStr = rowCnt.ToString();
+                    rowStr = (rowCnt - 1).ToString();
                 }
 
                 // When forMCL is false, rowStr is the last item row, and the total is written into
@@ -268,7 +268,7 @@ namespace Esta14
                 if (forMCL)
                 {
                     rowCnt++;
-                    rowStr = rowCnt.ToString();
+                    rowStr = (rowCnt - 1).ToString();
                 }
 
                 // The total sits in column G. Its range starts at template row 8, which is deleted

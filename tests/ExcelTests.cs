@@ -115,6 +115,10 @@ namespace Esta14.Tests
                     Assert.Equal(600.0, ws.GetCell(10, 7));
                     Assert.Equal("=Sum(G8:G10)", ws.GetFormula(11, 7));
                     Assert.Equal(3100.0, ws.GetCell(11, 7));
+
+                    // The MCL form leaves a blank row above the total, which sums up to that row.
+                    new clsExcelLANVIDOR().xlBOQPercRate(true);
+                    Assert.Equal("=Sum(G8:G11)", Shown().GetFormula(12, 7));
                     Assert.Empty(box.Texts);
                 }
             }
