@@ -20,6 +20,9 @@ namespace Esta14
         private void frmAnalConstEstCP_Load(object sender, EventArgs e)
         {
             dgvConst.DataSource = mda.getAnalConst(GlobalClass.cnEstCurrent);
+            // saveAnalConst does not write Misc2Text3 (cAnalConst has no field for it), so it
+            // is shown but cannot be edited.
+            if (dgvConst.Columns.Contains("Misc2Text3")) dgvConst.Columns["Misc2Text3"].ReadOnly = true;
         }
 
         private void tSave_Click(object sender, EventArgs e)

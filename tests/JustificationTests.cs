@@ -181,7 +181,10 @@ namespace Esta14.Tests
 
                 TestKit.Click(cp, "bAnalConst_Click");
                 var fc = TestKit.OpenForm<frmAnalConstEstCP>();
-                var dt = (DataTable)TestKit.Get<DataGridView>(fc, "dgvConst").DataSource;
+                var dgc = TestKit.Get<DataGridView>(fc, "dgvConst");
+                var dt = (DataTable)dgc.DataSource;
+                // Misc2Text3 is not saved, so it cannot be edited.
+                Assert.True(dgc.Columns["Misc2Text3"].ReadOnly && !dgc.Columns["Water"].ReadOnly);
                 dt.Rows[0]["Water"] = 1.5;
                 TestKit.Click(fc, "tSave_Click");
                 Assert.Equal(1.5, Num("SELECT Water FROM Forms"));
