@@ -475,6 +475,8 @@ namespace Esta14
                         dt = ds.Tables[0];
                     }
 
+                    string itemId = "";
+                    string sqlStr = "";
                     using (System.Data.SqlServerCe.SqlCeConnection cn = new System.Data.SqlServerCe.SqlCeConnection(GlobalClass.cnsMaster))
                     {
                         cn.Open();
@@ -488,14 +490,7 @@ namespace Esta14
                         {
                             sqlCmd.ExecuteNonQuery();
                         }
-                        cn.Close();
-                    }
 
-                    string itemId = "";
-                    string sqlStr = "";
-                    using (System.Data.SqlServerCe.SqlCeConnection cn = new System.Data.SqlServerCe.SqlCeConnection(GlobalClass.cnsMaster))
-                    {
-                        cn.Open();
                         foreach (System.Data.DataRow dr in dt.Rows)
                         {
                             itemId = dr["ItemId"].ToString();
